@@ -1,0 +1,19 @@
+namespace Fox.ORM
+{
+    public enum CustomFieldFieldAccess { Public = 0, Private = 1 }
+    /// <summary>
+    /// Check-in and check-out each have a field type and an event type; treat them as separate
+    /// values.
+    /// </summary>
+    public enum CustomFieldFieldType
+    {
+        Users = 1, UserAndVisitors = 2,
+        Companies = 3,
+        Locations = 4,
+        Visits = 5,
+        VisitVisitors = 6,
+        IssuableItems = 7,
+        CheckIn = 8, CheckOut = 9,
+        CheckInEvent = 10, CheckOutEvent = 11
+    }
+}

@@ -1,0 +1,13 @@
+using System.Data.Entity;
+using Fox.Conversion;
+using Fox.FileSystem;
+
+namespace Fox.ORM
+{
+    /// <summary>
+    /// Stored as a number, so keep existing values when adding modes.
+    /// </summary>
+    public enum DatabaseMode { CloudOnly = 0, CreateLocal = 1, UseLocal = 2, UseCentral = 3 }
+
+
+}

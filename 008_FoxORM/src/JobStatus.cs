@@ -1,0 +1,11 @@
+using System.Transactions;
+using System.Data.Entity;
+using Fox.FileSystem;
+
+namespace Fox.ORM
+{
+    /// <summary>
+    /// Cancelled is zero, so an uninitialised status reads as cancelled.
+    /// </summary>
+    public enum JobStatus { Cancelled = 0, Created = 1 }
+}

@@ -1,0 +1,18 @@
+namespace Fox.ORM
+{
+    #region Enums
+
+    /// <summary>
+    /// Values are stored, so never renumber existing members.
+    /// </summary>
+    public enum ScreenTypes
+    {
+        SlideShow = 1,
+        CheckoutQuestions = 11,
+        Services = 21,
+        ControlMeasures = 31,
+        ControlMeasureHandback = 41
+    }
+
+    #endregion
+}
