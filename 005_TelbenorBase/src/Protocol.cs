@@ -14,6 +14,7 @@ namespace Telbenor.Base
         /// most 1026 bytes, the limit UnwrapSmallData checks.
         /// </summary>
         public const int BLOCK_SIZE = 1020;
+        public const int S_OK = 0;
         /// <summary>
         /// Byte sizes of the packed CMDPKT (16), ACKPKT (8) and RESULTPKT (14) layouts below;
         /// change them together with the field lists.
