@@ -94,7 +94,7 @@ namespace FenraFen
         /// An empty array returns a BitmapImage that was never initialised. OnLoad is needed
         /// because the stream is disposed on return.
         /// </summary>
-        public static BitmapImage ConvertByteArrayToBitmapImage(byte[] ByteArray)
+        public static BitmapImage ConvertByteArrayToBitmapImage(this byte[] ByteArray)
         {
             var bitmapImage = new BitmapImage();
             using (var memory = new MemoryStream(ByteArray))
@@ -129,7 +129,7 @@ namespace FenraFen
         /// Returns an empty array on any failure instead of throwing, so callers must check for
         /// length 0.
         /// </summary>
-        public static byte[] ConvertImageToByteArray(Image Image, ImageFormat FormatOfImage)
+        public static byte[] ConvertImageToByteArray(this Image Image, ImageFormat FormatOfImage)
         {
             byte[] ByteArray = new byte[0];
             try
@@ -167,7 +167,7 @@ namespace FenraFen
         /// Quality is a JPEG quality from 0 to 100. If no JPEG encoder is found, jpegCoder is null
         /// and Save fails; the catch turns that into an empty array.
         /// </summary>
-        public static byte[] ConvertBitmapToJpegByteArray(Bitmap Bitmap, int Quality)
+        public static byte[] ConvertBitmapToJpegByteArray(this Bitmap Bitmap, int Quality)
         {
             ImageCodecInfo jpegCoder = GetEncoderInfo("image/jpeg");
 
@@ -237,7 +237,7 @@ namespace FenraFen
         /// Disposes the source bitmap, so the caller must not use it afterwards. Uses the default
         /// interpolation.
         /// </summary>
-        public static Bitmap ResizeBitmap(Bitmap Bitmap, int Width, int Height)
+        public static Bitmap ResizeBitmap(this Bitmap Bitmap, int Width, int Height)
         {
             Bitmap ResultBitMap = new Bitmap(Width, Height);
             using (var graphAjust = System.Drawing.Graphics.FromImage(ResultBitMap))

@@ -9,7 +9,7 @@ using System.IO.Packaging;
 
 namespace FenraFen
 {
-    public class QRCodeHelper
+    public static class QRCodeHelper
     {
         const long BUFFER_SIZE = 4096;
 
@@ -43,7 +43,7 @@ namespace FenraFen
 
             return Btmp;
         }
-        public static Image GetQRCodeImage(String Value, int CodeScale = 1, int CodeVersion = 2, QRCodeEncoder.ENCODE_MODE EncodeMode = QRCodeEncoder.ENCODE_MODE.ALPHA_NUMERIC, QRCodeEncoder.ERROR_CORRECTION CodeErrorCorrection = QRCodeEncoder.ERROR_CORRECTION.M)
+        public static Image GetQRCodeImage(this String Value, int CodeScale = 1, int CodeVersion = 2, QRCodeEncoder.ENCODE_MODE EncodeMode = QRCodeEncoder.ENCODE_MODE.ALPHA_NUMERIC, QRCodeEncoder.ERROR_CORRECTION CodeErrorCorrection = QRCodeEncoder.ERROR_CORRECTION.M)
         {
             return GetQRCodeImage(Value, Color.Black, Color.White, CodeScale, CodeVersion, EncodeMode, CodeErrorCorrection);
         }

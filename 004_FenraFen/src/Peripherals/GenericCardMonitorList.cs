@@ -1,5 +1,4 @@
 using FenraFen.Peripherals.Barcode;
-using FenraFen.Peripherals.Card;
 using FenraFen.Peripherals.Enums;
 using FenraFen.Peripherals.Interfaces;
 using System;

@@ -62,11 +62,11 @@ namespace FenraFen.ServerHelper
             }
         }
 
-        public static System.Collections.Generic.IEnumerable<EvtaVelServer> EvtaVelServers
+        public static System.Collections.Generic.IEnumerable<SkyVisitorServer> EvtaVelServers
         {
             get
             {
-                var servers = new System.Collections.Generic.List<EvtaVelServer>();
+                var servers = new System.Collections.Generic.List<SkyVisitorServer>();
 
                 SimpleAES AES = new SimpleAES();
 
@@ -82,7 +82,7 @@ namespace FenraFen.ServerHelper
                 {
                     var ConnectionString = string.Format(ConnectionStringFormat, item.DataSource, item.UserID, item.Password);
 
-                    servers.Add(new EvtaVelServer()
+                    servers.Add(new SkyVisitorServer()
                     {
                         ConnectionString = ConnectionString,
                         Server = item.DataSource
@@ -93,7 +93,7 @@ namespace FenraFen.ServerHelper
             }
         }
 
-        public static System.Collections.Generic.IEnumerable<EvtaVelDatabase> ParseXmlListOfEvtaVelDatabases(string Xml)
+        public static System.Collections.Generic.IEnumerable<SkyVisitorDatabase> ParseXmlListOfEvtaVelDatabases(string Xml)
         {
             XDocument Document = XDocument.Parse(Xml);
 
@@ -101,7 +101,7 @@ namespace FenraFen.ServerHelper
 
             foreach (XElement DatabaseElement in DatabaseElements)
             {
-                yield return new EvtaVelDatabase
+                yield return new SkyVisitorDatabase
                 {
                     DatabaseName = DatabaseElement.Element("Name").Value,
                     ConnectionString = DatabaseElement.Element("ConnectionString").Value,

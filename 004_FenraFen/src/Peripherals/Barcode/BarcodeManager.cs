@@ -1,7 +1,6 @@
 using FenraFen.Peripherals.Enums;
 using FenraFen.Peripherals.Interfaces;
 using MessagingToolkit.QRCode.Codec;
-using MessagingToolkit.QRCode.Codec.Reader;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

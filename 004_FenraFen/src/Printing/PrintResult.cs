@@ -1,0 +1,9 @@
+namespace FenraFen.Printing
+{
+    public enum PrintResult
+    {
+        Success,
+        Error,
+        PrinterNotFound
+    }
+}
