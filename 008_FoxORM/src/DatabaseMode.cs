@@ -1,6 +1,4 @@
 using System.Data.Entity;
-using Fox.Conversion;
-using Fox.FileSystem;
 
 namespace Fox.ORM
 {

@@ -9,19 +9,11 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using System.Linq.Expressions;
-using Fox.DataServices;
-using Fox.Infrastructure;
 using System.Collections;
-using Fox.Classes;
 using System.Net.Mail;
-using MessagingToolkit.QRCode;
 using MessagingToolkit.QRCode.Codec;
 using System.Transactions;
-using System.Linq.Dynamic;
 using System.Data.Objects;
-using Fox.Core;
-using ROIS;
-using Fox.Classes.FoxBooking;
 
 namespace Fox.ORM
 {  

@@ -6,7 +6,7 @@ using Fox.ORM;
 
 namespace Fox.ORM {
     [System.Serializable]
-    [System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="PeldaFen", Name="IssuableItemCategory")]
+    [System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="FoxModel", Name="IssuableItemCategory")]
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     public partial class IssuableItemCategory : System.Data.Objects.DataClasses.EntityObject {
         public IssuableItemCategory() {
@@ -254,15 +254,15 @@ namespace Fox.ORM {
         [XmlIgnore]
         [System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PeldaFen", "FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FoxModel", "FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType")]
         public IssuableItemCategoryType IssuableItemCategoryType {
             get {
                 // Returns null when the related type has not been loaded into the context, even if
                 // IssuableItemCategoryTypeId is set.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IssuableItemCategoryType>("PeldaFen.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IssuableItemCategoryType>("FoxModel.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IssuableItemCategoryType>("PeldaFen.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IssuableItemCategoryType>("FoxModel.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType").Value = value;
             }
         }
         /// <summary>
@@ -272,13 +272,13 @@ namespace Fox.ORM {
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Data.Objects.DataClasses.EntityReference<IssuableItemCategoryType> IssuableItemCategoryTypeReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IssuableItemCategoryType>("PeldaFen.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IssuableItemCategoryType>("FoxModel.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType");
             }
             set {
                 // A null assignment is ignored, so the reference cannot be cleared through this
                 // setter; it only attaches a supplied reference object.
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<IssuableItemCategoryType>("PeldaFen.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<IssuableItemCategoryType>("FoxModel.FK_IssuableItemCategory_IssuableItemCategoryType", "IssuableItemCategoryType", value);
                 }
             }
         }
@@ -289,15 +289,15 @@ namespace Fox.ORM {
         [XmlIgnore]
         [System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PeldaFen", "FK_IssuableItemCategory_Location", "Location")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FoxModel", "FK_IssuableItemCategory_Location", "Location")]
         public Location Location {
             get {
                 // Returns null unless the Location has been loaded or attached; LocationId can
                 // still hold a value while this is null.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("PeldaFen.FK_IssuableItemCategory_Location", "Location").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FoxModel.FK_IssuableItemCategory_Location", "Location").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("PeldaFen.FK_IssuableItemCategory_Location", "Location").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FoxModel.FK_IssuableItemCategory_Location", "Location").Value = value;
             }
         }
         /// <summary>
@@ -307,12 +307,12 @@ namespace Fox.ORM {
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Data.Objects.DataClasses.EntityReference<Location> LocationReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("PeldaFen.FK_IssuableItemCategory_Location", "Location");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FoxModel.FK_IssuableItemCategory_Location", "Location");
             }
             set {
                 // As with the other reference setters, assigning null here does nothing.
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Location>("PeldaFen.FK_IssuableItemCategory_Location", "Location", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Location>("FoxModel.FK_IssuableItemCategory_Location", "Location", value);
                 }
             }
         }
@@ -323,19 +323,19 @@ namespace Fox.ORM {
         [XmlIgnore]
         [System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PeldaFen", "FK_IssuableItem_IssuableItemCategory", "IssuableItem")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FoxModel", "FK_IssuableItem_IssuableItemCategory", "IssuableItem")]
         public global::System.Data.Objects.DataClasses.EntityCollection<IssuableItem> IssuableItems {
             get {
                 // This collection holds only the items that are loaded or attached to the context,
                 // so an unloaded collection can look empty while the category still has items in
                 // the database.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<IssuableItem>("PeldaFen.FK_IssuableItem_IssuableItemCategory", "IssuableItem");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<IssuableItem>("FoxModel.FK_IssuableItem_IssuableItemCategory", "IssuableItem");
             }
             set {
                 // A null assignment is ignored, so the collection cannot be detached by setting it
                 // to null.
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<IssuableItem>("PeldaFen.FK_IssuableItem_IssuableItemCategory", "IssuableItem", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<IssuableItem>("FoxModel.FK_IssuableItem_IssuableItemCategory", "IssuableItem", value);
                 }
             }
         }
@@ -346,15 +346,15 @@ namespace Fox.ORM {
         [XmlIgnore]
         [System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("PeldaFen", "FK_IssuableItemCategory_Badge", "Badge")]
+        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("FoxModel", "FK_IssuableItemCategory_Badge", "Badge")]
         public Badge Badge {
             get {
                 // Returns null when there is no badge, or when the badge is not loaded even though
                 // BadgeId is set.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Badge>("PeldaFen.FK_IssuableItemCategory_Badge", "Badge").Value;
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Badge>("FoxModel.FK_IssuableItemCategory_Badge", "Badge").Value;
             }
             set {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Badge>("PeldaFen.FK_IssuableItemCategory_Badge", "Badge").Value = value;
+                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Badge>("FoxModel.FK_IssuableItemCategory_Badge", "Badge").Value = value;
             }
         }
         /// <summary>
@@ -364,11 +364,11 @@ namespace Fox.ORM {
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Data.Objects.DataClasses.EntityReference<Badge> BadgeReference {
             get {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Badge>("PeldaFen.FK_IssuableItemCategory_Badge", "Badge");
+                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Badge>("FoxModel.FK_IssuableItemCategory_Badge", "Badge");
             }
             set {
                 if ((value != null)) {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Badge>("PeldaFen.FK_IssuableItemCategory_Badge", "Badge", value);
+                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Badge>("FoxModel.FK_IssuableItemCategory_Badge", "Badge", value);
                 }
             }
         }

@@ -1,6 +1,5 @@
 using System.Transactions;
 using System.Data.Entity;
-using Fox.FileSystem;
 
 namespace Fox.ORM
 {

@@ -1,5 +1,4 @@
 using System.Data.Entity;
-using Fox.Conversion;
 
 namespace Fox.ORM
 {

@@ -1,8 +1,5 @@
 using System;
 using Company = Fox.ORM.Company;
-using Tbluser = Fox.ORM.Tbluser;
-using Tblvisit = Fox.ORM.Tblvisit;
-using Tblvisitor = Fox.ORM.Tblvisitor;
 
 namespace Fox.ORM.Classes
 {

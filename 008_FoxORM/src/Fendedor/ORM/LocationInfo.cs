@@ -9,7 +9,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 
-namespace Fendedor.ORM
+namespace Fox.ORM
 {
     /* 
      * Table LocationInfo:
@@ -20,7 +20,7 @@ namespace Fendedor.ORM
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [EdmEntityTypeAttribute(NamespaceName = "FendedorModel", Name = "LocationInfo")]
+    [EdmEntityTypeAttribute(NamespaceName = "FoxModel", Name = "LocationInfo")]
     [Serializable()]
     [DataContractAttribute(IsReference = true)]
     public class LocationInfo : EntityObject
@@ -434,16 +434,16 @@ namespace Fendedor.ORM
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
-        [EdmRelationshipNavigationPropertyAttribute("FendedorModel", "FK_LocationInfo_Location", "Location")]
+        [EdmRelationshipNavigationPropertyAttribute("FoxModel", "FK_LocationInfo_Location", "Location")]
         public Location Location
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FendedorModel.FK_LocationInfo_Location", "Location").Value;
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FoxModel.FK_LocationInfo_Location", "Location").Value;
             }
             set
             {
-                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FendedorModel.FK_LocationInfo_Location", "Location").Value = value;
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FoxModel.FK_LocationInfo_Location", "Location").Value = value;
             }
         }
         /// <summary>
@@ -455,14 +455,14 @@ namespace Fendedor.ORM
         {
             get
             {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FendedorModel.FK_LocationInfo_Location", "Location");
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Location>("FoxModel.FK_LocationInfo_Location", "Location");
             }
             set
             {
                 // A null assignment is ignored, and the existing reference is kept.
                 if ((value != null))
                 {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Location>("FendedorModel.FK_LocationInfo_Location", "Location", value);
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Location>("FoxModel.FK_LocationInfo_Location", "Location", value);
                 }
             }
         }
