@@ -19,7 +19,7 @@ namespace Fox.ORM
     [EdmEntityTypeAttribute(NamespaceName="FoxModel", Name="CompanyPermit")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
-    public class CompanyPermit : EntityObject
+    public partial class CompanyPermit : EntityObject
     {
 
         /// <summary>

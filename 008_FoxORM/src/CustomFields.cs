@@ -14,6 +14,17 @@ namespace Fox.ORM
         VisitVisitors = 6,
         IssuableItems = 7,
         CheckIn = 8, CheckOut = 9,
-        CheckInEvent = 10, CheckOutEvent = 11
+        CheckInEvent = 10, CheckOutEvent = 11,
+        User = Users,
+        UserAndUserAndNVisitEvents = UserAndVisitors,
+        Company = Companies,
+        Location = Locations,
+        Visit = Visits,
+        VisitUser = VisitVisitors,
+        ACaS = 12,
+        VisitEventPreProcessAction = 13,
+        VisitEventAcceptAction = 14,
+        VisitEventRejectAction = 15,
+        VisitEventConfirmAction = 16
     }
 }

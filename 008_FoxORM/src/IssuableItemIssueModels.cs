@@ -15,7 +15,7 @@ namespace Fox.ORM
     [EdmEntityTypeAttribute(NamespaceName = "FoxModel", Name = "IssuableItemIssue")]
     [Serializable()]
     [DataContractAttribute(IsReference = true)]
-    public class IssuableItemIssue: EntityObject
+    public partial class IssuableItemIssue: EntityObject
     {
         /// <summary>
         /// Screen-only display value. It is not mapped to a column and not sent over WCF.

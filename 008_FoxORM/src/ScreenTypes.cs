@@ -11,7 +11,11 @@ namespace Fox.ORM
         CheckoutQuestions = 11,
         Services = 21,
         ControlMeasures = 31,
-        ControlMeasureHandback = 41
+        ControlMeasureHandback = 41,
+        CheckoutQuestion = CheckoutQuestions,
+        PermitTakeOverConfirmation = 51,
+        PermitHandbackConfirmation = 61,
+        CheckOut = 71
     }
 
     #endregion

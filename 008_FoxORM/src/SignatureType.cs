@@ -23,7 +23,13 @@ namespace Fox.ORM
         /// <summary>
         /// fixed vvalue not to change - generic uses will change
         /// </summary>
-      AuthoriserHandback = 12
-
-	}
+      AuthoriserHandback = 12,
+      // Permit signature policies.
+      None = 0,
+      NoSignatureRequired = 0,
+      Mandatory = 21,
+      SignatureRequired = 21,
+      OnceOnly = 22,
+      SignatureRequiredWithSignature = 22
+    }
 }

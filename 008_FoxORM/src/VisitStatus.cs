@@ -12,6 +12,9 @@ namespace Fox.ORM
 		BookerWalkin=3,
 		WebsitePrebooking=4,
 		TouchWalkin=5,
-		ExternalPrebooking=6
-  }
+		ExternalPrebooking=6,
+		// Status of a visit user date.
+		Booked = 1,
+		Arrived = 7
+    }
 }

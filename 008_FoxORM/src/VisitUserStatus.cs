@@ -19,7 +19,16 @@ namespace Fox.ORM
 
 		CancelledWalkIn=41,
 		CancelledPrebook=42,
-        CancelledTouchWalkIn = 43
-
+        CancelledTouchWalkIn = 43,
+        Authorised = WalkIn,
+        Checkin = WalkIn,
+        AuthorisationRequired = PendingWalkInAuthorisation,
+        PendingCheckin = PendingWalkInAuthorisation,
+        PrebookAuthorisationRequired = PendingPrebookAuthorisation,
+        PendingPrebook = PendingPrebookAuthorisation,
+        Rejected = RejectedWalkInAuthorisation,
+        RejectedPrebook = RejectedPrebookAuthorisation,
+        DRACheckin = 24,
+        DRAPrebook = 25
     }
 }

@@ -373,7 +373,7 @@ namespace Fox.ORM.Classes
             {
                 string value = string.Empty;
 
-                switch (cft.FieldType)
+                switch ((CustomFieldFieldType)cft.FieldType)
                 {
                     case CustomFieldFieldType.User:
                         // VisitEvent takes precedence over VisitUser, which takes precedence over

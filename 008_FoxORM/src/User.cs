@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using FenraFen;
+using FenraFen.Cryptography;
+
+namespace Fox.ORM
+{
+    /// <summary>
+    /// A name split into its first and last parts.
+    /// </summary>
+    public class UserNamePart
+    {
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+    }
+
+    public partial class User
+    {
+        /// <summary>
+        /// Set on a user made in memory that has not been saved yet.
+        /// </summary>
+        public bool IsNewUser { get; set; }
+
+        /// <summary>
+        /// FirstName is stored with a trailing space when a last name follows, so the full name
+        /// is the two parts joined as they are.
+        /// </summary>
+        public string FullName
+        {
+            get { return (FirstName ?? string.Empty) + (LastName ?? string.Empty); }
+            set
+            {
+                UserNamePart name = SplitUserFullName(value);
+                FirstName = name.LastName != string.Empty ? name.FirstName + " " : name.FirstName;
+                LastName = name.LastName;
+            }
+        }
+
+        public string NameCompany
+        {
+            get { return Company != null ? string.Format("{0} ({1})", FullName, Company.Name) : FullName; }
+        }
+
+        public override string ToString()
+        {
+            return FullName;
+        }
+
+        /// <summary>
+        /// The last word of the name is the last name and the words before it the first name; a
+        /// single word is a first name only.
+        /// </summary>
+        public static UserNamePart SplitUserFullName(string FullName)
+        {
+            string name = Regex.Replace((FullName ?? string.Empty).Trim(), @"\s+", " ");
+            int space = name.LastIndexOf(' ');
+            if (space < 0)
+                return new UserNamePart { FirstName = name, LastName = string.Empty };
+            return new UserNamePart { FirstName = name.Substring(0, space), LastName = name.Substring(space + 1) };
+        }
+
+        /// <summary>
+        /// A login no user or company has yet, made from the seed.
+        /// </summary>
+        public static string GetUniqueLogin(string Seed, BriroTo db)
+        {
+            return Company.GetUniqueLogin(Seed, db);
+        }
+
+        public static string GetUniqueLogin(string Seed, BriroTo db, int MaxLength)
+        {
+            return Company.GetUniqueLogin(Seed, db, MaxLength);
+        }
+
+        #region Emails, phone numbers, nationalities and custom fields
+        public Email MainEmail
+        {
+            get { return this.Emails.Where(e => e.IsMain == true).FirstOrDefault(); }
+        }
+
+        public void AddEmail(string EmailAddress)
+        {
+            if (EmailAddress != string.Empty && !this.Emails.Any(em => em.EmailAddress == EmailAddress))
+                this.Emails.Add(new Email { EmailId = Guid.NewGuid(), EmailAddress = EmailAddress, ReceivesNotifications = true, IsMain = Emails.Count == 0 });
+        }
+
+        public void AddEmail(Email Email)
+        {
+            if (Email.EmailAddress != string.Empty && !this.Emails.Any(em => em.EmailAddress == Email.EmailAddress))
+            {
+                this.Emails.Add(new Email
+                {
+                    EmailId = Guid.NewGuid(),
+                    EmailAddress = Email.EmailAddress,
+                    ReceivesNotifications = Email.ReceivesNotifications,
+                    Notification1 = Email.Notification1,
+                    Notification2 = Email.Notification2,
+                    Notification3 = Email.Notification3,
+                    Notification4 = Email.Notification4,
+                    Notification5 = Email.Notification5,
+                    IsMain = Email.IsMain
+                });
+            }
+        }
+
+        public PhoneNumber MainPhoneNumber
+        {
+            get { return this.PhoneNumbers.Where(p => p.IsMain == true).FirstOrDefault(); }
+        }
+
+        public void AddPhoneNumber(string Number, string Ext)
+        {
+            if (Number != string.Empty && !this.PhoneNumbers.Any(ph => ph.Number == Number && ph.Ext == Ext))
+                this.PhoneNumbers.Add(new PhoneNumber { PhoneNumberId = Guid.NewGuid(), Number = Number, Ext = Ext, IsMain = PhoneNumbers.Count == 0 });
+        }
+
+        public void AddPhoneNumber(PhoneNumber PhoneNumber)
+        {
+            if (PhoneNumber.Number != string.Empty && !this.PhoneNumbers.Any(ph => ph.Number == PhoneNumber.Number && ph.Ext == PhoneNumber.Ext))
+                this.PhoneNumbers.Add(new PhoneNumber { PhoneNumberId = Guid.NewGuid(), PhoneTypeId = PhoneNumber.PhoneTypeId, Number = PhoneNumber.Number, Ext = PhoneNumber.Ext, IsMain = PhoneNumber.IsMain });
+        }
+
+        public UserNationality PrimaryNationality
+        {
+            get { return this.UserNationalities.Where(n => n.IsPrimary).FirstOrDefault(); }
+        }
+
+        public void AddNationality(UserNationality Nationality)
+        {
+            if (!this.UserNationalities.Any(n => n.NationalityId == Nationality.NationalityId))
+                this.UserNationalities.Add(new UserNationality { UserNationalityId = Guid.NewGuid(), NationalityId = Nationality.NationalityId, IsPrimary = Nationality.IsPrimary });
+        }
+
+        public void AddCustomField(CustomField CustomField)
+        {
+            if (!CustomFields.Any(cf => cf.CustomFieldTypeId == CustomField.CustomFieldTypeId))
+            {
+                this.CustomFields.Add(new CustomField
+                {
+                    CustomFieldId = Guid.NewGuid(),
+                    GuidId = this.UserId,
+                    CustomFieldTypeId = CustomField.CustomFieldTypeId,
+                    FieldType = CustomField.FieldType,
+                    DataValue = CustomField.DataValue
+                });
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Sets a new random password (6 to 9 letters and digits, with at least one of each) and
+        /// returns it; the user keeps its hash.
+        /// </summary>
+        public string CreateRandomPassword(Random Random = null)
+        {
+            Company holder = new Company();
+            string password = holder.CreateRandomPassword(Random);
+            Password = holder.Password;
+            LastPasswordChange = holder.LastPasswordChange;
+            return password;
+        }
+
+        #region Permissions
+        public bool HasPermission(UserPermissions Permission)
+        {
+            return this.HasPermission(new List<UserPermissions>() { Permission });
+        }
+
+        /// <summary>
+        /// True when one of the user's groups has one of the permissions enabled.
+        /// </summary>
+        public bool HasPermission(List<UserPermissions> Permissions)
+        {
+            var RequestedPermissionIds = Permissions.Cast<int>();
+            foreach (UserGroup userGroup in this.UserGroups)
+            {
+                if (userGroup.UserGroupPermissions.Where(ugp => ugp.IsEnabled == true).Any(ugp => RequestedPermissionIds.Contains(ugp.UserPermissionId)))
+                    return true;
+            }
+            return false;
+        }
+        #endregion
+
+        #region Template Replacement
+        public string ParseTemplate(string Template, string WebServerURL, string Domain)
+        {
+            Template = Template.Replace("+User.UserId+", this.Return(u => u.UserId.ToString(), "No User Id"));
+            Template = Template.Replace("+User.FirstName+", this.Return(u => u.FirstName, "No First Name"));
+            Template = Template.Replace("+User.LastName+", this.Return(u => u.LastName, "No Last Name"));
+            Template = Template.Replace("+User.FullName+", this.Return(u => u.FullName, "No Full Name"));
+            Template = Template.Replace("+User.NameCompany+", this.Return(u => u.NameCompany, "No Name Company"));
+            Template = Template.Replace("+User.Company+", this.With(u => u.Company).Return(c => c.Name, "No Company"));
+            Template = Template.Replace("+User.Title+", this.With(u => u.Title).Return(t => t.TitleName, "No Title"));
+            Template = Template.Replace("+User.Gender+", this.With(u => u.Gender).Return(g => g.Description, "No Gender"));
+            Template = Template.Replace("+User.Nationality+", this.With(u => u.PrimaryNationality).Return(n => n.Nationality != null ? n.Nationality.Description : null, "No Nationality"));
+            Template = Template.Replace("+User.Login+", this.Return(u => u.Login, "No Login"));
+            Template = Template.Replace("+User.DomainLogin+", !string.IsNullOrEmpty(Login) ? Domain + "." + Login : "");
+            Template = Template.Replace("+User.MainEmail+", this.With(u => u.MainEmail).Return(me => me.EmailAddress, "No Main Email Address"));
+            Template = Template.Replace("+User.MainPhoneNumber+", this.With(u => u.MainPhoneNumber).Return(mpn => mpn.Number, "No Main Phone Number"));
+            Template = Template.Replace("+User.VehicleReg+", this.Return(u => u.CurrentVehicleReg, ""));
+            Template = Template.Replace("+User.WebsiteURL+", WebServerURL ?? "");
+            return Template;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Fox.ORM
+{
+    public partial class UserPermit
+    {
+        // Status values of a permit that is not yet under way: one the user holds by right, and
+        // one asked for and waiting.
+        public const int Entitled = 2;
+        public const int AskedForPermit = 3;
+
+        private int SignatureCount(CompanyPermitSignatureTypes Type)
+        {
+            return UserPermitSignatures.Count(ps => ps.SignatureType == (int)Type);
+        }
+
+        public bool HasRequiredAcceptance { get { return PermitRules.HasRequired(PermitVersion.Permit.SignatureType, PermitVersion.Permit.MinSignatureType, SignatureCount(CompanyPermitSignatureTypes.Acceptance)); } }
+        public bool HasRequiredHandbackAcceptance { get { return PermitRules.HasRequired(PermitVersion.Permit.SignatureHandbackType, PermitVersion.Permit.MinSignatureHandbackType, SignatureCount(CompanyPermitSignatureTypes.HandbackAcceptance)); } }
+        public bool HasRequiredAuthorisation { get { return PermitRules.HasRequired(PermitVersion.Permit.AuthorisationType, PermitVersion.Permit.MinAuthorisationType, SignatureCount(CompanyPermitSignatureTypes.Authorisation)); } }
+        public bool HasRequiredHandbackAuthorisation { get { return PermitRules.HasRequired(PermitVersion.Permit.AuthorisationHandbackType, PermitVersion.Permit.MinAuthorisationHandbackType, SignatureCount(CompanyPermitSignatureTypes.HandbackAuthorisation)); } }
+
+        public string DescriptionDates
+        {
+            get { return PermitVersion.Permit.Description + " valid from " + StartDate.Value.ToString("dd/MM/yyyy HH:mm") + " to " + EndDate.Value.ToString("dd/MM/yyyy HH:mm"); }
+        }
+
+        public List<Location> PermitLocations
+        {
+            get { return Locations.Count > 0 ? Locations.ToList() : new List<Location> { PermitVersion.Permit.Location }; }
+        }
+
+        public string PermitLocationsString
+        {
+            get { return String.Join(", ", PermitLocations.Select(l => l.Description).ToArray()); }
+        }
+
+        public string GetNotes
+        {
+            get { return PermitRules.Notes(UserPermitNotes.Select(n => Tuple.Create(n.CreationDate, n.Details))); }
+        }
+
+        public string ParseTemplate(string Template)
+        {
+            var signatures = UserPermitSignatures.ToLookup(s => s.SignatureType, s => new PermitSignature { User = s.User, Signature = s.Signature, Name = s.Name, DateCreated = s.DateCreated });
+            return PermitRules.ParseTemplate(Template, "UserPermitId", UserPermitId, PermitNumber, Version, PermitLocationsString, PermitId,
+                StartDate, EndDate, LastIssuedDate, new PermitSignature { User = User }, signatures, GetNotes);
+        }
+    }
+}
