@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using FenraFen;
 using System.ServiceProcess;
 using System.DirectoryServices;
-using ORMTier.LDAP;
 using System.Xml.Serialization;
 using System.DirectoryServices.Protocols;
 

@@ -9,7 +9,6 @@ using System.ServiceProcess;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using FoxGeneric.Classes;
 using FenraFen;
 using FenraFen.DatabasePicker;
 using Fox.ORM;
@@ -735,7 +734,7 @@ namespace LDAPSyncService
         {
             ServiceController serviceController = ServiceController.GetServices().Where(s => s.ServiceName == "SkyVisitorLDAPImport").FirstOrDefault();
             if (serviceController != null)
-                return serviceController.Status.ToString().PadRight(13);
+                return serviceController.Status.ToString();
 
             return "Not installed";
         }

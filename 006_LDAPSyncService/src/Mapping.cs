@@ -6,7 +6,6 @@ using System.Xml;
 using FenraFen;
 using System.ServiceProcess;
 using System.DirectoryServices;
-using ORMTier.LDAP;
 using System.Xml.Serialization;
 using System.DirectoryServices.Protocols;
 
