@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FenraFen;
-using FoxDocuments;
 using Fox.ORM;
 using System.Windows;
 using System.Windows.Controls;

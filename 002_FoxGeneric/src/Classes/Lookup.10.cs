@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using FoxGeneric.Classes.ControlClasses;
 using Fox.ORM;
 using System.Data.Objects.SqlClient;
 

@@ -5,7 +5,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
-using static Fox.SessionContext;
 
 namespace FoxGeneric.Classes
 {

@@ -6,7 +6,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
-using FenraFen.Classes;
 
 
 namespace FoxGeneric.Classes

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
-using Tracer;
 
 namespace FoxGeneric.Classes
 {

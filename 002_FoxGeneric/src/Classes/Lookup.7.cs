@@ -6,10 +6,8 @@ using System.Linq;
 
 namespace FoxGeneric.Classes
 {
-    public static class Lookup
+    public static partial class Lookup
     {
-        public static BriroTo ExpectedListContext => DatabaseSelector.GetLookupAndExpectedListsDB();
-
         /// <summary>
         /// Sets the AvailabilityCount and AvailabilityDateId properties of the issuable item.
         /// </summary>

@@ -1,6 +1,5 @@
 using Fox;
 using Fox.ORM;
-using LevenshteinDistance;
 using System;
 using System.Collections.Generic;
 using System.Linq;

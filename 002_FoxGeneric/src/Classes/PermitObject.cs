@@ -1,5 +1,4 @@
 using Fox.ORM;
-using IxvaVio;
 using System;
 using System.Windows;
 

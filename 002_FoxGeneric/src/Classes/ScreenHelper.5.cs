@@ -1,6 +1,5 @@
 using Fox;
 using Fox.ORM;
-using FoxGeneric.Screens.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,8 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Resources;
 using System.Windows.Controls.Primitives;
 using System.Data.Objects;
-using FoxGeneric.Screens.WPF;
-using FoxGeneric.Screens.Front;
 
 
 namespace FoxGeneric.Classes

@@ -8,9 +8,7 @@ using Fox.ORM.Classes;
 using FoxGeneric.Classes;
 using System.Windows.Controls;
 using FenraFen.Peripherals.Barcode;
-using Fox.UI.Classes;
 using Fox.ORM;
-using Fox.ORM.Data;
 
 namespace FenraFen.Peripherals
 {

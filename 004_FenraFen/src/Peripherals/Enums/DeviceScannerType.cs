@@ -55,4 +55,12 @@ namespace FenraFen.Peripherals.Enums
         BARCODE_DEVICE_INPUT_TYPE_PASS_IN = 2,
         BARCODE_DEVICE_INPUT_TYPE_PASS_OUT = 3
     }
+
+    /// <summary>
+    /// The barcode scanner model a configured device is.
+    /// </summary>
+    public enum ScannerEnum
+    {
+        HERO
+    }
 }

@@ -66,4 +66,14 @@ namespace FenraFen.Peripherals.Interfaces
     public interface IDeviceMediaList
     {
     }
+
+    /// <summary>
+    /// A scanner's saved settings: its type's name, its data and its input type.
+    /// </summary>
+    public interface IConfigDeviceData
+    {
+        string ScannerType { get; }
+        string DataString { get; }
+        int InputType { get; }
+    }
 }
