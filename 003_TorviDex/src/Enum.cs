@@ -36,5 +36,5 @@ namespace TorviDex {
 }
 
 namespace TorviDex.DeviceMedia {
-    public enum DeviceMediaInternalQueueTypes { Unknown, Barcode, PassBarcode, VisitUserBarcode, UserBarcode, IssuableItemBarcode, IssuableItemIssueBarcode, JobBarcode, AccessBarcode, PermitBarcode }
+    public enum DeviceMediaInternalQueueTypes { Unknown, Barcode, PassBarcode, VisitUserBarcode, UserBarcode, IssuableItemBarcode, IssuableItemIssueBarcode, JobBarcode, AccessBarcode, PermitBarcode, USER = UserBarcode, ISSUABLE_ITEM = IssuableItemBarcode }
 }

@@ -14,7 +14,9 @@ namespace Fox.ORM
         , GlobalPrebookingRecurrence = 951
         , GlobalDocumentContentDates = 961
         , GlobalCompanyPasswordExpires = 971
-        , GlobalPermitIncludePermitVersionNumberAndLocation = 981
+        , GlobalPermitIncludePermitVersionNumberAndLocation = 981,
+        DefaultToRootLocation = 982,
+        VisitorEmailToMainHostOnly = 983
     }
 
     /// <summary>

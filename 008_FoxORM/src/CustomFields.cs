@@ -1,6 +1,6 @@
 namespace Fox.ORM
 {
-    public enum CustomFieldFieldAccess { Public = 0, Private = 1, AllInclHidden = 2 }
+    public enum CustomFieldFieldAccess { Public = 0, Private = 1, AllInclHidden = 2, Everyone = Public, Restricted = Private, Visitor = 3 }
     public enum CustomFieldFunctionalArea { User = CustomFieldFieldType.Users, Visitor = CustomFieldFieldType.UserAndVisitors }
     /// <summary>
     /// Check-in and check-out each have a field type and an event type; treat them as separate

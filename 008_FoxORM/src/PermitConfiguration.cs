@@ -1,6 +1,6 @@
 namespace Fox.ORM
 {
-    public enum PermitCreation { Prebooking = 10, SkyTouch = 20, Checkin = 30, Checkout = 40}
+    public enum PermitCreation { Prebooking = 10, SkyTouch = 20, Checkin = 30, Checkout = 40, CheckInCompleted = 35, ManualOutsideInduction = 50, Visitor = 60 }
 
     /// <summary>
     /// Powers of two, so these can be combined as flags; e.g. Created plus Authorised is 5.

@@ -10,6 +10,11 @@ namespace Fox.ORM
         Company = 2,
         Visit = 3,
         Job = 9,
-        VisitCompany = 999
+        VisitCompany = 999,
+        UserOnly = Visitors,
+        User = Visitors,
+        UserCompany = 4,
+        UserCompanyVisitOnsite = 5,
+        UserCompanyVisitOffsite = 6
     }
 }

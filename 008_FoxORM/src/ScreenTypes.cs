@@ -15,7 +15,15 @@ namespace Fox.ORM
         CheckoutQuestion = CheckoutQuestions,
         PermitTakeOverConfirmation = 51,
         PermitHandbackConfirmation = 61,
-        CheckOut = 71
+        CheckOut = 71,
+        All = 0,
+        PreBooking = 91,
+        FrontDesk = 92,
+        FrontDeskReturn = 93,
+        SecurityApplication = 94,
+        ExitInterview = 95,
+        PermitStartClose = 96,
+        PermitHandback = PermitHandbackConfirmation
     }
 
     #endregion

@@ -507,6 +507,7 @@ LanguageView=3201,
         BookerReportFire = 5451,
         BookerPaxtonServer = 5501,
         BookerPaxtonUser = 5502,
-        BookerPaxtonCache = 5503
+        BookerPaxtonCache = 5503,
+        SetGlobalUserSettings = 10000
   }
 }

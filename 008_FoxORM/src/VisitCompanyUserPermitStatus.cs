@@ -14,6 +14,9 @@ namespace Fox.ORM
 		Authorised=21,
 		Issued=31,
 		HandedBack=41,
-		Completed=51
+		Completed=51,
+		Requested = Submitted,
+		Approved = Authorised,
+		Rejected = 2
 	}
 }

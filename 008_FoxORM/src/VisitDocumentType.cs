@@ -8,6 +8,10 @@ namespace Fox.ORM
 		None=0,
 		Host=1,
 		Visitor=2,
-		HostAndVisitor=3
+		HostAndVisitor=3,
+		HostDocument = Host,
+		VisitorDocument = Visitor,
+		Both = HostAndVisitor,
+		VisitorDocumentStay = 4
 	}
 }

@@ -16,6 +16,9 @@ namespace Fox.ORM
 		Completed=51,
 		Void = Cancelled,
 		Active = Authorised,
-		Pending = Completed
+		Pending = Completed,
+		Requested = Submitted,
+		Approved = Authorised,
+		Rejected = 2
 	}
 }

@@ -15,6 +15,8 @@ namespace Fox.ORM
 		ExternalPrebooking=6,
 		// Status of a visit user date.
 		Booked = 1,
-		Arrived = 7
+		Arrived = 7,
+		Approved = 8,
+		Authorised = 9
     }
 }

@@ -9,6 +9,10 @@ namespace Fox.ORM
 	{
 		Cancelled=0,
 		Single=1,
-		Recurring=2
+		Recurring=2,
+		Scheduled = Single,
+		Repeating = Recurring,
+		Accepted = 3,
+		Deleted = 4
 	}
 }

@@ -29,6 +29,13 @@ namespace Fox.ORM
         Rejected = RejectedWalkInAuthorisation,
         RejectedPrebook = RejectedPrebookAuthorisation,
         DRACheckin = 24,
-        DRAPrebook = 25
+        DRAPrebook = 25,
+		Unauthorised = 50,
+		Approved = 51,
+		Issued = 52,
+		Escorted = 53,
+		AutoAuthorised = Authorised,
+		CancelledByVisit = 44,
+		DeclinedInvite = 45
     }
 }

@@ -107,8 +107,8 @@ namespace FoxGeneric.Classes
             AddScannerDeviceDelegates(true);
 
             //If not using Account mode, disable association management
-            if (!FoxGeneric.SessionVariables.IsDatabaseFeature("1.2.49", true)
-                && FoxGeneric.SessionVariables.UsingDatabaseMode != DatabaseMode.ENTRANTE)
+            if (!FoxGeneric.Classes.SessionVariables.IsDatabaseFeature("1.2.49", true)
+                && FoxGeneric.Classes.SessionVariables.UsingDatabaseMode != DatabaseMode.ENTRANTE)
             {
                 this._MediaMapping = null;
             }
@@ -439,7 +439,7 @@ namespace FoxGeneric.Classes
             if ((userId != null && userId != Guid.Empty) || (itemId != null && itemId != Guid.Empty))
             {
 
-                BriroTo db = new BriroTo(FoxGeneric.SessionVariables.ActiveConnectionString);
+                BriroTo db = new BriroTo(FoxGeneric.Classes.SessionVariables.ActiveConnectionString);
                 using (db)
                 {
                     DeviceMediaMapping mapping = new DeviceMediaMapping();
