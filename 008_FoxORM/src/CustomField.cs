@@ -16,7 +16,7 @@ namespace Fox.ORM
     [EdmEntityTypeAttribute(NamespaceName="FoxModel", Name="CustomField")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
-    public class CustomField : EntityObject
+    public partial class CustomField : EntityObject
     {
         /// <summary>
         /// Returns the DataValue of the first custom field attached to the given VisitUser whose

@@ -12,7 +12,7 @@ namespace Fox.ORM
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="FoxModel", Name="IssuableItemCategoryType")]
-    public class IssuableItemCategoryType : EntityObject
+    public partial class IssuableItemCategoryType : EntityObject
     {
         /// <summary>
         /// Sets only the key; Description stays null, which the mapping allows.

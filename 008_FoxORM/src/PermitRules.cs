@@ -44,6 +44,26 @@ namespace Fox.ORM
             return true;
         }
 
+        /// <summary>
+        /// The status's name as the screens show it.
+        /// </summary>
+        internal static string StatusString(int Status)
+        {
+            switch (Status)
+            {
+                case (int)CompanyPermitStatus.Cancelled: return "Cancelled";
+                case (int)CompanyPermitStatus.Created: return "Created";
+                case (int)CompanyPermitStatus.Submitted: return "Submitted";
+                case (int)CompanyPermitStatus.RequiresAuthorisation: return "Requires Authorisation";
+                case (int)CompanyPermitStatus.Started: return "Started";
+                case (int)CompanyPermitStatus.Authorised: return "Authorised";
+                case (int)CompanyPermitStatus.Issued: return "Issued";
+                case (int)CompanyPermitStatus.HandedBack: return "Handed Back";
+                case (int)CompanyPermitStatus.Completed: return "Completed";
+                default: return string.Empty;
+            }
+        }
+
         internal static string Notes(IEnumerable<Tuple<DateTime?, string>> Notes)
         {
             string str = String.Empty;

@@ -1,3 +1,4 @@
+using System;
 namespace Fox.ORM
 {
     /// <summary>
@@ -75,6 +76,65 @@ namespace Fox.ORM
         {
             Reserved = IssueIssuableItemStatus.Reserved,
             Issued = IssueIssuableItemStatus.Issued
+        }
+    }
+}
+
+namespace Fox.ORM
+{
+    public partial class VisitAlterationAction
+    {
+        // The alteration action ids of the visit audit, as VisitAuditAlterationActions.
+        public const int Created = (int)VisitAuditAlterationActions.Created;
+        public const int Updated = (int)VisitAuditAlterationActions.Edited;
+    }
+
+    public partial class IssuableItemIssue
+    {
+        public enum Statuses
+        {
+            Requested = IssueIssuableItemStatus.New
+        }
+    }
+
+    public partial class IssuableItem
+    {
+        /// <summary>Where an item is issued from: the site's own desk or a central store.</summary>
+        public enum IssuePoints
+        {
+            Local = 0,
+            Central = 1
+        }
+    }
+
+    public partial class VisitUser
+    {
+        /// <summary>The visit event types that the visitor messages follow.</summary>
+        public enum MessageState
+        {
+            StateCheckOut = VisitEventTypes.CheckedOut,
+            StateCheckIn = VisitEventTypes.CheckedIn
+        }
+    }
+}
+
+namespace Fox.ORM
+{
+    public partial class IssuableItemCategoryType
+    {
+        /// <summary>The description of the category type of Paxton tokens.</summary>
+        public const string PAXTON = "Paxton";
+    }
+}
+
+namespace Fox.ORM
+{
+    public partial class CustomField
+    {
+        /// <summary>The id of the record the field belongs to (GuidId).</summary>
+        public Guid? DetailId
+        {
+            get { return GuidId; }
         }
     }
 }

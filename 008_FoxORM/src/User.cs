@@ -163,6 +163,104 @@ namespace Fox.ORM
             return password;
         }
 
+        public string PhoneString
+        {
+            get
+            {
+                var numbers = this.PhoneNumbers.OrderByDescending(p => p.IsMain).ThenBy(p => p.PhoneTypeId).Select(p => new { number = p.Number, ext = p.Ext == null ? string.Empty : "(Ext:" + p.Ext + ")" });
+                return string.Join(", ", numbers.Select(p => p.number + p.ext));
+            }
+        }
+
+        public string NationalityString
+        {
+            get { return string.Join(", ", UserNationalities.OrderByDescending(n => n.IsPrimary).Where(n => n.Nationality != null).Select(n => n.Nationality.Description)); }
+        }
+
+        /// <summary>The user's custom fields (the name some screens use).</summary>
+        public System.Data.Objects.DataClasses.EntityCollection<CustomField> CustomField
+        {
+            get { return CustomFields; }
+        }
+
+        #region Locations and configurations
+        /// <summary>
+        /// The user's locations, with their ancestors or descendants as asked.
+        /// </summary>
+        public List<Location> GetUserLocations(BriroTo db, List<Location> AllLocations = null, LocationTypes? LocationType = LocationTypes.Location, HierarchicalDirection Direction = HierarchicalDirection.Descendent)
+        {
+            if (AllLocations == null) AllLocations = Location.All(db);
+            return Location.FullLocationListFromTopLevel(AllLocations, this.UserLocations, LocationType, Direction);
+        }
+
+        /// <summary>
+        /// The locations the user hosts visits at, with their descendants.
+        /// </summary>
+        public List<Location> GetHostLocations(BriroTo db, List<Location> AllLocations = null, HierarchicalDirection Direction = HierarchicalDirection.Descendent)
+        {
+            if (AllLocations == null) AllLocations = Location.All(db);
+            return Location.FullLocationListFromTopLevel(AllLocations, this.HostLocations, LocationTypes.Location, Direction);
+        }
+
+        public bool HasConfiguration(ConfigurationTypes ConfigurationType, string ConfigurationValue, BriroTo db)
+        {
+            return Location.HasConfiguration(this.UserLocations.ToList(), ConfigurationType, ConfigurationValue, db);
+        }
+        #endregion
+
+        #region Permits
+        /// <summary>
+        /// The required permits the user holds no suitable permit for in the period (or now, or
+        /// active, as asked); warnings are added for held permits that lack authorisation or do
+        /// not cover the whole period.
+        /// </summary>
+        public List<PermitVersion> RequiredPermits(List<PermitVersion> RequiredPermits, DateTime StartDate, DateTime EndDate, bool IncludeCurrent, Guid? VisitUserId, bool IncludeActive, ref List<string> Warnings)
+        {
+            List<PermitVersion> MissingPermits = new List<PermitVersion>();
+            foreach (PermitVersion permit in RequiredPermits)
+            {
+                var candidates = UserPermits
+                    .Where(up => up.PermitVersionId == permit.PermitVersionId || (up.PermitId == permit.PermitId && up.PermitVersion.Permit.RenewOnVersion == false))
+                    .Where(up => up.Status != (int)PermitStatuses.denied)
+                    .Where(up => up.PermitVersion != null);
+                UserPermit userPermit = null;
+                if (VisitUserId.HasValue)
+                    userPermit = candidates.Where(up => up.VisitUserId == VisitUserId).FirstOrDefault(up => Covers(up, StartDate, EndDate, IncludeCurrent, IncludeActive));
+                if (userPermit == null)
+                    userPermit = candidates.Where(up => Covers(up, StartDate, EndDate, IncludeCurrent, IncludeActive)).OrderByDescending(up => up.PermitVersion.Permit.RenewOnVersion).FirstOrDefault();
+
+                if (userPermit != null && (!userPermit.HasRequiredAuthorisation || userPermit.Status == (int)PermitStatuses.revoked))
+                    Warnings.Add(String.Format("{0} does not have the required authorisation. Current permit status: {1}", userPermit.PermitVersion.Description, userPermit.StatusString));
+                if (userPermit != null && (userPermit.StartDate.Value.Date > StartDate.Date || userPermit.EndDate < EndDate))
+                    Warnings.Add(userPermit.DescriptionDates);
+                if (userPermit == null && !MissingPermits.Contains(permit))
+                    MissingPermits.Add(permit);
+            }
+            return MissingPermits;
+        }
+
+        private static bool Covers(UserPermit Permit, DateTime StartDate, DateTime EndDate, bool IncludeCurrent, bool IncludeActive)
+        {
+            return Permit.StartDate <= EndDate && Permit.EndDate >= StartDate
+                || IncludeCurrent && Permit.StartDate <= DateTime.Now && Permit.EndDate >= DateTime.Now
+                || IncludeActive && Permit.Status >= (int)PermitStatuses.authorised && Permit.Status < (int)PermitStatuses.active;
+        }
+
+        /// <summary>
+        /// The user's permits of the given permits that cover the period (or are active).
+        /// </summary>
+        public List<UserPermit> CurrentPermits(DateTime StartDate, DateTime EndDate, List<Guid> OnlyPermitIds, bool IncludeActive)
+        {
+            return UserPermits
+                .Where(up => up.StartDate <= EndDate && up.EndDate >= StartDate || IncludeActive && up.Status >= (int)PermitStatuses.authorised && up.Status < (int)PermitStatuses.active)
+                .Where(up => up.Status != (int)PermitStatuses.denied)
+                .Where(up => up.PermitVersion != null)
+                .Where(up => OnlyPermitIds.Contains(up.PermitId))
+                .OrderByDescending(up => up.PermitVersion.Permit.RenewOnVersion)
+                .ToList();
+        }
+        #endregion
+
         #region Permissions
         public bool HasPermission(UserPermissions Permission)
         {

@@ -20,6 +20,8 @@ namespace Fox.ORM
 		Pending = Completed,
 		Requested = Submitted,
 		Approved = Authorised,
-		Rejected = 2
+		Rejected = 2,
+		InPlace = Authorised,
+		Queued = Submitted
 	}
 }

@@ -26,9 +26,21 @@ namespace Fox.ORM
         /// </summary>
         public string ErrorMessage { get; set; }
 
-        public IEnumerable<VisitUser> Hosts
+        public List<VisitUser> Hosts
         {
-            get { return VisitUsers.Where(vu => vu.IsHost); }
+            get { return VisitUsers.Where(vu => vu.IsHost).ToList(); }
+        }
+
+        /// <summary>The visitors: the visit users who are not hosts.</summary>
+        public List<VisitUser> Visitors
+        {
+            get { return VisitUsers.Where(vu => !vu.IsHost).ToList(); }
+        }
+
+        /// <summary>The host marked as the visit's main host, else its first host.</summary>
+        public VisitUser MainHost
+        {
+            get { return VisitUsers.Where(vu => vu.IsHost).OrderByDescending(vu => vu.IsMainHost).FirstOrDefault(); }
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Fox.ORM
     [EdmEntityTypeAttribute(NamespaceName="FoxModel", Name="VisitAlterationAction")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
-    public class VisitAlterationAction : EntityObject
+    public partial class VisitAlterationAction : EntityObject
     {
         #region Factory Method
         

@@ -16,6 +16,24 @@ namespace Fox.ORM
         public bool HasRequiredAuthorisation { get { return PermitRules.HasRequired(PermitVersion.Permit.AuthorisationType, PermitVersion.Permit.MinAuthorisationType, SignatureCount(CompanyPermitSignatureTypes.Authorisation)); } }
         public bool HasRequiredHandbackAuthorisation { get { return PermitRules.HasRequired(PermitVersion.Permit.AuthorisationHandbackType, PermitVersion.Permit.MinAuthorisationHandbackType, SignatureCount(CompanyPermitSignatureTypes.HandbackAuthorisation)); } }
 
+        /// <summary>Set by the screens when a mandatory field of the permit is not filled in.</summary>
+        public bool? HasMandatoryError { get; set; }
+
+        public bool HasAuthorisation
+        {
+            get { return !PermitRules.RequiresSignatures(PermitVersion.Permit.AuthorisationType, PermitVersion.Permit.MinAuthorisationType, SignatureCount(CompanyPermitSignatureTypes.Authorisation)); }
+        }
+
+        public bool IsOverdue
+        {
+            get { return EndDate.HasValue ? EndDate.Value < DateTime.Now : false; }
+        }
+
+        public string StatusString
+        {
+            get { return PermitRules.StatusString(Status); }
+        }
+
         public string DescriptionDates
         {
             get { return PermitVersion.Permit.Description + " valid from " + StartDate.Value.ToString("dd/MM/yyyy HH:mm") + " to " + EndDate.Value.ToString("dd/MM/yyyy HH:mm"); }

@@ -10,6 +10,12 @@ namespace Fox.ORM
         public const int AskedForPermit = UserPermit.AskedForPermit;
         public const int Prebook = 4;
 
+        /// <summary>The statuses a visit permit goes through while its visit is under way.</summary>
+        public enum ExpectedVPermitPeriodState
+        {
+            OnSite = VisitPermitStatus.Issued
+        }
+
         /// <summary>
         /// The lead user's own signature, when the lead has signed.
         /// </summary>
@@ -36,6 +42,24 @@ namespace Fox.ORM
         public bool HasRequiredHandbackAcceptance { get { return PermitRules.HasRequired(PermitVersion.Permit.SignatureHandbackType, PermitVersion.Permit.MinSignatureHandbackType, SignatureCount(CompanyPermitSignatureTypes.HandbackAcceptance)); } }
         public bool HasRequiredAuthorisation { get { return PermitRules.HasRequired(PermitVersion.Permit.AuthorisationType, PermitVersion.Permit.MinAuthorisationType, SignatureCount(CompanyPermitSignatureTypes.Authorisation)); } }
         public bool HasRequiredHandbackAuthorisation { get { return PermitRules.HasRequired(PermitVersion.Permit.AuthorisationHandbackType, PermitVersion.Permit.MinAuthorisationHandbackType, SignatureCount(CompanyPermitSignatureTypes.HandbackAuthorisation)); } }
+
+        /// <summary>Set by the screens when a mandatory field of the permit is not filled in.</summary>
+        public bool? HasMandatoryError { get; set; }
+
+        public bool HasAuthorisation
+        {
+            get { return !PermitRules.RequiresSignatures(PermitVersion.Permit.AuthorisationType, PermitVersion.Permit.MinAuthorisationType, SignatureCount(CompanyPermitSignatureTypes.Authorisation)); }
+        }
+
+        public bool IsOverdue
+        {
+            get { return EndDate.HasValue ? EndDate.Value < DateTime.Now : false; }
+        }
+
+        public string StatusString
+        {
+            get { return PermitRules.StatusString(Status); }
+        }
 
         public string DescriptionDates
         {

@@ -17,8 +17,10 @@ namespace Fox.ORM
         /// <param name="userId">Initial value of the UserId property.</param>
         /// <param name="status">Initial value of the Status property.</param>
         /// <param name="isHost">Initial value of the IsHost property.</param>
+        /// <param name="isMainHost">Initial value of the IsMainHost property.</param>
+        /// <param name="isOnSite">Initial value of the IsOnSite property.</param>
         /// <param name="wasPreBookingEmailSent">Initial value of the WasPreBookingEmailSent property.</param>
-        public static VisitUser CreateVisitUser(global::System.Guid visitUserId, global::System.Guid visitId, global::System.Guid userId, global::System.Int32 status, global::System.Boolean isHost, global::System.Boolean wasPreBookingEmailSent)
+        public static VisitUser CreateVisitUser(global::System.Guid visitUserId, global::System.Guid visitId, global::System.Guid userId, global::System.Int32 status, global::System.Boolean isHost, global::System.Boolean isMainHost, global::System.Boolean isOnSite, global::System.Boolean wasPreBookingEmailSent)
         {
             VisitUser visitUser = new VisitUser();
             visitUser.VisitUserId = visitUserId;
@@ -26,6 +28,8 @@ namespace Fox.ORM
             visitUser.UserId = userId;
             visitUser.Status = status;
             visitUser.IsHost = isHost;
+            visitUser.IsMainHost = isMainHost;
+            visitUser.IsOnSite = isOnSite;
             visitUser.WasPreBookingEmailSent = wasPreBookingEmailSent;
             return visitUser;
         }
@@ -204,6 +208,54 @@ namespace Fox.ORM
         private global::System.Boolean _IsHost;
         partial void OnIsHostChanging(global::System.Boolean value);
         partial void OnIsHostChanged();
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        public global::System.Boolean IsMainHost
+        {
+            get
+            {
+                return _IsMainHost;
+            }
+            set
+            {
+                OnIsMainHostChanging(value);
+                ReportPropertyChanging("IsMainHost");
+                _IsMainHost = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "IsMainHost");
+                ReportPropertyChanged("IsMainHost");
+                OnIsMainHostChanged();
+            }
+        }
+        private global::System.Boolean _IsMainHost;
+        partial void OnIsMainHostChanging(global::System.Boolean value);
+        partial void OnIsMainHostChanged();
+    
+        /// <summary>
+        /// No Metadata Documentation available.
+        /// </summary>
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        public global::System.Boolean IsOnSite
+        {
+            get
+            {
+                return _IsOnSite;
+            }
+            set
+            {
+                OnIsOnSiteChanging(value);
+                ReportPropertyChanging("IsOnSite");
+                _IsOnSite = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "IsOnSite");
+                ReportPropertyChanged("IsOnSite");
+                OnIsOnSiteChanged();
+            }
+        }
+        private global::System.Boolean _IsOnSite;
+        partial void OnIsOnSiteChanging(global::System.Boolean value);
+        partial void OnIsOnSiteChanged();
     
         /// <summary>
         /// No Metadata Documentation available.

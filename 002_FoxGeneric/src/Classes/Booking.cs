@@ -1310,7 +1310,7 @@ namespace FoxGeneric.Classes
 
             FenraFen.Printing.PrintResult printResult = FenraFen.Printing.PrintingHelper.Print(FenraFen.Printing.PrintingHelper.TransformForPrinting(cv), SettingsManager.SelectPassPrinter(Owner, Pass), Pass.VisitUser.User.FullName, out returnResults);
 
-            if (printResult == Printing.PrintResult.Failed)
+            if (printResult == FenraFen.Printing.PrintResult.Failed)
             {
                 Pass.VisitUser.ErrorMessage = returnResults;
                 return false;

@@ -442,7 +442,7 @@ namespace FoxGeneric.Classes
                 BriroTo db = new BriroTo(FoxGeneric.Classes.SessionVariables.ActiveConnectionString);
                 using (db)
                 {
-                    DeviceMediaMapping mapping = new DeviceMediaMapping();
+                    Fox.ORM.Classes.DeviceMediaMapping mapping = new Fox.ORM.Classes.DeviceMediaMapping();
                     mapping.MappingData = dataArray;
                     mapping.DeviceType = deviceType;
                     mapping.CreatedDate = DateTime.Now;

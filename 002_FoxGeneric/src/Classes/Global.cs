@@ -60,9 +60,9 @@ namespace FoxGeneric.Classes
         /// The Created, OnCheckin and MissingOnCheckin lists are rebuilt from the backing lists on
         /// every read, so they follow later changes to VisitPermits, VisitMissing and the others.
         /// </summary>
-        public List<VisitPermit> VisitCreated { get { return VisitPermits.Where(vp => vp.Status == (int)VisitPermitStatus.Status.Created).ToList(); } }
-        public List<UserPermit> UserCreated { get { return UserPermits.Where(up => up.Status == (int)UserPermitStatus.Status.Created).ToList(); } }
-        public List<CompanyPermit> CompanyCreated { get { return CompanyPermits.Where(cp => cp.Status == (int)CompanyPermitStatus.Status.Created).ToList(); } }
+        public List<VisitPermit> VisitCreated { get { return VisitPermits.Where(vp => vp.Status == (int)VisitPermitStatus.Created).ToList(); } }
+        public List<UserPermit> UserCreated { get { return UserPermits.Where(up => up.Status == (int)UserPermitStatus.Created).ToList(); } }
+        public List<CompanyPermit> CompanyCreated { get { return CompanyPermits.Where(cp => cp.Status == (int)CompanyPermitStatus.Created).ToList(); } }
 
         public List<PermitVersion> VisitMissing { get; set; }
         public List<PermitVersion> UserMissing { get; set; }
@@ -126,16 +126,16 @@ namespace FoxGeneric.Classes
 
                 // A mandatory error blocks check-in only while the permit's status is below
                 // InPlace; from InPlace upward the error is ignored here.
-                if (VisitOnCheckin.Any(vp => vp.HasMandatoryError == true && vp.Status < (int)VisitPermitStatus.Status.InPlace) ||
-                    UserOnCheckin.Any(up => up.HasMandatoryError == true && up.Status < (int)UserPermitStatus.Status.InPlace) ||
-                    CompanyOnCheckin.Any(cp => cp.HasMandatoryError == true && cp.Status < (int)CompanyPermitStatus.Status.InPlace))
+                if (VisitOnCheckin.Any(vp => vp.HasMandatoryError == true && vp.Status < (int)VisitPermitStatus.InPlace) ||
+                    UserOnCheckin.Any(up => up.HasMandatoryError == true && up.Status < (int)UserPermitStatus.InPlace) ||
+                    CompanyOnCheckin.Any(cp => cp.HasMandatoryError == true && cp.Status < (int)CompanyPermitStatus.InPlace))
                 {
                     // Union also removes duplicate descriptions, so a permit held at visit and
                     // user level is listed once; the message goes first, ahead of any text already
                     // in WarningMessage.
-                    WarningMessage.Insert(0, string.Join(",", (VisitOnCheckin.Where(vp => vp.HasMandatoryError == true && vp.Status < (int)VisitPermitStatus.Status.InPlace).Select(vp => vp.PermitVersion.Permit.DescriptionLocation))
-                        .Union(UserOnCheckin.Where(up => up.HasMandatoryError == true && up.Status < (int)UserPermitStatus.Status.InPlace).Select(up => up.PermitVersion.Permit.DescriptionLocation))
-                        .Union(CompanyOnCheckin.Where(cp => cp.HasMandatoryError == true && cp.Status < (int)CompanyPermitStatus.Status.InPlace).Select(cp => cp.PermitVersion.Permit.DescriptionLocation)).ToArray()) + " requires completion.");
+                    WarningMessage.Insert(0, string.Join(",", (VisitOnCheckin.Where(vp => vp.HasMandatoryError == true && vp.Status < (int)VisitPermitStatus.InPlace).Select(vp => vp.PermitVersion.Permit.DescriptionLocation))
+                        .Union(UserOnCheckin.Where(up => up.HasMandatoryError == true && up.Status < (int)UserPermitStatus.InPlace).Select(up => up.PermitVersion.Permit.DescriptionLocation))
+                        .Union(CompanyOnCheckin.Where(cp => cp.HasMandatoryError == true && cp.Status < (int)CompanyPermitStatus.InPlace).Select(cp => cp.PermitVersion.Permit.DescriptionLocation)).ToArray()) + " requires completion.");
                     result = false;
                 }
 
@@ -170,9 +170,9 @@ namespace FoxGeneric.Classes
                         CompanyPermits.Where(cp => !cp.HasRequiredAcceptance),  ref hasSignature, ref SignatureMessage, " needs visitor acceptance.");
 
                     // Authoriser Signature Check
-                    AddSignatureMessages(VisitPermits.Where(vp => !vp.HasRequiredAuthorisation || vp.Status == (int)VisitPermitStatus.Status.Queued),
-                        UserPermits.Where(up => !up.HasRequiredAuthorisation || up.Status == (int)UserPermitStatus.Status.Queued) ,
-                        CompanyPermits.Where(cp => !cp.HasRequiredAuthorisation || cp.Status == (int)CompanyPermitStatus.Status.Queued), 
+                    AddSignatureMessages(VisitPermits.Where(vp => !vp.HasRequiredAuthorisation || vp.Status == (int)VisitPermitStatus.Queued),
+                        UserPermits.Where(up => !up.HasRequiredAuthorisation || up.Status == (int)UserPermitStatus.Queued) ,
+                        CompanyPermits.Where(cp => !cp.HasRequiredAuthorisation || cp.Status == (int)CompanyPermitStatus.Queued), 
                         ref hasSignature, ref SignatureMessage, " needs to be authorised");
 
 

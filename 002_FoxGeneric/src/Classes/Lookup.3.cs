@@ -1,11 +1,11 @@
 using Fox.ORM;
 using System;
-using System.Data.Objects;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
+using static Fox.SessionContext;
 
 namespace FoxGeneric.Classes
 {
@@ -55,7 +55,7 @@ namespace FoxGeneric.Classes
         {
             // DiffHours(ReferenceDate, now) >= -4 keeps assignments whose reference date is at
             // most four hour boundaries ahead of now, as well as every past one.
-            IQueryable<int> userVisitIds = db.WorkFlowAssignments.Where(f => f.UserId == UserId && EntityFunctions.DiffHours(f.ReferenceDate, DateTime.Now) >= -4 && f.ProcessedDate == null && f.VisitId != null).Select(f => f.VisitId ?? 0);
+            IQueryable<int> userVisitIds = db.WorkFlowAssignments.Where(f => f.UserId == UserId && DbFunctions.DiffHours(f.ReferenceDate, DateTime.Now) >= -4 && f.ProcessedDate == null && f.VisitId != null).Select(f => f.VisitId ?? 0);
 
             // Only the first branch requires a visit never signed in, signed out or cancelled, at
             // one of the user's sites; recurring matches skip those checks. A recurring visit
@@ -64,19 +64,19 @@ namespace FoxGeneric.Classes
             // on the 15th 14 % 7 = 0 and it matches.
             IQueryable<VisitUserDate> visitorUsers = db.Users.SelectMany(u => u.VisitUserDates
                                                                                 .Where(v =>
-                                                                                        (((v.DateTimeExpected != null && EntityFunctions.TruncateTime(v.DateTimeExpected) == EntityFunctions.TruncateTime(DateTime.Now))
+                                                                                        (((v.DateTimeExpected != null && DbFunctions.TruncateTime(v.DateTimeExpected) == DbFunctions.TruncateTime(DateTime.Now))
                                                                                         || userVisitIds.Contains(v.VisitId)) &&
                                                                                         (v.DateTimeSignedOut == null && v.DateTimeSignedIn == null && v.DateTimeCancelled == null &&
                                                                                         userLocations.Contains(v.SiteId)
                                                                                         )) || 
                                                                                         (showRecurringVisits 
-                                                                                        && EntityFunctions.TruncateTime(v.DateTimeExpected) < EntityFunctions.TruncateTime(DateTime.Now) //Visit is in past
+                                                                                        && DbFunctions.TruncateTime(v.DateTimeExpected) < DbFunctions.TruncateTime(DateTime.Now) //Visit is in past
                                                                                         && v.VisitRecurrencePattern != null //Visit is recurring
                                                                                         &&
-                                                                                        EntityFunctions.DiffDays(EntityFunctions.TruncateTime(v.DateTimeExpected), EntityFunctions.TruncateTime(DateTime.Now)) % EntityFunctions.DiffDays(EntityFunctions.TruncateTime(v.DateTimeExpected), EntityFunctions.TruncateTime(v.VisitRecurrencePattern.RecurUntil)) == 0 //Select visits just on the recurring day
+                                                                                        DbFunctions.DiffDays(DbFunctions.TruncateTime(v.DateTimeExpected), DbFunctions.TruncateTime(DateTime.Now)) % DbFunctions.DiffDays(DbFunctions.TruncateTime(v.DateTimeExpected), DbFunctions.TruncateTime(v.VisitRecurrencePattern.RecurUntil)) == 0 //Select visits just on the recurring day
                                                                                         ))
                                                                                         .Select(v => v)
-                                                           ).OrderBy(v => (v.DateTimeExpected != null) ? EntityFunctions.TruncateTime(v.DateTimeExpected) : EntityFunctions.TruncateTime(v.Visit.DateCreated));
+                                                           ).OrderBy(v => (v.DateTimeExpected != null) ? DbFunctions.TruncateTime(v.DateTimeExpected) : DbFunctions.TruncateTime(v.Visit.DateCreated));
 
             return visitorUsers.ToList();
         }

@@ -30,7 +30,7 @@ namespace FoxGeneric.Classes
                             .Where(h => !h.vu.IsHost)
                             .Where(h => h.vu.Visit.Locations.Any(l => SelectedLocations.Contains(l.LocationId)))
                             .Where(h => h.vu.Status < 10)
-                            .Where(h => h.vud.Status == VisitUserDateStatus.Accepted)
+                            .Where(h => h.vud.Status == (int)VisitUserDateStatus.Accepted)
                             .Where(h => h.vud.ExpectedTime >= SelectedDate)
                             .Where(h => h.vud.ExpectedTime < DayAfterSelectedDate)
                             .Select(h => h.vud);
@@ -83,7 +83,7 @@ namespace FoxGeneric.Classes
                 IQueryable<VisitUserDate> expectedRecurring = db.VisitUserDates
                             .Join(db.VisitUsers, vud => vud.VisitUserId, vu => vu.VisitUserId,
                                     (vud, vu) => new { vud, vu })
-                            .Where(h => h.vud.Status == VisitUserDateStatus.Repeating)
+                            .Where(h => h.vud.Status == (int)VisitUserDateStatus.Repeating)
                             .Where(h => h.vud.RecurrenceDayFrequency != null)
                             .Where(h => h.vu.User.IsEnabled)
                             .Where(h => !h.vu.User.IsBanned)

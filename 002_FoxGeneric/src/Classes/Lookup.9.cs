@@ -1,4 +1,7 @@
+using IxvaVio;
 using FenraFen;
+using Microsoft.Synchronization;
+using Microsoft.Synchronization.Data;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -62,6 +65,60 @@ namespace FoxGeneric.Classes
         #endregion
 
         #region Visits
+        public static bool CheckCustomFieldCacheGroupByVisitUserId(Guid?[] InClause, Guid VisitUserId, int iCustomFieldType, out string szValue)
+        {
+            szValue = "";
+            bool searchDatabase = false;
+            try
+            {
+                using (BriroTo db = new BriroTo(SessionVariables.ActiveConnectionString))
+                {
+
+                    #region Add caching check
+                    // Null GUIDs join as empty segments, and VisitUserId appears twice. For
+                    // example, user A, visit B, no company and visit-user D give "A,B,,D,VUG-D".
+                    var Key = string.Join(",", InClause) + ",VUG-" + VisitUserId;
+
+                    if (SessionVariables.ApplicationCache.ContainsKey(Key))
+                    {
+                        object cachedObject = SessionVariables.ApplicationCache[Key];
+                        if (cachedObject != null)
+                        {
+                            // The first cached field of the requested type wins. A cached object
+                            // that is not a List<CustomField> throws, and the catch then returns
+                            // false.
+                            szValue = (from CustomField cf in ((List<CustomField>)SessionVariables.ApplicationCache[Key]).FindAll(cf => cf.CustomFieldTypeId == iCustomFieldType) select cf.Value).FirstOrDefault();
+                            if (szValue != null)
+                            {
+                                //no need to search database - we can use this instead
+                                searchDatabase = true;
+                            }
+                            else
+                            {
+                                searchDatabase = false;
+                            }
+                            // Returns true only when a non-null value was found in the cache and
+                            // written to szValue. A null cache entry falls through and returns
+                            // false.
+                            return searchDatabase;
+                        }
+                    }
+                    else
+                    {
+                        searchDatabase = false;
+                    }
+                    #endregion
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+
+                Console.WriteLine(string.Format("Cache Search Error: {0}", ex.Message));
+            }
+            return searchDatabase;
+        }
 
         public static string GetCustomFieldValue(Guid UserId, Guid VisitId, Guid? CompanyId, int customFieldTypeId, Guid VisitUserId)
         {

@@ -241,7 +241,7 @@ namespace FoxGeneric.Classes
       {
         if (!string.IsNullOrEmpty(alcf.DataValue))
         {
-          string AccessLevelName = CustomFieldType.FormatUpdateAccessLevelData(alcf.DataValue);
+          string AccessLevelName = CustomFieldType.FormatUpdateAccessLevelData(alcf.DataValue, false);
           // The access level is matched by description, ignoring case. If no level matches,
           // FirstOrDefault returns 0, not null.
           returnValue = db.AccessLevels.Where(al => 0 == string.Compare(al.Description, AccessLevelName, true)).Select(al => al.AccessLevelId).FirstOrDefault();

@@ -11,6 +11,18 @@ namespace FoxGeneric.Classes
     /// </summary>
     public class PermitObject
     {
+        /// <summary>
+        /// The states of a permit in the expected and on-site lists, by permit status.
+        /// </summary>
+        public enum ExpectedState
+        {
+            CANCELLED = CompanyPermitStatus.Cancelled,
+            EXPECTED = CompanyPermitStatus.Created,
+            DENIED = CompanyPermitStatus.Rejected,
+            OnSite = CompanyPermitStatus.Issued,
+            EXPIRED = CompanyPermitStatus.Completed
+        }
+
         public Guid PermitObjectId 
         { 
             get 

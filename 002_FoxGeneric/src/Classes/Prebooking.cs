@@ -359,7 +359,7 @@ namespace FoxGeneric.Classes
             List<Location> locations = Location.FullLocationListFromTopLevel(AllLocations, _visitLocations);
             // Each LocationRequiredPermits item is itself a sequence, so the second SelectMany
             // flattens it. The result covers the chosen locations and everything below them.
-            IEnumerable<LocationRequiredPermit> locationPermits = locations.SelectMany((location) => location.LocationRequiredPermits).SelectMany((lrp) => lrp, (lrp, lp) => lp);
+            IEnumerable<LocationRequiredPermit> locationPermits = locations.Select((location) => location.LocationRequiredPermits).SelectMany((lrp) => lrp, (lrp, lp) => lp);
 
             if (_visitType != null)
             {
@@ -424,7 +424,7 @@ namespace FoxGeneric.Classes
             List<PermitVersion> requiredPermits = new List<PermitVersion>();
 
             List<Location> locations = Location.FullLocationListFromTopLevel(AllLocations, _visitLocations);
-            IEnumerable<LocationRequiredPermit> locationPermits = locations.SelectMany((location) => location.LocationRequiredPermits).SelectMany((lrp) => lrp, (lrp, lp) => lp);
+            IEnumerable<LocationRequiredPermit> locationPermits = locations.Select((location) => location.LocationRequiredPermits).SelectMany((lrp) => lrp, (lrp, lp) => lp);
 
             if (_visitType != null)
             {
@@ -467,7 +467,7 @@ namespace FoxGeneric.Classes
             List<CompanyPermitList> result = new List<CompanyPermitList>();
             
             List<Location> locations = Location.FullLocationListFromTopLevel(AllLocations, _visitLocations);
-            IEnumerable<LocationRequiredPermit> locationPermits = locations.SelectMany((location) => location.LocationRequiredPermits).SelectMany((lrp) => lrp, (lrp, lp) => lp);
+            IEnumerable<LocationRequiredPermit> locationPermits = locations.Select((location) => location.LocationRequiredPermits).SelectMany((lrp) => lrp, (lrp, lp) => lp);
 
             if (_visitType != null)
             {

@@ -4,6 +4,7 @@ namespace FenraFen.Printing
     {
         Success,
         Error,
-        PrinterNotFound
+        PrinterNotFound,
+        Failed = Error
     }
 }
