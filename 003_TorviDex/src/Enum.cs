@@ -12,7 +12,12 @@ namespace TorviDex {
         Support = 7,
         Location = 8,
         User = 9,
-        Error = 10
+        Error = 10,
+        Members = 11,
+        MemberItems = 12,
+        SchedulesAvailaility = 13,
+        Lookups = 14,
+        LocalBookings = 15
     }
 
     /// <summary>
@@ -31,7 +36,10 @@ namespace TorviDex {
         Deletion = 8,
         Filter = 9,
         ManualRefresh = 10,
-        Cancel = 10
+        Cancel = 10,
+        Provision = 11,
+        Download = 16,
+        Upload = 32
     }
 }
 

@@ -48,7 +48,7 @@ namespace FenraFen
             return Default;
         }
 
-        public static string Truncate(string Value, int MaxLength)
+        public static string Truncate(this string Value, int MaxLength)
         {
             if (Value == null)
                 return null;

@@ -21,3 +21,14 @@ namespace Fox.ORM
         Version
     }
 }
+
+namespace Fox.ORM
+{
+    /// <summary>
+    /// The kind of database an UpdateScript row is for (UpdateScript.DatabaseType).
+    /// </summary>
+    public enum DatabaseTypes
+    {
+        Local = 1
+    }
+}

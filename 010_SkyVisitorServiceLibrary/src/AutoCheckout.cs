@@ -354,7 +354,7 @@ namespace SkyVisitorServiceLibrary
                         while (dr.Read())
                         {
                             // Single Event
-                            if (dr.GetInt32(4) == (int) VisitStatus.Single)
+                            if (dr.GetInt32(4) == (int) Fox.ORM.VisitUserDateStatus.Single)
                             {
                                 // A single visit counts as in progress only when it has a check-in
                                 // time and now lies strictly between ExpectedTime and EndTime.
@@ -365,7 +365,7 @@ namespace SkyVisitorServiceLibrary
                             }
 
                             // Recurring Event
-                            if (dr.GetInt32(4) == (int) VisitStatus.Recurring)
+                            if (dr.GetInt32(4) == (int) Fox.ORM.VisitUserDateStatus.Recurring)
                             {
                                 // Recurring rows without a day frequency are ignored, which also
                                 // avoids dividing by zero on NULL.

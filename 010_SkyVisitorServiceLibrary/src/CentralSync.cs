@@ -4,14 +4,12 @@ using Fox.ORM;
 using FoxGeneric.Classes;
 using TorviDex;
 using Microsoft.Synchronization.Data;
-using SkyVisitorServiceLibrary.SkyVisitorWebServiceReference;
 using System;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Diagnostics;
 using System.Linq;
 using System.Timers;
-using TorviDex.Classes;
 using FenraFen;
 using FenraFen.Cryptography;
 using IxvaVio.Classes;
@@ -230,7 +228,7 @@ namespace SkyVisitorServiceLibrary
             using (BriroTo userEntities = new BriroTo(ServiceSettings.CentralSyncSetting.CloudConnectionString))
             {
                 string loginName = DomainUserName.Substring(DomainUserName.IndexOf(".") + 1);
-                string password = Cryptography.MD5Helper.GetEncryptedString(Password);
+                string password = FenraFen.Cryptography.MD5Helper.GetEncryptedString(Password);
 
                 
                 User fUser = userEntities.Users

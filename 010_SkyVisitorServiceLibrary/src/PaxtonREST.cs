@@ -1,5 +1,3 @@
-using Fox.ORM.Scanning;
-using Fox.Repository.ORM;
 using Newtonsoft.Json;
 using SkyVisitorServiceLibrary.Helpers;
 using SkyVisitorServiceLibrary.Interfaces;
@@ -7,7 +5,7 @@ using SkyVisitorServiceLibrary.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Entity;
+using Fox.ORM;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading;
@@ -304,6 +302,19 @@ namespace SkyVisitorServiceLibrary
             }
 
             return PaxtonUserId;
+        }
+
+        /// <summary>
+        /// The REST server keeps its own records, so the database context is not needed.
+        /// </summary>
+        public Task<int?> SendPaxtonToken(BriroTo db, Guid userId, string firstName, string lastName, string phoneNumber, string EmailAddress, DateTime StartTime, DateTime endTime, string accessLevel, string token, string tokenType = "")
+        {
+            return SendPaxtonToken(userId, firstName, lastName, phoneNumber, EmailAddress, StartTime, endTime, accessLevel, token, tokenType);
+        }
+
+        public Task<int?> SendPaxtonPin(BriroTo db, Guid userId, string firstName, string lastName, string phoneNumber, string EmailAddress, string pin, DateTime StartTime, DateTime? endTime, string accessLevel)
+        {
+            return SendPaxtonPin(userId, firstName, lastName, phoneNumber, EmailAddress, pin, StartTime, endTime, accessLevel);
         }
 
         public async Task<List<string>> CleanUpSkyVisitorUsers(List<int> currentPaxtonIds, string Department = "")

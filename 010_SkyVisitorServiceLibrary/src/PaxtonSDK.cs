@@ -1,12 +1,9 @@
-using ORMTier.DataLayer.SkyHub.SkyVisitor;
 using SkyVisitorServiceLibrary.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using SkyHubLogWriter;
-using FenraFen.Logging;
 using FenraFen;
 using FoxGeneric.Classes;
 using Fox.ORM;

@@ -23,11 +23,7 @@ namespace BackEnd.Tests
 
         public SoapSite(Func<string, string> reply)
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            BaseUrl = "http://127.0.0.1:" + port;
+            BaseUrl = "http://127.0.0.1:" + FreePort();
             _Listener.Prefixes.Add(BaseUrl + "/");
             _Listener.Start();
             _Thread = new Thread(() =>
@@ -50,6 +46,15 @@ namespace BackEnd.Tests
                 catch (ObjectDisposedException) { }
             }) { IsBackground = true };
             _Thread.Start();
+        }
+
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace SkyVisitorServiceLibrary
+{
+    /// <summary>
+    /// Paxton Server Settings
+    /// </summary>
+    public class PaxtonServerSettings
+    {
+    }
+}
