@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading;
@@ -118,6 +119,40 @@ namespace BackEnd.Tests
                 Assert.Contains("SkyVisitorId:" + visitor, sent.Single(r => r.Item1 == "POST /api/v1/users").Item3);
                 Assert.Contains("\"AccessLevels\":[3]", sent.Single(r => r.Item1 == "PUT /api/v1/users/42/doorpermissionset").Item3);
                 Assert.Contains("\"PIN\":\"4321\"", sent.Last(r => r.Item1 == "PUT /api/v1/users/42").Item3);
+            }
+        }
+
+        [Fact]
+        public void AutoCheckoutConnectsOnlyToTheEnabledServersOfItsSites()
+        {
+            string password = new FenraFen.SimpleAES().EncryptToString("pw");
+            string databases = "<Databases>"
+                + "<Database><DataSource>on.invalid</DataSource><UserID>sa</UserID><ePassword>" + password + "</ePassword><Enabled>true</Enabled></Database>"
+                + "<Database><DataSource>off.invalid</DataSource><UserID>sa</UserID><ePassword>" + password + "</ePassword><Enabled>false</Enabled></Database>"
+                + "<Database><DataSource>nouser.invalid</DataSource><UserID> </UserID><ePassword>" + password + "</ePassword><Enabled>true</Enabled></Database>"
+                + "</Databases>";
+            using (RestSite site = new RestSite((request, body) => request == "GET /Databases.xml" ? databases : null))
+            {
+                WriteSettings("SkyVisitorAutoCheckout", "WEBURL", site.BaseUrl, "REFRESHRATE", "5", "LOGLEVEL", "1");
+                StringWriter console = new StringWriter();
+                TextWriter original = Console.Out;
+                AutoCheckout job = new AutoCheckout();
+                try
+                {
+                    Console.SetOut(TextWriter.Synchronized(console));
+                    job.Start(false);
+                    for (int i = 0; i < 40 && !console.ToString().Contains("Database Server"); i++)
+                        Thread.Sleep(250);
+                    job.Stop();
+                }
+                finally
+                {
+                    Console.SetOut(original);
+                    Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\SkyVisitorAutoCheckout");
+                }
+                Assert.Contains("Database Server - on.invalid", console.ToString());
+                Assert.DoesNotContain("off.invalid", console.ToString());
+                Assert.DoesNotContain("nouser.invalid", console.ToString());
             }
         }
     }
