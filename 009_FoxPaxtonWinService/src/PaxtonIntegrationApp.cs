@@ -232,7 +232,8 @@ namespace FoxPaxtonWinService
 
                         eventTimer.Interval = NewRefreshRate * 1000;
                     }
-                    eventTimer.Interval = _refreshRate * 1000;
+                    else
+                        eventTimer.Interval = _refreshRate * 1000;
                 }
                 catch (Exception ex)
                 {
@@ -649,7 +650,7 @@ namespace FoxPaxtonWinService
 
                 if (records != null)
                 {
-                    if (rejectedRecordsXML != null)
+                    if (!string.IsNullOrEmpty(rejectedRecordsXML))
                     {
                         // Earlier rejected events are loaded first so that new rows merge into a
                         // table that already has a schema. WriteXml with WriteSchema is what lets

@@ -12,7 +12,7 @@ namespace BackEnd.Tests
 {
     public class ServiceLibraryTests
     {
-        private static void WriteSettings(string subKey, params string[] namesAndValues)
+        internal static void WriteSettings(string subKey, params string[] namesAndValues)
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + subKey))
                 for (int i = 0; i < namesAndValues.Length; i += 2)

@@ -9,8 +9,8 @@ using System.Threading;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// A web site on this machine that answers one SOAP call with the reply it is given, and
-    /// keeps the path and body of the request.
+    /// A web site on this machine that answers SOAP calls with the reply it is given, and keeps
+    /// the path and body of the last request.
     /// </summary>
     public sealed class SoapSite : IDisposable
     {
@@ -30,17 +30,20 @@ namespace BackEnd.Tests
             {
                 try
                 {
-                    HttpListenerContext context = _Listener.GetContext();
-                    RequestPath = context.Request.Url.AbsolutePath;
-                    using (StreamReader reader = new StreamReader(context.Request.InputStream))
-                        RequestBody = reader.ReadToEnd();
-                    string method = Regex.Match(RequestBody, @"<(\w+) xmlns=""http://tempuri.org/""").Groups[1].Value;
-                    string envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-                        + "<" + method + "Response xmlns=\"http://tempuri.org/\"><" + method + "Result>" + reply(RequestBody) + "</" + method + "Result></" + method + "Response></soap:Body></soap:Envelope>";
-                    byte[] bytes = Encoding.UTF8.GetBytes(envelope);
-                    context.Response.ContentType = "text/xml; charset=utf-8";
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
+                    while (true)
+                    {
+                        HttpListenerContext context = _Listener.GetContext();
+                        RequestPath = context.Request.Url.AbsolutePath;
+                        using (StreamReader reader = new StreamReader(context.Request.InputStream))
+                            RequestBody = reader.ReadToEnd();
+                        string method = Regex.Match(RequestBody, @"<(\w+) xmlns=""http://tempuri.org/""").Groups[1].Value;
+                        string envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                            + "<" + method + "Response xmlns=\"http://tempuri.org/\"><" + method + "Result>" + reply(RequestBody) + "</" + method + "Result></" + method + "Response></soap:Body></soap:Envelope>";
+                        byte[] bytes = Encoding.UTF8.GetBytes(envelope);
+                        context.Response.ContentType = "text/xml; charset=utf-8";
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
                 }
                 catch (HttpListenerException) { }
                 catch (ObjectDisposedException) { }
