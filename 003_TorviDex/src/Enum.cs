@@ -17,7 +17,12 @@ namespace TorviDex {
         MemberItems = 12,
         SchedulesAvailaility = 13,
         Lookups = 14,
-        LocalBookings = 15
+        LocalBookings = 15,
+        CentralSync = 16,
+        UploadSync = 17,
+        UploadDel = 18,
+        UserPrefs = 19,
+        Documents = 20
     }
 
     /// <summary>
@@ -39,7 +44,8 @@ namespace TorviDex {
         Cancel = 10,
         Provision = 11,
         Download = 16,
-        Upload = 32
+        Upload = 32,
+        PullFromCloud = 64
     }
 }
 

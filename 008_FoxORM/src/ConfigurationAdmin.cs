@@ -8,7 +8,7 @@ namespace Fox.ORM
         , WebsiteSystemUser = 121, WebsiteSystemUserFuzzy = 129
         , WebsiteCompany = 131, WebsiteCompanyFuzzy = 139
         , BookerPrebookingVisit = 201, BookerPrebookingHost = 202, BookerPrebookingVisitor = 203, BookerPrebookingConfirmation = 204
-        , BookerVisitor = 211, BookerSystemUser = 221, BookerCompany = 231
+        , BookerVisitor = 211, BookerSystemUser = 221, BookerCompany = 231, EditOtherUsersVisit = 241
         , GlobalIssuableItems = 901, GlobalNotifications = 911, GlobalNotificationsEmail = 912, GlobalVisitLocationsUseHost = 921, GlobalLocationsNewUser = 922, GlobalLocationsNewUserRoot = 923, GlobalLocationsNewCompanyRoot = 928
         , GlobalUserPasswordExpires = 931
         , GlobalPrebookingRecurrence = 951

@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using FenraFen;
 using FenraFen.Cryptography;
+using System.Windows;
 
 namespace Fox.ORM
 {
@@ -206,6 +207,19 @@ namespace Fox.ORM
         {
             return Location.HasConfiguration(this.UserLocations.ToList(), ConfigurationType, ConfigurationValue, db);
         }
+
+        public Visibility HasVisibility(ConfigurationTypes ConfigurationType, string ConfigurationValue, BriroTo db)
+        {
+            return Location.HasVisibility(this.UserLocations.ToList(), ConfigurationType, ConfigurationValue, db);
+        }
+
+        /// <summary>
+        /// The ids of GetUserLocations.
+        /// </summary>
+        public List<int> GetUserLocationIds(BriroTo db, List<Location> AllLocations = null, LocationTypes? LocationType = LocationTypes.Location, HierarchicalDirection Direction = HierarchicalDirection.Descendent)
+        {
+            return GetUserLocations(db, AllLocations, LocationType, Direction).Select(l => l.LocationId).ToList();
+        }
         #endregion
 
         #region Permits
@@ -279,6 +293,34 @@ namespace Fox.ORM
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The user's groups with their permissions, read once so that many checks need no more
+        /// queries.
+        /// </summary>
+        public List<UserGroup> GetUserPermissionGroups(BriroTo db)
+        {
+            return db.UserGroups.Include("UserGroupPermissions").Where(ug => ug.Users.Any(u => u.UserId == this.UserId)).ToList();
+        }
+
+        /// <summary>
+        /// True when one of the given groups has the permission enabled.
+        /// </summary>
+        public bool HasPermission(UserPermissions Permission, List<UserGroup> PermissionGroups)
+        {
+            return PermissionGroups.Any(ug => ug.UserGroupPermissions.Any(ugp => ugp.IsEnabled == true && ugp.UserPermissionId == (int)Permission));
+        }
+
+        /// <summary>
+        /// Visible with the permission; without it Collapsed, or Hidden (keeping its space) when
+        /// Collapse is false.
+        /// </summary>
+        public Visibility HasVisibility(UserPermissions Permission, bool Collapse)
+        {
+            if (this.HasPermission(Permission))
+                return Visibility.Visible;
+            return Collapse ? Visibility.Collapsed : Visibility.Hidden;
         }
         #endregion
 

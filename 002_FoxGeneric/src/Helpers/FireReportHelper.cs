@@ -105,5 +105,41 @@ namespace FoxGeneric.Helpers
 
             return FireFilterLocation;
         }
+
+        /// <summary>
+        /// One row for each visitor on site at one of the given locations (and, when FilterReport,
+        /// at one of the fire report's locations), sorted by name (0), company (1) or location (2).
+        /// </summary>
+        public static List<FireReportItem> CreateFireReport(bool FilterReport, string ConnectionString, int Sort, StringCollection ReportFireLocations, List<int> LocationIds)
+        {
+            using (BriroTo db = new BriroTo(ConnectionString))
+            {
+                IEnumerable<int> fireFilter = FilterReport ? GetFireFilterLocationIds(db, ReportFireLocations) : null;
+                List<VisitUser> onSite = db.VisitUsers.Include("User.Company").Include("User.PhoneNumbers").Include("VisitUserType").Include("VisitUserDates")
+                    .Include("Visit.Locations").Include("Visit.VisitUsers.User")
+                    .Where(vu => vu.IsOnSite).ToList()
+                    .Where(vu => vu.Visit.Locations.Any(l => LocationIds.Contains(l.LocationId) && (fireFilter == null || fireFilter.Contains(l.LocationId))))
+                    .ToList();
+
+                IEnumerable<FireReportItem> items = onSite.Select(vu => new FireReportItem
+                {
+                    FullName = vu.User.FullName,
+                    CompanyName = vu.User.Company != null ? vu.User.Company.Name : "",
+                    UserDescription = vu.VisitUserType != null ? vu.VisitUserType.Description : "",
+                    Phone = vu.User.MainPhoneNumber != null ? vu.User.MainPhoneNumber.Number : "",
+                    VehicleReg = vu.User.CurrentVehicleReg ?? "",
+                    Time = vu.VisitUserDates.Max(d => d.LastCheckInTime)?.ToString("HH:mm") ?? "",
+                    Hosts = string.Join(", ", vu.Visit.VisitUsers.Where(h => h.IsHost).Select(h => h.User.FullName)),
+                    Locations = string.Join(", ", vu.Visit.Locations.Select(l => l.Description))
+                });
+
+                switch (Sort)
+                {
+                    case 1: return items.OrderBy(i => i.CompanyName).ThenBy(i => i.FullName).ToList();
+                    case 2: return items.OrderBy(i => i.Locations).ThenBy(i => i.FullName).ToList();
+                    default: return items.OrderBy(i => i.FullName).ToList();
+                }
+            }
+        }
     }
 }

@@ -9,6 +9,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data.Objects;
 using System.IO;
+using System.Media;
 using System.IO.Ports;
 using System.Linq;
 using System.Net;
@@ -27,9 +28,7 @@ using FoxGeneric.Classes;
 using FoxMessage;
 
 using FenraFen;
-using FenraFen.Camera;
 using FenraFen.Printing;
-using FenraFen.Printing.POSPrinterServices;
 
 using Microsoft.Win32;
 

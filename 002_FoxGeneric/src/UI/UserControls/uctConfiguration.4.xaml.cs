@@ -1,7 +1,6 @@
 #region Using Directives
 using Fox.ORM;
 using FoxGeneric.Classes;
-using FoxGeneric.UI.Windows;
 using FoxMessage;
 using TorviDex;
 using System;

@@ -1,5 +1,4 @@
 using FoxGeneric.Classes;
-using FoxGeneric.UI.Dialogs;
 using FoxMessage;
 using FoxPop3;
 using TorviDex;
@@ -20,8 +19,6 @@ using System.Windows.Threading;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Windows.Markup;
-using Structure = Fox.ORM.Structure;
-using Utilities = Fox.ORM.Utilities;
 using System.Linq.Expressions;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;

@@ -111,17 +111,17 @@ namespace FoxGeneric.UI.UserControls
             SessionVariables.ResetPaxtonOemClient();
             PaxtonConnectionResult result = PaxtonHelper.CheckConnection();
             if (result == PaxtonConnectionResult.Successful)
-                MessageDialog.Show(App.Current.MainWindow, "Connection Successful", "Paxton", DialogMode.Ok, DialogIcon.Info);
+                MessageDialog.Show(Application.Current.MainWindow, "Connection Successful", "Paxton", DialogMode.Ok, DialogIcon.Info);
             else if (result == PaxtonConnectionResult.FailedOnConnection)
-                MessageDialog.Show(App.Current.MainWindow, "Could not find Paxton server", "Paxton", DialogMode.Ok, DialogIcon.Error);
+                MessageDialog.Show(Application.Current.MainWindow, "Could not find Paxton server", "Paxton", DialogMode.Ok, DialogIcon.Error);
             else if (result == PaxtonConnectionResult.FailedOnAuthenticationUsername
                 || result == PaxtonConnectionResult.FailedOnAuthenticationPassword)
-                MessageDialog.Show(App.Current.MainWindow, "No net2 operator exists with the supplied username and password", "Paxton", DialogMode.Ok, DialogIcon.Error);
+                MessageDialog.Show(Application.Current.MainWindow, "No net2 operator exists with the supplied username and password", "Paxton", DialogMode.Ok, DialogIcon.Error);
         }
 
         private void btnPaxtonRemove_Click(object sender, RoutedEventArgs e)
         {
-            frmRemovePaxtonUsers win = new frmRemovePaxtonUsers(App.Current.MainWindow);
+            frmRemovePaxtonUsers win = new frmRemovePaxtonUsers(Application.Current.MainWindow);
             win.ShowDialog();
         }
 
@@ -204,23 +204,23 @@ namespace FoxGeneric.UI.UserControls
                                     // the access levels just stored.
                                     PaxtonHelper.UpdatePaxtonTokenAccessLevelData(_db);
 
-                                    MessageDialog.Show(App.Current.MainWindow, "Paxton sync completed", "Paxton", DialogMode.Ok, DialogIcon.Info);
+                                    MessageDialog.Show(Application.Current.MainWindow, "Paxton sync completed", "Paxton", DialogMode.Ok, DialogIcon.Info);
                                 }
                             }
                             else
                             {
-                                MessageDialog.Show(App.Current.MainWindow, "Operator failed to logon.", "Paxton", DialogMode.Ok, DialogIcon.Error);
+                                MessageDialog.Show(Application.Current.MainWindow, "Operator failed to logon.", "Paxton", DialogMode.Ok, DialogIcon.Error);
                             }
                         }
                         else
                         {
-                            MessageDialog.Show(App.Current.MainWindow, "Operator failed to logon.\nUsername and password are case sensitive", "Paxton", DialogMode.Ok, DialogIcon.Error);
+                            MessageDialog.Show(Application.Current.MainWindow, "Operator failed to logon.\nUsername and password are case sensitive", "Paxton", DialogMode.Ok, DialogIcon.Error);
                         }
                     }
                 }
                 else
                 {
-                    MessageDialog.Show(App.Current.MainWindow, "Failed to connect to paxton server", "Paxton", DialogMode.Ok, DialogIcon.Error);
+                    MessageDialog.Show(Application.Current.MainWindow, "Failed to connect to paxton server", "Paxton", DialogMode.Ok, DialogIcon.Error);
                 }
             }
             catch (Exception ex)
@@ -228,7 +228,7 @@ namespace FoxGeneric.UI.UserControls
                 // The error is logged to the database before the user sees a generic connection
                 // message, so the exception detail is kept.
                 Error.LogErrorInDatabase(_db, ex, SessionVariables.LoggedInDomainUserName);
-                MessageDialog.Show(App.Current.MainWindow, "Unable to connect to paxton server", "Paxton", DialogMode.Ok, DialogIcon.Error);
+                MessageDialog.Show(Application.Current.MainWindow, "Unable to connect to paxton server", "Paxton", DialogMode.Ok, DialogIcon.Error);
             }
         }
 

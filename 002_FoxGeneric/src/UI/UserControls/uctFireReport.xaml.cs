@@ -12,7 +12,6 @@ using Fox.ORM;
 using FoxGeneric.Helpers;
 using FenraFen.Printing;
 using FoxGeneric.Classes;
-using FoxGeneric.UI.Windows;
 
 namespace FoxGeneric.UI.UserControls
 {
