@@ -55,6 +55,26 @@ namespace BackEnd.Tests
                 EverySetBecomesTSql(db);
         }
 
+        /// <summary>
+        /// The device-media and privacy calls reach the connection: their function imports are in
+        /// the model and mapped to stored procedures, so only the absent server stops them.
+        /// </summary>
+        [Fact]
+        public void FunctionImportsTheCodeCallsGetAsFarAsTheServer()
+        {
+            using (var db = new BriroTo(FoxConnection))
+            {
+                var imports = db.MetadataWorkspace.GetEntityContainer("BriroTo", System.Data.Metadata.Edm.DataSpace.CSpace).FunctionImports.Select(f => f.Name).ToList();
+                Assert.Contains("MatchDeviceMediaMapping", imports);
+                Assert.Contains("GetCustomFieldTypePrivacyLevelById", imports);
+
+                var userId = new ObjectParameter("UserId", typeof(Guid));
+                var itemId = new ObjectParameter("IssuableItemId", typeof(Guid));
+                Assert.IsType<System.Data.EntityException>(Record.Exception(() => db.MatchDeviceMediaMapping(1, new byte[] { 1 }, userId, itemId)));
+                Assert.IsType<System.Data.EntityException>(Record.Exception(() => db.ReadDeviceMediaMappingsByUserId(Guid.NewGuid()).ToList()));
+            }
+        }
+
         [Fact]
         public void EveryCalendarSetBecomesTSql()
         {
