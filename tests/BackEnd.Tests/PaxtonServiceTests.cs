@@ -184,5 +184,34 @@ namespace BackEnd.Tests
             Assert.Equal(net2User(bob)["UserID"], server.Data.Tables["Cards"].Rows[0]["UserID"]);
             Assert.Equal("Visitors", server.Data.Tables["Departments"].AsEnumerable().Single(d => Equals(d["DepartmentID"], net2User(bob)["DepartmentID"]))["DepartmentName"]);
         }
+
+        [Fact]
+        public void DeskConnectionCheckLogsOnWithTheOperatorKeptEncryptedInSettings()
+        {
+            Net2("pw", "http://127.0.0.1:1");
+            SessionVariables.DBUsePaxton = true;
+            SettingsManager.UsePaxton = true;
+            try
+            {
+                SettingsManager.PaxtonServer = Host;
+                SettingsManager.PaxtonPort = Port;
+                SettingsManager.PaxtonOperatorUsername = "skyvisitor";
+                SettingsManager.PaxtonOperatorPassword = "pw";
+                Assert.Equal(PaxtonConnectionResult.Successful, PaxtonHelper.CheckConnection());
+
+                SettingsManager.PaxtonOperatorPassword = "wrong";
+                Assert.Equal(PaxtonConnectionResult.FailedOnAuthenticationPassword, PaxtonHelper.CheckConnection());
+                SettingsManager.PaxtonOperatorUsername = "nobody";
+                Assert.Equal(PaxtonConnectionResult.FailedOnAuthenticationUsername, PaxtonHelper.CheckConnection());
+            }
+            finally
+            {
+                SessionVariables.DBUsePaxton = false;
+                SettingsManager.UsePaxton = false;
+                SettingsManager.PaxtonOperatorUsername = "";
+                SettingsManager.PaxtonOperatorPassword = "";
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\SkyPaxton");
+            }
+        }
     }
 }
