@@ -22,9 +22,9 @@ namespace BackEnd.Tests
         [Fact]
         public void CentralSyncAnswersOverItsEndpointAndReschedulesAfterASync()
         {
-            int port = SoapSite.FreePort();
+            int port = RestSite.FreePort();
             WriteSettings("SkyVisitorSync", "PORT", port.ToString(), "DOMAINS", "demo", "LOGLEVEL", "0",
-                "WEBURL", "http://127.0.0.1:" + SoapSite.FreePort(), "SYNCRATE", "00:00,23:59:59,10,45");
+                "WEBURL", "http://127.0.0.1:" + RestSite.FreePort(), "SYNCRATE", "00:00,23:59:59,10,45");
             CentralSync sync = new CentralSync();
             try
             {
