@@ -115,10 +115,10 @@ namespace FoxGeneric.Helpers
             using (BriroTo db = new BriroTo(ConnectionString))
             {
                 IEnumerable<int> fireFilter = FilterReport ? GetFireFilterLocationIds(db, ReportFireLocations) : null;
+                List<int> reportLocationIds = fireFilter == null ? LocationIds : LocationIds.Intersect(fireFilter).ToList();
                 List<VisitUser> onSite = db.VisitUsers.Include("User.Company").Include("User.PhoneNumbers").Include("VisitUserType").Include("VisitUserDates")
                     .Include("Visit.Locations").Include("Visit.VisitUsers.User")
-                    .Where(vu => vu.IsOnSite).ToList()
-                    .Where(vu => vu.Visit.Locations.Any(l => LocationIds.Contains(l.LocationId) && (fireFilter == null || fireFilter.Contains(l.LocationId))))
+                    .Where(vu => vu.IsOnSite && vu.Visit.Locations.Any(l => reportLocationIds.Contains(l.LocationId)))
                     .ToList();
 
                 IEnumerable<FireReportItem> items = onSite.Select(vu => new FireReportItem
