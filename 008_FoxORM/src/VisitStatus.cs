@@ -15,7 +15,7 @@ namespace Fox.ORM
 		ExternalPrebooking=6,
 		// Status of a visit user date.
 		Booked = 1,
-		Arrived = 7,
+		Arrived = VisitUserDateStatus.Recurring,
 		Approved = 8,
 		Authorised = 9
     }

@@ -17,7 +17,7 @@ namespace Fox.ORM
     {
         /// <summary>
         /// Cancels one of this visitor's dates. A booked date is fully cancelled, while an arrived
-        /// visit is cut short from CancelDate on. Returns false when the date is not found or any
+        /// (recurring) date is cut short from CancelDate on. Returns false when the date is not found or any
         /// exception occurs, and nothing is saved unless SaveChanges is true.
         /// </summary>
         public bool CancelVisit(BriroTo db, Guid performerId, Guid VisitUserDateId, DateTime CancelDate, bool SaveChanges = false)

@@ -12,7 +12,7 @@ namespace Fox.ORM
 		Recurring=2,
 		Scheduled = Single,
 		Repeating = Recurring,
-		Accepted = 3,
-		Deleted = 4
+		Accepted = Single,
+		Deleted = Cancelled
 	}
 }

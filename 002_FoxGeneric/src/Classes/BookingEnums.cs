@@ -21,9 +21,9 @@ namespace FoxGeneric.Classes
     /// <summary>The data types of the custom fields that carry Paxton values.</summary>
     public enum CustomFieldDataType
     {
-        PaxtonToken = 101,
-        AccessLevel = 102,
-        ExpiryDate = 103,
+        PaxtonToken = 21,
+        AccessLevel = ConfigurationDataTypes.Dropdown,
+        ExpiryDate = ConfigurationDataTypes.Date,
         ReuseablePaxtonTokenAccess = 104,
         PaxtonCustomFieldDynamic = 105,
         PaxtonCustomFieldStatic = 106

@@ -8,8 +8,9 @@ namespace SkyVisitorServiceLibrary.Helpers
     {
         /// <summary>
         /// One row per Paxton field (data type above 20) or drop-down (type 5) of each visitor
-        /// expected today, in the column order PaxtonIntegrationApp reads. A recurring visit is
-        /// returned until its recurrence end date; the day frequency is applied by the reader.
+        /// expected today, in the column order PaxtonIntegrationApp reads: visit users of status
+        /// below 10 whose user is enabled and not banned. A recurring visit is returned until its
+        /// recurrence end date; the day frequency is applied by the reader.
         /// maxDays above 0 leaves out visits that last longer than that many days.
         /// </summary>
         public static string GetCurrentPaxtonFieldsSql(string database, int? maxDays)
@@ -37,6 +38,7 @@ namespace SkyVisitorServiceLibrary.Helpers
                 JOIN   " + db + @"[CustomField] cf WITH(NOLOCK) ON cf.[VisitUserId] = vu.[VisitUserId]
                 JOIN   " + db + @"[CustomFieldType] cft WITH(NOLOCK) ON cf.[CustomFieldTypeId] = cft.[CustomFieldTypeId]
                 WHERE  (cft.[DataType] > 20 OR cft.[DataType] = 5)
+                AND    vu.[Status] < 10 AND u.[IsEnabled] = 1 AND u.[IsBanned] = 0
                 AND    vud.[ExpectedTime] < DATEADD(day, 1, CAST(GETDATE() AS date))
                 AND    ((vud.[Status] = " + (int)Fox.ORM.VisitUserDateStatus.Single + @" AND vud.[EndTime] >= CAST(GETDATE() AS date))
                         OR (vud.[Status] = " + (int)Fox.ORM.VisitUserDateStatus.Recurring + @" AND vud.[RecurrenceEndDate] >= CAST(GETDATE() AS date)))";
