@@ -33,6 +33,7 @@ namespace IxvaVio.Classes
                 if (_Script == value)
                     return;
                 _Script = value;
+                _ScriptArray.Clear();
                 // Splits into separate batches at each "GO;". Each batch is trimmed, and blank
                 // ones are dropped.
                 string[] y = _Script.Split(new string[] { "GO;" }, StringSplitOptions.RemoveEmptyEntries);
