@@ -118,7 +118,7 @@ namespace FoxGeneric.Classes
         {
             get
             {
-                return _currentVisit.VisitDocuments.Join(_db.Documents, visitdoc => visitdoc.DocumentId, doc => doc.DocumentId, (visitdoc, doc) => new { visitdoc, doc }).Where(a => a.visitdoc.SendTo == (int)VisitDocumentType.Host).Select(a => new DocumentInfo { VisitDocumentId = a.visitdoc.VisitDocumentId, DocumentId = a.visitdoc.DocumentId, SendTo = a.visitdoc.SendTo, Description = a.doc.Description }).ToList();
+                return _currentVisit.VisitDocuments.Join(_db.Documents, visitdoc => visitdoc.DocumentId, doc => doc.DocumentId, (visitdoc, doc) => new { visitdoc, doc }).Where(a => a.visitdoc.SendTo == (int)VisitDocumentType.Host || a.visitdoc.SendTo == (int)VisitDocumentType.Both).Select(a => new DocumentInfo { VisitDocumentId = a.visitdoc.VisitDocumentId, DocumentId = a.visitdoc.DocumentId, SendTo = a.visitdoc.SendTo, Description = a.doc.Description }).ToList();
             }
         }
         public List<DocumentInfo> VisitorDocuments
