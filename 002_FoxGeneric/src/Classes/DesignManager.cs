@@ -226,6 +226,7 @@ namespace FoxGeneric.Classes
                     if (useCapital) result = DesignManager.ChangeCaseMode(CharacterCasing.Upper);
                     else result = DesignManager.ChangeCaseMode(CharacterCasing.Normal);
                     if (result) retries = 0;
+                    else retries -= 1;
                 }
                 catch (Exception ex) { System.Threading.Thread.Sleep(100); retries -= 1; System.Console.WriteLine(ex.Message); if (retries < 1) return; };
             }
