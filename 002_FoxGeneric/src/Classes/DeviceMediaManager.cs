@@ -202,7 +202,7 @@ namespace FoxGeneric.Classes
                 // example 8 bytes become a 4-character string. Null or empty input gives an empty
                 // string.
                 char[] charData = new char[dataArray.Length / 2];
-                Buffer.BlockCopy(dataArray, 0, charData, 0, dataArray.Length);
+                Buffer.BlockCopy(dataArray, 0, charData, 0, charData.Length * 2);
                 szData = new string(charData);
             }
             return szData;
