@@ -145,7 +145,14 @@ namespace FoxGeneric.Classes
             }
             else
             {
-                Message.To.Add(new MailAddress(Email.EmailEvents.FirstOrDefault().OrganizerAddress));
+                try
+                {
+                    Message.To.Add(new MailAddress(Email.EmailEvents.FirstOrDefault().OrganizerAddress));
+                }
+                catch (Exception ex)
+                {
+                    sbError.AppendLine("Add To Mail Address Exception: " + ex.Message);
+                }
             }
 
 
