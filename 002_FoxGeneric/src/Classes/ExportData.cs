@@ -169,7 +169,10 @@ namespace FoxGeneric.Classes
                                 var CF = GetCustomField(VisitEvent, VisitUserDate, VisitUser, id);
                                 if (CF != null)
                                 {
-                                    Data.Add(CF.DataValue);
+                                    if (CF.DataValue != null && CF.DataValue.Contains(Delimiter))
+                                        Data.Add("\"" + CF.DataValue + "\"");
+                                    else
+                                        Data.Add(CF.DataValue);
                                     continue;
                                 }
                             }
@@ -289,7 +292,8 @@ namespace FoxGeneric.Classes
                                     (from cf in db.CustomFieldTypes
                                      where cf.CustomFieldTypeId == customFieldTypeId
                                      select new {cf.DataCaption}).FirstOrDefault();
-                                fieldName = text4.DataCaption;
+                                if (text4 != null)
+                                    fieldName = text4.DataCaption;
                             }
                         }
                     }
@@ -391,7 +395,7 @@ namespace FoxGeneric.Classes
 
                 // This must be checked before the StreamWriter opens, because opening creates the
                 // file.
-                bool fileExists = File.Exists(Filename);
+                bool fileExists = Append && File.Exists(Filename);
 
                 using (var f = new StreamWriter(Filename, Append))
                 {
