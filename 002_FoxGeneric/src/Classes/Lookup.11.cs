@@ -597,7 +597,7 @@ namespace FoxGeneric.Classes
 							IssuableItemId = g.Key,
 							Title = g.First().Title,
 							Colour = g.First().Color,
-						});
+						}).ToList();
 				
 			}
 
@@ -708,12 +708,13 @@ namespace FoxGeneric.Classes
 				
 
 				var vuq = newContext.VisitUsers;
-				var uq2 = users;
+				IEnumerable<User> uq2 = users;
 
-					uq2 = from u1 in users
+					uq2 = from x in (from u1 in users
 						  join cd in newContext.Companies on u1.CompanyId equals cd.CompanyId
-						  where refp(newContext, vuq, cd, c as CompanyFamily == null ? null as Type : (c as CompanyFamily).Families == null || (c as CompanyFamily).Families.Count == 0 ? null as Type : typeof(Host), u1)
-						  select u1;
+						  select new { u1, cd }).AsEnumerable()
+						  where refp(newContext, vuq, x.cd, c as CompanyFamily == null ? null as Type : (c as CompanyFamily).Families == null || (c as CompanyFamily).Families.Count == 0 ? null as Type : typeof(Host), x.u1)
+						  select x.u1;
 					return  uq2.Distinct().ToList<User>();
 			}
 		}
@@ -737,11 +738,11 @@ namespace FoxGeneric.Classes
 					NUMACCOUNTS = NUMACCOUNTS,
 					TYPE = TYPE
 				})
-				.Where(A => ((queryVisitorUserFilter(A.NUMACCOUNTS) == true) && (A.NUMACCOUNTS.IsEnabled == true) && (A.TYPE.PrimaryUserId == OtherUserId)))
+				.Where(A => ((A.NUMACCOUNTS.IsEnabled == true) && (A.TYPE.PrimaryUserId == OtherUserId)))
 				.OrderBy(NUMACCOUNTS => NUMACCOUNTS.NUMACCOUNTS.FirstName.Substring(1, 1))
 				.Select(a1 => a1.NUMACCOUNTS);
 
-				var us = user.ToList();
+				var us = user.AsEnumerable().Where(u => queryVisitorUserFilter(u) == true).ToList();
 
 				return us;
 			}
