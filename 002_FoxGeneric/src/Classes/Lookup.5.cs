@@ -166,7 +166,7 @@ namespace FoxGeneric.Classes
 
                         // Turn the list of all expected visits into a list of UserPermits for this visit
                         from el in _visitors.Where(el => el.VisitUserDate != null).Where(el => !el.VisitUserDate.VisitUser.IsOnSite).Where(el => el.VisitUserDate.VisitUser?.User != null)
-                        from up in el.VisitUserDate.VisitUser?.User?.UserPermits.Where(a => !a.StartDate.HasValue || a.StartDate.Value <= el.VisitUserDate.EndTime.Value).Where(a => !a.EndDate.HasValue || a.EndDate.Value >= el.VisitUserDate.ExpectedTime && (a.EndDate.Value.Date <= el.VisitUserDate.ExpectedTime.Date))
+                        from up in el.VisitUserDate.VisitUser?.User?.UserPermits.Where(a => !a.StartDate.HasValue || a.StartDate.Value <= el.VisitUserDate.EndTime.Value).Where(a => !a.EndDate.HasValue || a.EndDate.Value >= el.VisitUserDate.ExpectedTime)
                         .Where(a => a.PermitVersion != null).Where(a => a.Status != (int)PermitObject.ExpectedState.OnSite)
                         select new PermitObject()
                         {
