@@ -220,7 +220,7 @@ namespace FoxGeneric.Classes
                     (
                         iis => EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) <= StartTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > StartTime
                             || EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) <= EndTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > EndTime
-                            || EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) >= StartTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= EndTime
+                            || EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) >= StartTime && (EndTime == null || EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= EndTime)
                     );
 
                 int Quantity = 0;
