@@ -112,8 +112,8 @@ namespace FoxGeneric.Classes
                                                     join total in tres
                                                         on iisInput.IssuableItemId equals total.ItemId into temp
                                                     from a in temp.DefaultIfEmpty()
-                                                    select new { iisInput, totalQuantity = a != null ? a.totalQuantity : 0 } into x
-                                                    select new { QuantityOK = (x.totalQuantity < x.iisInput.Quantity), Item = x.iisInput };
+                                                    select new { iisInput, totalQuantity = a != null ? a.totalQuantity : (res2.Where(r => r.IssuableItemId == iisInput.IssuableItemId).Select(r => r.Quantity).DefaultIfEmpty(0).Sum() + RequiredQuantity) } into x
+                                                    select new { QuantityOK = (x.totalQuantity <= x.iisInput.Quantity), Item = x.iisInput };
 
                         // then set the UI
                         var res5 = itemAvailabilityQuery.ToList();
