@@ -229,7 +229,7 @@ namespace FoxGeneric.Classes
             #endregion
 
             #region Get visit within TimeRange
-            using (var transactionScope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
+            using (var transactionScope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }, TransactionScopeAsyncFlowOption.Enabled))
             {
                 try
                 {
@@ -266,7 +266,7 @@ namespace FoxGeneric.Classes
             vudList = vudListAll.Where(vud => (vud.ExpectedTime >= startDate && vud.ExpectedTime <= endDate)).ToList();
             #endregion
 
-            var sortedVudListByDates = (from vud in vudList orderby Math.Abs((nowTime - vud.ExpectedTime).Minutes) ascending select vud).ToList();
+            var sortedVudListByDates = (from vud in vudList orderby Math.Abs((nowTime - vud.ExpectedTime).TotalMinutes) ascending select vud).ToList();
 
             return sortedVudListByDates;
         }
@@ -343,7 +343,7 @@ namespace FoxGeneric.Classes
             #endregion
 
             // Ordering is by expected time ascending. Visits before today are never returned.
-            return vudList.Where(vud => (vud.ExpectedTime >= todayDate)).OrderBy(vu => vu.ExpectedTime).ToList();
+            return vudList.Distinct().Where(vud => (vud.ExpectedTime >= todayDate)).OrderBy(vu => vu.ExpectedTime).ToList();
         }
         #endregion
 
