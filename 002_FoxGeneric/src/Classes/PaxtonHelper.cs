@@ -566,9 +566,9 @@ namespace FoxGeneric.Classes
               {
                 ExpiryDate = null;  // Wish to change the expiry date - ignore
               }
-              // The record is rewritten only when it is inactive, or when the access level or
-              // expiry actually changes. A PIN change alone does not trigger an update.
-              if (!user.Active || (AccessLevelId != null && AccessLevelId != user.AccessLevelId) || (ExpiryDate != null && ExpiryDate != user.ExpiryDate))
+              // The record is rewritten only when it is inactive, or when the access level,
+              // expiry or PIN actually changes.
+              if (!user.Active || (AccessLevelId != null && AccessLevelId != user.AccessLevelId) || (ExpiryDate != null && ExpiryDate != user.ExpiryDate) || (!string.IsNullOrEmpty(PIN) && PIN != user.PIN))
               {
                 PaxtonCustomFieldList pcfl = new PaxtonCustomFieldList(user, PaxtonCustomFieldList);
                 bool updated = SessionVariables.PaxtonOemClient.UpdateUserRecord(
@@ -894,8 +894,8 @@ namespace FoxGeneric.Classes
                                           IsMain = true, ReceivesNotifications = true };
                 uiAddUser.Emails.Add(email);
               }
-              // FieldType is compared with a CustomFieldDataType value here.
-              if (tokenFieldType != null && iAddUser.CardNumber != null && tokenFieldType.Value == (int)CustomFieldDataType.PaxtonToken)
+              // The field's DataType is compared with a CustomFieldDataType value here.
+              if (tokenFieldType != null && iAddUser.CardNumber != null && tokenFieldType.CustomField.DataType == (int)CustomFieldDataType.PaxtonToken)
               {
                 CustomField CF = CustomField.CreateCustomField(Guid.NewGuid(), tokenFieldType.Key, tokenFieldType.Value);
                 CF.DataValue = iAddUser.CardNumber;
@@ -1620,7 +1620,7 @@ namespace FoxGeneric.Classes
       else
       {
         // Update token - Ignores Access Level Mapping
-        CustomField cf = GetPaxtonTokenCustomField(db, VisitUser, locationsIds, false); // Shows the current data or gets the next highest one creating the CF as necessary
+        CustomField cf = GetPaxtonTokenCustomField(db, VisitUser, locationsIds, false, false); // Shows the current data without creating a CF or a new value
         if (cf != null)
         {
           if (!string.IsNullOrWhiteSpace(cf.DataValue))
