@@ -124,15 +124,14 @@ namespace FoxGeneric.Classes
         }
 
         /// <summary>
-        /// Takes the non-deleted default date with the latest ExpectedTime, because the order is
-        /// descending. The name says earliest, but this is not the minimum. With no live dates it
+        /// Takes the non-deleted default date with the earliest ExpectedTime. With no live dates it
         /// falls back to now.
         /// </summary>
         public DateTime EarliestExpectedTime
         {
             get
             {
-                DefaultDate result = _defaultDates.Where<DefaultDate>(d => d.Status != VisitUserDateStatus.Deleted).OrderByDescending<DefaultDate, DateTime>(d => d.ExpectedTime).FirstOrDefault();
+                DefaultDate result = _defaultDates.Where<DefaultDate>(d => d.Status != VisitUserDateStatus.Deleted).OrderBy<DefaultDate, DateTime>(d => d.ExpectedTime).FirstOrDefault();
                 return (result != null) ? result.ExpectedTime : DateTime.Now;
             }
         }
@@ -445,8 +444,8 @@ namespace FoxGeneric.Classes
             }
 
             List<PermitVersion> allPermits = userPermits.Where<PermitVersion>((up) => up.Permit.PermitType == 1)
-                .Union<PermitVersion>(_visitType.CurrentPermitVersions.Where<PermitVersion>((up) => up.Permit.PermitType == 1))
-                .Union<PermitVersion>(Visitor.VisitUserType.CurrentPermitVersions.Where<PermitVersion>((up) => up.Permit.PermitType == 1))
+                .Union<PermitVersion>(_visitType != null ? _visitType.CurrentPermitVersions.Where<PermitVersion>((up) => up.Permit.PermitType == 1) : Enumerable.Empty<PermitVersion>())
+                .Union<PermitVersion>(Visitor.VisitUserType != null ? Visitor.VisitUserType.CurrentPermitVersions.Where<PermitVersion>((up) => up.Permit.PermitType == 1) : Enumerable.Empty<PermitVersion>())
                 .Union<PermitVersion>(jtPermits.Where<PermitVersion>((up) => up.Permit.PermitType == 1)).ToList<PermitVersion>();
 
             // RequiredPermits needs this argument by reference. Whatever it fills in is not used
@@ -498,15 +497,14 @@ namespace FoxGeneric.Classes
                             else
                             {
                                 // With no user type, every location rule for the visit type
-                                // applies. The next statement still reads visitor.VisitUserType,
-                                // so this branch throws there.
+                                // applies. No user type permits are added in the next statement.
                                 userPermits = locationPermits.Select((lp) => lp.Permit).SelectMany((Permit p) => p.PermitVersions).Where<PermitVersion>((pv) => pv.IsLatest == true).ToList<PermitVersion>();
                             }
 
                     // gets all permits that are set against either the visit type or any of the job types selected.
                     List<PermitVersion> allPermits = userPermits.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2)
-                        .Union<PermitVersion>(_visitType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2))
-                        .Union<PermitVersion>(visitor.VisitUserType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2))
+                        .Union<PermitVersion>(_visitType != null ? _visitType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2) : Enumerable.Empty<PermitVersion>())
+                        .Union<PermitVersion>(visitor.VisitUserType != null ? visitor.VisitUserType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2) : Enumerable.Empty<PermitVersion>())
                         .Union<PermitVersion>(jtPermits.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2)).ToList<PermitVersion>();
 
 
@@ -556,8 +554,8 @@ namespace FoxGeneric.Classes
 
                         // gets all permits that are set against either the visit type or any of the job types selected.
                         List<PermitVersion> allPermits = visitorPermits.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2)
-                            .Union<PermitVersion>(_visitType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2))
-                            .Union<PermitVersion>(visitCompany.VisitUserType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2))
+                            .Union<PermitVersion>(_visitType != null ? _visitType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2) : Enumerable.Empty<PermitVersion>())
+                            .Union<PermitVersion>(visitCompany.VisitUserType != null ? visitCompany.VisitUserType.CurrentPermitVersions.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2) : Enumerable.Empty<PermitVersion>())
                             .Union<PermitVersion>(jtPermits.Where<PermitVersion>((cp) => cp.Permit.PermitType == 2)).ToList<PermitVersion>();
                         
                         List<String> adHocPermits = new List<string>();   // ignored
@@ -751,7 +749,7 @@ namespace FoxGeneric.Classes
                 List<Tuple<DateTimeRange, String, List<String>>> errorMessages = new List<Tuple<DateTimeRange, string, List<String>>>();
                 // Look to see if these intersect with any of the visitUserDates associated with this user
                 // for recurring visits look for ones with a recurence end date that lies within the range. This will, for instance, capture daily, recurring visits that start before and end after our start time.
-                IOrderedQueryable<VisitUserDate> vudList1 = vudSet.Where<VisitUserDate>(vud => UserIds.Contains((Guid?)vud.VisitUser.UserId) && vud.VisitUser.Status != (int)VisitUserStatus.CancelledByVisit && vud.VisitUser.Status != (int)VisitUserStatus.DeclinedInvite && vud.RecurrenceEndDate != null && vud.Status != (int)VisitUserDateStatus.Deleted && (vud.RecurrenceEndDate >= LatestEndTime && vud.ExpectedTime <= EarliestExpectedTime)).Distinct<VisitUserDate>().OrderBy(vud => vud.RecurrenceEndDate);
+                IOrderedQueryable<VisitUserDate> vudList1 = vudSet.Where<VisitUserDate>(vud => UserIds.Contains((Guid?)vud.VisitUser.UserId) && vud.VisitUser.Status != (int)VisitUserStatus.CancelledByVisit && vud.VisitUser.Status != (int)VisitUserStatus.DeclinedInvite && vud.RecurrenceEndDate != null && vud.Status != (int)VisitUserDateStatus.Deleted && (vud.RecurrenceEndDate >= EarliestExpectedTime && vud.ExpectedTime <= LatestEndTime)).Distinct<VisitUserDate>().OrderBy(vud => vud.RecurrenceEndDate);
                 // One-off bookings use the ordinary overlap test: existing start <= our end and
                 // existing end >= our start. A booking ending at exactly our start time still
                 // counts, for example 09:00-10:00 against our 10:00-11:00.
