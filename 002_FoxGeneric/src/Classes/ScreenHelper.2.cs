@@ -127,9 +127,9 @@ namespace FoxGeneric.Classes
             if (xDocRules == null)
                 return ScreenValidation;
             // Rules apply only to the screen just validated, matched by FromScreenId. The sort is
-            // on the Order attribute as a string, so "10" sorts before "2". A rule lacking
-            // FromScreenId or Order throws a NullReferenceException here.
-            List<XElement> xRules = xDocRules.Descendants("ScreenRules").Descendants("Rule").Where(x => x.Attribute("FromScreenId").Value == strFromScreenId).OrderBy(x => x.Attribute("Order").Value).ToList();
+            // on the Order attribute as a number, so "2" sorts before "10"; non-numeric orders go
+            // last, as text. A rule lacking FromScreenId or Order throws a NullReferenceException here.
+            List<XElement> xRules = xDocRules.Descendants("ScreenRules").Descendants("Rule").Where(x => x.Attribute("FromScreenId").Value == strFromScreenId).OrderBy(x => int.TryParse(x.Attribute("Order").Value, out int intOrder) ? intOrder : int.MaxValue).ThenBy(x => x.Attribute("Order").Value).ToList();
             bool blnMatchFound = false;
             // The first rule whose action returns true ends the loop. A DisplayAuthorisationDialog
             // rule sets RequiresAuthorisation but returns false, so later rules are still tried
