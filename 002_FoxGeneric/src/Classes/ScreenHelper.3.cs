@@ -168,8 +168,7 @@ namespace FoxGeneric.Classes
                 Signature signature = _db.Signatures.Where(s => s.SignatureId == key).FirstOrDefault();
                 if(signature != null)
                 {
-                    PermitPopulated = PermitPopulated.Replace("+" + Content.FriendlyName + ".Signature+", "<img src=\"data:image/png;base64," + signature.PNGBase64String + "\" />");
-                    return PermitPopulated;
+                    dataValue = "data:image/png;base64," + signature.PNGBase64String;
                 }
             }
 
@@ -202,7 +201,7 @@ namespace FoxGeneric.Classes
             PermitPopulated = PermitPopulated.Replace("+" + Content.FriendlyName + ".Caption+", Content.Caption);
             Parameter parameter = GetSingleParameter(xDocPermit, Content.ScreenContentId.ToString());
             string dataValue = parameter.DataValue;
-            PermitPopulated = PermitPopulated.Replace("+" + Content.FriendlyName + ".Video+", dataValue);
+            PermitPopulated = PermitPopulated.Replace("+" + Content.FriendlyName + ".Video+", WebUtility.HtmlEncode(dataValue));
             return PermitPopulated;
         }
 
