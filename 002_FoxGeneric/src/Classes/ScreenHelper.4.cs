@@ -65,10 +65,10 @@ public partial class ScreenHelper {
       {
         // Second pass over the same requirements through the navigation property. It adds a latest
         // version that the join didn't return, skipping any permit that already has an entry in
-        // locationList. FirstOrDefault yields null when a permit has no latest version, and the
-        // next line then dereferences it.
+        // locationList. FirstOrDefault yields null when a permit has no latest version, and that
+        // permit is then skipped.
         PermitVersion pv = requiredLocationPermit.Permit.PermitVersions.Where(pv1 => pv1.IsLatest == true).FirstOrDefault();
-        if (ScreenType == ScreenTypes.PermitStartClose && !pv.IsPermitHandbackOnly || ScreenType == ScreenTypes.PermitHandback && pv.HasPermitHandbackScreens || ScreenType == ScreenTypes.CheckOut && pv.HasCheckoutQuestionScreens)
+        if (pv != null && (ScreenType == ScreenTypes.PermitStartClose && !pv.IsPermitHandbackOnly || ScreenType == ScreenTypes.PermitHandback && pv.HasPermitHandbackScreens || ScreenType == ScreenTypes.CheckOut && pv.HasCheckoutQuestionScreens))
         {
           if (!(from p in locationList where p.PermitId == requiredLocationPermit.PermitId select p).Any())
             locationList.Add(pv);
