@@ -23,9 +23,8 @@ namespace FoxGeneric.Classes
 
         /// <summary>
         /// This field holds the Info XML of the permit being populated, so field populators can
-        /// read stored answers from it. It is reassigned only when a permit has non-empty Info.
-        /// When Info is empty, the XML from the previous permit filled by this instance stays in
-        /// place.
+        /// read stored answers from it. It is reassigned for every permit that is populated.
+        /// When Info is empty, it is set to null.
         /// </summary>
         protected XDocument xDocPermit = null;
 
@@ -98,6 +97,8 @@ namespace FoxGeneric.Classes
                     // only compare strings.
                     if (VisitPermit.Info != null & VisitPermit.Info != string.Empty)
                         xDocPermit = XDocument.Parse(VisitPermit.Info);
+                    else
+                        xDocPermit = null;
 
                     // The style is applied before screen answers are merged, so placeholders that
                     // the style adds are filled as well.
@@ -159,6 +160,10 @@ namespace FoxGeneric.Classes
                     {
                         xDocPermit = XDocument.Parse(UserPermit.Info);
                     }
+                    else
+                    {
+                        xDocPermit = null;
+                    }
 
                     if (UserPermit.PermitVersion.TemplateStyle.HasValue)
                     {
@@ -211,6 +216,8 @@ namespace FoxGeneric.Classes
                 {
                     if (CompanyPermit.Info != null & CompanyPermit.Info != string.Empty)
                         xDocPermit = XDocument.Parse(CompanyPermit.Info);
+                    else
+                        xDocPermit = null;
 
                     if (CompanyPermit.PermitVersion.TemplateStyle.HasValue)
                         PermitTemplate = PopulateStyle(PermitTemplate, CompanyPermit.PermitVersion.TemplateStyle.Value);
@@ -268,6 +275,8 @@ namespace FoxGeneric.Classes
                 {
                     if (VisitCompanyUserPermit.Info != null & VisitCompanyUserPermit.Info != string.Empty)
                         xDocPermit = XDocument.Parse(VisitCompanyUserPermit.Info);
+                    else
+                        xDocPermit = null;
 
                     if (VisitCompanyUserPermit.PermitVersion.TemplateStyle.HasValue)
                         PermitTemplate = PopulateStyle(PermitTemplate, VisitCompanyUserPermit.PermitVersion.TemplateStyle.Value);
