@@ -161,7 +161,6 @@ namespace FoxGeneric.Classes
                             var ec = ORMTierHelper.GetContext(_loggedInUser);
                             if (ec != null)
                             {
-                                using (ec)
                                 {
                                     var entCon = ec.Connection;
                                     // http://msdn.microsoft.com/en-us/library/system.data.common.dbconnection.state.aspx#Y1373
