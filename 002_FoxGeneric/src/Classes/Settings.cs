@@ -302,7 +302,7 @@ namespace FoxGeneric.Classes
 				XElement lbxUsers = XElement.Parse("<ListBox Name=\"uctUser/lsvUsers\" />");
 				XElement eVisibleColumns_UserLbx = XElement.Parse("<VisibleColumns/>");
 				foreach (ListColumn c in UserList.Columns.Where(c => c.Visible == true).OrderBy(c => c.Order))
-					eVisibleColumns_UserLbx.Add(XElement.Parse(String.Format("<Column Name=\"{0}\" Order=\"{1}\" Width=\"{2}\"/>", c.Name, c.Order, (int)c.Width)));
+					eVisibleColumns_UserLbx.Add(XElement.Parse(String.Format("<Column Name=\"{0}\" Order=\"{1}\" Width=\"{2}\"/>", c.Name.Replace("&", "&amp;"), c.Order, (int)c.Width)));
 				lbxUsers.Add(eVisibleColumns_UserLbx);
 				eLists.Add(lbxUsers);
 			}
