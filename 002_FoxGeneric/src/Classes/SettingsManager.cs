@@ -720,11 +720,11 @@ namespace FoxGeneric.Classes
         {
             get
             {
-                return Properties.Settings.Default.PopUpCheckinTime;
+                return Properties.Settings.Default.PopUpCheckoutTime;
             }
             set
             {
-                Properties.Settings.Default.PopUpCheckinTime = value;
+                Properties.Settings.Default.PopUpCheckoutTime = value;
                 Properties.Settings.Default.Save();
             }
         }

@@ -970,6 +970,18 @@ namespace FoxGeneric.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int PopUpCheckoutTime {
+            get {
+                return ((int)(this["PopUpCheckoutTime"]));
+            }
+            set {
+                this["PopUpCheckoutTime"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
         public int PopUpHostDetailTime {
             get {
                 return ((int)(this["PopUpHostDetailTime"]));
