@@ -184,7 +184,7 @@ namespace FenraFen.Peripherals
             // touching UI.
             Thread AutoDetectTimeoutThread = new Thread(() =>
             {
-                Thread.Sleep(AutoDetectTimeout);
+                Thread.Sleep(ConfigList.Count > 0 ? AutoDetectTimeout : 0);
                 // Read at fire time, so only handlers still subscribed when the wait ends are
                 // called, and nothing is raised if none are left.
                 _OnAutoDetectTimeoutCallback?.Invoke();
