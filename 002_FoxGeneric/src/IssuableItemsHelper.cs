@@ -121,6 +121,7 @@ namespace FoxGeneric
         /// </summary>
         public static bool UpdateReservedItemsEntity(BriroTo db, List<IssuableItemIssue> reservedItems, Guid PerformerId, VisitUser VisitUser = null, User User = null)
         {
+            List<IssuableItemIssue> stagedItems = new List<IssuableItemIssue>();
             foreach (IssuableItemIssue item in reservedItems)
             {
                 IssuableItem iseableItem = db.IssuableItems.Where(ii => ii.IssuableItemId == item.IssuableItemId).SingleOrDefault();
@@ -130,7 +131,7 @@ namespace FoxGeneric
                     item.Status == (int)IssuableItemIssueStatusTypes.PrepareRelease)
                 {
                     // new item
-                    if (Lookup.GetIssuableItemAvailability(db, iseableItem, item.StartTime, item.EndTime, item.Quantity))
+                    if (Lookup.GetIssuableItemAvailability(db, iseableItem, item.StartTime, item.EndTime, item.Quantity + StagedQuantity(stagedItems, iseableItem, item.StartTime, item.EndTime)))
                     {
                         IssuableItemIssue issuableItemIssue = new IssuableItemIssue()
                         {
@@ -150,6 +151,7 @@ namespace FoxGeneric
                         };
                         IssuableItemIssue issuableItem = issuableItemIssue;
                         db.IssuableItemIssues.AddObject(issuableItem);
+                        stagedItems.Add(issuableItem);
 
                         // PrepareRelease means the item is issued now, so a CheckOut audit row is
                         // written with the booking.
@@ -219,6 +221,7 @@ namespace FoxGeneric
         /// </summary>
         public static bool UpdateReservedItems(BriroTo db, List<IssuableItemIssue> reservedItems, Guid PerformerId, VisitUser VisitUser = null, User User = null)
         {
+            List<IssuableItemIssue> stagedItems = new List<IssuableItemIssue>();
             foreach (IssuableItemIssue item in reservedItems)
             {
                 IssuableItem iseableItem = db.IssuableItems.Where(ii => ii.IssuableItemId == item.IssuableItemId).SingleOrDefault();
@@ -226,7 +229,7 @@ namespace FoxGeneric
                     item.Status == (int)IssuableItemIssueStatusTypes.PrepareRelease)
                 {
                     // new item
-                    if (GetAvailability(db, iseableItem, item.StartTime, item.EndTime, item.Quantity))
+                    if (GetAvailability(db, iseableItem, item.StartTime, item.EndTime, item.Quantity + StagedQuantity(stagedItems, iseableItem, item.StartTime, item.EndTime)))
                     {
                         IssuableItemIssue issuableItemIssue = new IssuableItemIssue()
                         {
@@ -246,6 +249,7 @@ namespace FoxGeneric
                         };
                         IssuableItemIssue issuableItem = issuableItemIssue;
                         db.IssuableItemIssues.AddObject(issuableItem);
+                        stagedItems.Add(issuableItem);
 
                         if (item.Status == (int)IssuableItemIssueStatusTypes.PrepareRelease)
                         {
@@ -296,6 +300,27 @@ namespace FoxGeneric
             }
 
             return true;
+        }
+
+        private static int StagedQuantity(List<IssuableItemIssue> staged, IssuableItem Item, DateTime StartTime, DateTime? EndTime)
+        {
+            int total = 0;
+            foreach (IssuableItemIssue s in staged)
+            {
+                DateTime? sStart = s.StartTime;
+                DateTime? sEnd = s.EndTime;
+                if (s.IssuableItemId != Item.IssuableItemId || sStart == null || sEnd == null)
+                    continue;
+                DateTime windowStart = sStart.Value.AddMinutes(-Convert.ToDouble(Item.PrefixIssueTime));
+                DateTime windowEnd = sEnd.Value.AddMinutes(Convert.ToDouble(Item.SuffixIssueTime));
+                if ((windowStart <= StartTime && windowEnd > StartTime) ||
+                    (windowStart <= EndTime && windowEnd > EndTime) ||
+                    (windowStart >= StartTime && windowEnd <= EndTime))
+                {
+                    total += s.Quantity;
+                }
+            }
+            return total;
         }
         #endregion
     }
