@@ -937,7 +937,8 @@ public partial class uctConfiguration : UserControl, INotifyPropertyChanged
         // Index 0 is "No Sound", so nothing is played for it.
         if (cmbSoundCheckinSuccessful.SelectedIndex > 0)
         {
-            SoundPlayer player = new SoundPlayer(cmbSoundCheckinSuccessful.SelectedValue.ToString());
+            SoundPlayer player = new SoundPlayer(replaceGlobalSoundsAddress(cmbSoundCheckinSuccessful.SelectedValue.ToString()));
+            player.Play();
         }
     }
 
