@@ -163,7 +163,7 @@ namespace FoxGeneric.UI.UserControls
             if (EmailSender.QueuedCheckoutEmails != null && EmailSender.QueuedCheckoutEmails.Count > 0)
             {
                 txtQueuedEmail.Text += "Queued Checkout Emails \n";
-                foreach (QueuedVisitorCheckoutEmail queue in EmailSender.QueuedVisitorCheckoutEmails)
+                foreach (QueuedCheckoutEmail queue in EmailSender.QueuedCheckoutEmails)
                 {
                     if (queue != null)
                     {
