@@ -843,8 +843,8 @@ namespace FoxGeneric.UI.UserControls {
                 } else {
 
                     // Used once downloading reports no rows. For example, 30 of 120 applied gives
-                    // 25. This path expects ApplyingTotalRows to be non-zero.
-                    percentage = (int)(progress.ApplyingRowsSoFar / (decimal)progress.ApplyingTotalRows * (decimal)100.00);
+                    // 25. A zero ApplyingTotalRows shows 0.
+                    percentage = (decimal)progress.ApplyingTotalRows != 0 ? (int)(progress.ApplyingRowsSoFar / (decimal)progress.ApplyingTotalRows * (decimal)100.00) : 0;
 
                     progBar.Pgbar.Value = percentage;
                 }
@@ -1788,10 +1788,9 @@ namespace FoxGeneric.UI.UserControls {
                 Net2Interface.CreateDBConnection();
                 Net2Interface.SearchAndHighlightNet2Server();
                 Net2Interface.SelectConnection();
-                // Polls until GetOperatorFirst succeeds. There is no delay or limit, so this
-                // blocks the UI thread until it does.
-                do {
-                } while (!Net2Interface.GetOperatorFirst(out op));
+                // Reads the first operator once, so the UI thread is not held when none can be
+                // read.
+                Net2Interface.GetOperatorFirst(out op);
                 Net2Interface.CloseConnection();
                 // The server name is only filled in when the ini file has exactly one Hostname
                 // entry.
@@ -2397,7 +2396,7 @@ namespace FoxGeneric.UI.UserControls {
 
             // The radios are expected inside the ContentControl that is child 0 of grid child 1.
             // Scanner 2 uses grid child 2.
-            UIElementCollection uic = ((ContentControl)((Grid)grdPeripheralScanner.Children[1]).Children[0]).Content as UIElementCollection;
+            UIElementCollection uic = ((Panel)((ContentControl)((Grid)grdPeripheralScanner.Children[1]).Children[0]).Content).Children;
 
             foreach (UIElement item in uic) {
                 if (((FrameworkElement)item).Name == "rbEntranceOnly1") {
@@ -2457,7 +2456,7 @@ namespace FoxGeneric.UI.UserControls {
 
             if (win != null)  ((DarkWindow)win.Owner).Darken();
 
-            UIElementCollection uic = ((ContentControl)((Grid)grdPeripheralScanner.Children[2]).Children[0]).Content as UIElementCollection;
+            UIElementCollection uic = ((Panel)((ContentControl)((Grid)grdPeripheralScanner.Children[2]).Children[0]).Content).Children;
 
             foreach (UIElement item in uic) {
                 if (((FrameworkElement)item).Name == "rbEntranceOnly2") {
