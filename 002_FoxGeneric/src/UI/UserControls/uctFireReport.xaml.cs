@@ -27,6 +27,7 @@ namespace FoxGeneric.UI.UserControls
         DispatcherTimer ReportCountDown;
         List<Location> _locations;
         private bool _filterReport = true;
+        private bool _loading = false;
         /// <summary>
         /// Starting value for the countdown, shown on the cancel button and restored every time the
         /// timer stops.
@@ -80,6 +81,8 @@ namespace FoxGeneric.UI.UserControls
         #region Control Events
         private void btnFilterFireReport_Click(object sender, RoutedEventArgs e)
         {
+            if (_loading)
+                return;
             // Assumes InitFireReport has run; before that the timer is null.
             ReportCountDown.Stop();
             _filterReport = !_filterReport;
@@ -123,6 +126,7 @@ namespace FoxGeneric.UI.UserControls
 
             // create the Fire Report
             threadRunning = true;
+            _loading = true;
             BackgroundWorker FireReportBGW = new BackgroundWorker();
             FireReportBGW.DoWork += FireReportBGW_DoWork;
             FireReportBGW.RunWorkerCompleted += FireReportBGW_RunWorkerCompleted;
@@ -148,6 +152,12 @@ namespace FoxGeneric.UI.UserControls
 
         private void FireReportBGW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            _loading = false;
+            if (e.Error != null)
+            {
+                CancelReport();
+                return;
+            }
             trgVisitUsers.Rows.Clear();
 
             // Assumes the helper returns a list; a null Result would throw here on the UI thread.
@@ -158,9 +168,9 @@ namespace FoxGeneric.UI.UserControls
 
             if (SettingsManager.ReportFireAutoPrint)
             {
-                // The delay is decided by the ReportFirePrintTimer setting, while the countdown
-                // shown comes from _countDown.
-                if (SettingsManager.ReportFirePrintTimer == 0)
+                // The delay is decided by the ReportFirePrintTimer setting and _countDown, while the
+                // countdown shown comes from _countDown.
+                if (SettingsManager.ReportFirePrintTimer == 0 || _countDown <= 0)
                 {
                     EndTimerAndShowPrintButton();
                     SendToPrint();
@@ -182,8 +192,8 @@ namespace FoxGeneric.UI.UserControls
         {
             // The displayed text is the counter, so it has to stay a plain integer.
             txbReportPrintTimer.Text = (int.Parse(txbReportPrintTimer.Text) - 1).ToString();
-            // Only an exact "0" triggers printing; a starting countdown of 0 would count into
-            // negatives and never print.
+            // Only an exact "0" triggers printing; a starting countdown of 0 prints without the
+            // timer.
             if (txbReportPrintTimer.Text.Equals("0"))
             {
                 EndTimerAndShowPrintButton();
