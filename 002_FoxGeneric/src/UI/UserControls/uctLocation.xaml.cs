@@ -62,6 +62,12 @@ namespace FoxGeneric.UI.UserControls
                     // failure, such as an unknown id, is ignored.
                     var location = _locations.FirstOrDefault(l => l.LocationId == value);
                     DependencyObject myDepObj = this.ItemContainerGenerator.ContainerFromItem(location);
+                    if (myDepObj == null && location != null)
+                    {
+                        // Nested items have no container at the root level, so search the levels below.
+                        SelectLocation(this, location);
+                        return;
+                    }
 
                     // TreeViewItem.Select is non-public, so it is called by reflection.
                     MethodInfo selectMethod = typeof(TreeViewItem).GetMethod("Select", BindingFlags.NonPublic | BindingFlags.Instance);
