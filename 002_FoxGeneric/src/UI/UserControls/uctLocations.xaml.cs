@@ -619,7 +619,7 @@ namespace FoxGeneric.UI.UserControls
                 if (DataType != null)
                 {
                     DataType.Clear();
-                    if (ProtectedLocations.Count == 0)
+                    if (ProtectedLocations.Count == 0 || ProtectedLocationTreatment == FoxGeneric.UI.UserControls.ProtectedLocationTreatment.Merge)
                     {
                         foreach (var ec in TrueTopLevelLocations)
                             DataType.Add(ec);
@@ -634,11 +634,11 @@ namespace FoxGeneric.UI.UserControls
                 if (DataType != null)
                 {
                     DataType.Clear();
-                    if (ProtectedLocations.Count == 0)
+                    if (ProtectedLocations.Count == 0 || ProtectedLocationTreatment == FoxGeneric.UI.UserControls.ProtectedLocationTreatment.Merge)
                     {
-                        // When any protected location is held, the user's own top-level picks are
-                        // dropped from the bound collection and only the protected ones are
-                        // written back.
+                        // Outside Merge, when any protected location is held, the user's own
+                        // top-level picks are dropped from the bound collection and only the
+                        // protected ones are written back.
                         foreach (var ec in TrueTopLevelLocations)
                             DataType.Add(ec);
                     }
