@@ -201,11 +201,17 @@ namespace FoxGeneric.UI
                     // Deserializing swaps in a new ExportFile, and the DataContext is rebound to
                     // it below. FieldList comes from the file and is not rebuilt by
                     // PopulateFields, so the column choices offered are whatever the file holds.
-                    _exportFile = (ExportFile)x.Deserialize(xr);
+                    ExportFile imported = null;
+                    try { imported = (ExportFile)x.Deserialize(xr); }
+                    catch (InvalidOperationException) { System.Windows.MessageBox.Show(this, "The selected file does not contain valid export settings.", "Load Settings"); }
 
                     xr.Close();
 
-                    this.DataContext = _exportFile;
+                    if (imported != null)
+                    {
+                        _exportFile = imported;
+                        this.DataContext = _exportFile;
+                    }
                 }
             }
 
