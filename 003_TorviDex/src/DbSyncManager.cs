@@ -595,6 +595,7 @@ namespace TorviDex
             serverConn.Open();
             SqlDataReader scopeReader = scopeCommand.ExecuteReader(CommandBehavior.CloseConnection);
             while (scopeReader.Read()) scopeNames.Add(scopeReader[0].ToString());
+            scopeReader.Close();
 
             foreach (var scope in scopeNames)
             {
