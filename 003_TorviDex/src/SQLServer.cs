@@ -183,9 +183,10 @@ namespace TorviDex
                     // Doubling "]" keeps the name inside the bracketed identifier.
                     string safeName = TableName.Replace("]", "]]");
                     // The key column is assumed to be the table name plus "Id"; the time is
-                    // written with milliseconds so ">=" keeps sub-second changes.
-                    string sql = String.Format("SELECT [{0}Id] FROM [{0}_tracking] WITH (NOLOCK) WHERE last_change_datetime >= '{1:yyyy-MM-dd HH:mm:ss.fff}' ", safeName, UpdateTime);
+                    // passed as a typed parameter so ">=" keeps sub-second changes.
+                    string sql = String.Format("SELECT [{0}Id] FROM [{0}_tracking] WITH (NOLOCK) WHERE last_change_datetime >= @since ", safeName);
                     SqlCommand cmd = new SqlCommand(sql, conn);
+                    cmd.Parameters.Add("@since", SqlDbType.DateTime2).Value = UpdateTime;
                     conn.Open();
                     using (SqlDataReader reader = cmd.ExecuteReader())
                     {
