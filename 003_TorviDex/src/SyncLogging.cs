@@ -126,8 +126,10 @@ namespace TorviDex
 
                 _SyncDataSession[I].UploadApplied = UploadApplied;
                 _SyncDataSession[I].UploadFailed = UploadFailed;
+                _SyncDataSession[I].UploadData = UploadData;
                 _SyncDataSession[I].DownloadApplied = DownloadApplied;
                 _SyncDataSession[I].DownloadFailed = DownloadFailed;
+                _SyncDataSession[I].DownloadData = DownloadData;
                 _SyncDataSession[I].Message = Message;
                 // SyncOccurrence counts calls since the last save; Save skips slots still at zero.
                 _SyncDataSession[I].SyncOccurrence++;
