@@ -128,7 +128,11 @@ namespace FenraFen
         /// </summary>
         public static void EvenlySpaceElementsVertically(List<UIElement> Elements)
         {
-            List<UIElement> SortedElements = Elements.OrderBy(e => e.GetVerticalCenterInCanvas()).ToList();
+            if (Elements.Count > 0 && Elements.All(e => Double.IsNaN(e.GetVerticalCenterInCanvas())))
+            {
+                return;
+            }
+            List<UIElement> SortedElements = Elements.Where(e => !Double.IsNaN(e.GetVerticalCenterInCanvas())).OrderBy(e => e.GetVerticalCenterInCanvas()).ToList();
             UIElement First = SortedElements.First();
             UIElement Last = SortedElements.Last();
             SortedElements.Remove(First);
