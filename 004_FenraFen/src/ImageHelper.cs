@@ -113,15 +113,13 @@ namespace FenraFen
         }
         /// <summary>
         /// GDI+ needs the stream to stay open for the life of an image made with FromStream; here
-        /// it is disposed before the image is returned.
+        /// it is left open for the image to use.
         /// </summary>
         public static Image ConvertByteArrayToImage(byte[] ByteArray)
         {
             Image Img;
-            using (var ms = new MemoryStream(ByteArray))
-            {
-                Img = Image.FromStream(ms);
-            }
+            var ms = new MemoryStream(ByteArray);
+            Img = Image.FromStream(ms);
 
             return Img;
         }
@@ -294,6 +292,7 @@ namespace FenraFen
             using (var memory = new MemoryStream())
             {
                 Image.Save(memory, System.Drawing.Imaging.ImageFormat.Bmp);
+                memory.Position = 0;
                 if (memory.Length > 0)
                 {
                     bitmapImage.BeginInit();
