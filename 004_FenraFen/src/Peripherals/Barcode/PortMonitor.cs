@@ -140,7 +140,15 @@ namespace FenraFen.Peripherals.Barcode
                 bool result = await Task.Run(() =>
                 {
                     bool success = true;
-                    BarcodeScanned(_Port, Barcode, _inputType);
+                    try
+                    {
+                        BarcodeScanned(_Port, Barcode, _inputType);
+                    }
+                    catch (Exception ee)
+                    {
+                        System.Console.WriteLine(ee.Message);
+                        success = false;
+                    }
 
                     return success;
                 });
