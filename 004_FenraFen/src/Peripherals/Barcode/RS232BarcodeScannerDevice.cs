@@ -26,10 +26,10 @@ namespace FenraFen.Peripherals.Barcode
 	{
 		/// <summary>
 		/// A call with no arguments binds here and not to the overload below, because C# prefers
-		/// the candidate that needs no default values. Device1 and Device2 then stay null, and
-		/// StartDevice and SendData read them.
+		/// the candidate that needs no default values. It then chains to that overload, so both
+		/// devices start out disabled.
 		/// </summary>
-		public RS232BarcodeScannerDevice()
+		public RS232BarcodeScannerDevice() : this(false, false)
         {
 
         }
@@ -74,9 +74,9 @@ namespace FenraFen.Peripherals.Barcode
             if ((_Device1.Enabled && !string.IsNullOrEmpty(_Device1.Data)) ||
                 (_Device2.Enabled && !string.IsNullOrEmpty(_Device2.Data)))
             {
-                // Both port names are passed whatever the enable flags say. BarcodeManager.Start
+                // A disabled device passes a null port name. BarcodeManager.Start
                 // skips only null or blank names.
-                Start(Parent, _Device1.Data, _Device2.Data, _Device1.InputType, _Device2.InputType);
+                Start(Parent, _Device1.Enabled ? _Device1.Data : null, _Device2.Enabled ? _Device2.Data : null, _Device1.InputType, _Device2.InputType);
             }
 
             return IsConfigured;
