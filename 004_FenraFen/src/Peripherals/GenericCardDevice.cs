@@ -118,9 +118,9 @@ namespace FenraFen.Peripherals
 
         public void SendData(string input, bool SendAsFirstScanner)
         {
-            // When SendAsFirstScanner is true the second device's input type is used.
+            // When SendAsFirstScanner is false the second device's input type is used.
             int inputType1 = Device1.InputType;
-            if (SendAsFirstScanner)
+            if (!SendAsFirstScanner)
                 inputType1 = Device2.InputType;
             // Raw UTF-16 bytes of the string: "AB" becomes 4 bytes, two per char.
             byte[] array = new byte[input.Length * 2];
@@ -139,7 +139,7 @@ namespace FenraFen.Peripherals
             // may be true without starting.
             if ((_Device1.Enabled && !string.IsNullOrEmpty(_Device1.Data)) || (_Device2.Enabled && !string.IsNullOrEmpty(_Device2.Data)))
             {
-                this.Start(Parent, _Device1.Data, _Device2.Data, _Device1.InputType, _Device2.InputType);
+                this.Start(Parent, _Device1.Enabled ? _Device1.Data : string.Empty, _Device2.Enabled ? _Device2.Data : string.Empty, _Device1.InputType, _Device2.InputType);
             }
             return this.IsConfigured;
         }
