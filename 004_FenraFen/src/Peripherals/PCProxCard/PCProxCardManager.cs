@@ -241,6 +241,8 @@ namespace FenraFen.Peripherals.PCProxCard
         {
             List<PCProxCardInstance> Devicelist = new List<PCProxCardInstance>();
 
+            lock (_MutexObj)
+            {
             int cnt = Connect();
             
             if (cnt == 1)
@@ -266,6 +268,7 @@ namespace FenraFen.Peripherals.PCProxCard
             else
             {
                 Console.WriteLine("PCProxCardManager:listAllConnectedDevice Reader Not Connected");
+            }
             }
 
             return Devicelist;
