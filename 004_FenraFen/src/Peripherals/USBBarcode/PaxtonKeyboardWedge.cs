@@ -326,9 +326,9 @@ namespace FenraFen.Peripherals.USBBarcode
                 System.Windows.Threading.Dispatcher uiDispatch = Application.Current.Dispatcher;
                 uiDispatch.Invoke(() =>
                 {
-                    // Set before sending, so the hook skips the replayed characters; reset if the
-                    // send reports failure.
-                    _IgnoreNextCharacter = szData.Length;
+                    // Set before sending when the keys pass through the global hook, so the hook
+                    // skips the replayed characters; reset if the send reports failure.
+                    _IgnoreNextCharacter = (Keyboard.PrimaryDevice != null && Keyboard.PrimaryDevice.ActiveSource != null) ? 0 : szData.Length;
 
                     System.Console.WriteLine("SendFakeKeyStroke: {0}", szData);
 
@@ -363,8 +363,9 @@ namespace FenraFen.Peripherals.USBBarcode
                     // Workaround - forces an event dump through a global hook
                     try
                     {
-                        // SendWait reports no success here, so this path always returns false.
+                        // SendWait reports no success itself, so completing without an exception counts as sent.
                         System.Windows.Forms.SendKeys.SendWait(key);
+                        result = true;
                     }
                     catch (Exception e)
                     {
