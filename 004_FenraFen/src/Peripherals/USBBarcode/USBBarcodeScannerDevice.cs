@@ -137,7 +137,7 @@ namespace FenraFen.Peripherals.USBBarcode
             {
                 // The prefixed form keeps its prefix when sent; only the rest is checked as a
                 // GUID.
-                if (fullstring.ToString()[0] > 'F') // Prefixed encoding
+                if (fullstring.ToString()[0] > 'F' && !Guid.TryParse(fullstring.ToString(), out _)) // Prefixed encoding
                 {
                     if (Guid.TryParse(fullstring.ToString().Remove(0, 1), out Guid guid))
                     {
