@@ -118,6 +118,7 @@ namespace FenraFen.Printing
             {
                 TextRange source = new TextRange(document.ContentStart, document.ContentEnd);
                 source.Save(stream, DataFormats.Xaml);
+                stream.Position = 0;
 
                 FlowDocument newDocument = new FlowDocument();
                 TextRange newDocumentRange = new TextRange(newDocument.ContentStart, newDocument.ContentEnd);
