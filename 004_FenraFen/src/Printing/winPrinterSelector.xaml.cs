@@ -60,7 +60,7 @@ namespace FenraFen.Printing
                 lsvPrinters.Items.Add(pq);
 
                 if (!String.IsNullOrEmpty(PreselectedPrinter))
-                    if (pq.Name.Equals(PreselectedPrinter) || pq.ShareName.Equals(PreselectedPrinter))
+                    if (pq.Name.Equals(PreselectedPrinter) || PreselectedPrinter.Equals(pq.ShareName))
                     {
                         lsvPrinters.SelectedItem = pq;
                     }
