@@ -63,7 +63,16 @@ namespace FenraFen
             foreach (KeyValuePair<String, String> item in itemList)
             {
                 // Values are upper-cased to fit alphanumeric mode; the prefix is not upper-cased.
-                Image QRImage = GetQRCodeImage(Prefix + item.Value.ToUpper(), QRScale, 2, QRCodeEncoder.ENCODE_MODE.ALPHA_NUMERIC, QRCodeEncoder.ERROR_CORRECTION.M);
+                Image QRImage = null;
+                try
+                {
+                    QRImage = GetQRCodeImage(Prefix + item.Value.ToUpper(), QRScale, 2, QRCodeEncoder.ENCODE_MODE.ALPHA_NUMERIC, QRCodeEncoder.ERROR_CORRECTION.M);
+                }
+                catch (Exception ex)
+                {
+                    System.Console.WriteLine(String.Format("Encode SaveQRImagesToFolder Exception: {0}", ex.Message));
+                    bRV = false;
+                }
 
                 if (QRImage != null)
                 {
