@@ -89,7 +89,7 @@ namespace FenraFen
                     string temp = Response.Element("SingleSignOn").Element("UserIds").Value;
                     // Ids are comma-separated, and every piece must parse as a GUID or Guid.Parse
                     // throws.
-                    return temp.Split(',').Select(Guid.Parse).ToList();
+                    return temp.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(Guid.Parse).ToList();
                 }
                 else return new List<Guid>();
             }
