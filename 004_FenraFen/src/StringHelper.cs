@@ -187,7 +187,10 @@ namespace FenraFen
 
                 yield return index;
 
-                lastIndex = index + SearchTerm.Length;
+                lastIndex = index + Math.Max(SearchTerm.Length, 1);
+
+                if (lastIndex > StringToSearch.Length)
+                    yield break;
             }
         }
         public static bool IsInt(this string s)
