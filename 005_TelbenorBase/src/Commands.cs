@@ -459,9 +459,12 @@ namespace Telbenor.Base
 
                     if (remove_duplicate)
                     {
-                        TemplateIdentify(); //4108
-                        int index_dup = (int)Conn.LastLongResult; // remove
-                        Delete(index_dup);
+                        gFpTemplate = template;
+                        if (TemplateIdentify() == Protocol.S_OK) //4108
+                        {
+                            int index_dup = (int)Conn.LastLongResult; // remove
+                            Delete(index_dup);
+                        }
                     }
 
                     // remove_duplicate is always passed as true here, so Template_Enroll runs its
@@ -512,9 +515,11 @@ namespace Telbenor.Base
 
             if (remove_duplicate)
             {
-                TemplateIdentify(); //4108
-                int index_dup = (int)Conn.LastLongResult; // remove
-                Delete(index_dup);
+                if (TemplateIdentify() == Protocol.S_OK) //4108
+                {
+                    int index_dup = (int)Conn.LastLongResult; // remove
+                    Delete(index_dup);
+                }
 
             }
 
@@ -579,9 +584,12 @@ namespace Telbenor.Base
                 Delete(index);
 
                 // The matched position is read from Conn.LastLongResult.
-                Image256Identify();
-                int index_dup = (int)Conn.LastLongResult; // remove
-                Delete(index_dup);
+                int index_dup;
+                if (Image256Identify() == Protocol.S_OK)
+                {
+                    index_dup = (int)Conn.LastLongResult; // remove
+                    Delete(index_dup);
+                }
 
                 if (bitmap256 == null || ID < 0)
                     return -106;
@@ -606,9 +614,11 @@ namespace Telbenor.Base
                     EnrollEnd();
                     Delete(index);
 
-                    Image256Identify();
-                    index_dup = (int)Conn.LastLongResult; // remove
-                    Delete(index_dup);
+                    if (Image256Identify() == Protocol.S_OK)
+                    {
+                        index_dup = (int)Conn.LastLongResult; // remove
+                        Delete(index_dup);
+                    }
                 }
 
             }
