@@ -119,9 +119,9 @@ namespace Telbenor.Base
                     int R24_Counter = 0;
                     for (; R24_Counter < nWidth; R24_Counter++, R8_Counter = R8_Counter + 3)
                     {//nTargetStride 和 nTargetGrayStride为图像一行字节数 
-                        R = p8Target[nHeight_temp * nTargetStride + R8_Counter];
+                        R = p8Target[nHeight_temp * nTargetStride + R8_Counter + 2];
                         G = p8Target[nHeight_temp * nTargetStride + R8_Counter + 1];
-                        B = p8Target[nHeight_temp * nTargetStride + R8_Counter + 2];
+                        B = p8Target[nHeight_temp * nTargetStride + R8_Counter];
                         // The weights add up to 1.0, so the result stays within 0..255 and fits
                         // the byte cast.
                         p8TargetGray[nHeight_temp * nTargetGrayStride + R24_Counter] = (byte)(0.299f * R + 0.587f * G + 0.114f * B);
@@ -136,9 +136,9 @@ namespace Telbenor.Base
                     int R24_Counter = 0;
                     for (; R24_Counter < nWidth; R24_Counter++, R8_Counter = R8_Counter + 4)
                     {//nTargetStride 和 nTargetGrayStride为图像一行字节数 
-                        R = p8Target[nHeight_temp * nTargetStride + R8_Counter + 1];
-                        G = p8Target[nHeight_temp * nTargetStride + R8_Counter + 2];
-                        B = p8Target[nHeight_temp * nTargetStride + R8_Counter + 3];
+                        R = p8Target[nHeight_temp * nTargetStride + R8_Counter + 2];
+                        G = p8Target[nHeight_temp * nTargetStride + R8_Counter + 1];
+                        B = p8Target[nHeight_temp * nTargetStride + R8_Counter];
                         p8TargetGray[nHeight_temp * nTargetGrayStride + R24_Counter] = (byte)(0.299f * R + 0.587f * G + 0.114f * B);
                     }
                 }
