@@ -111,7 +111,7 @@ namespace Telbenor.Base
 
         public static void StringToByteArray(string s, byte[] data)
         {
-            data.Initialize();
+            Array.Clear(data, 0, data.Length);
 
             int i = 0;
             foreach (char ch in s)
@@ -192,8 +192,8 @@ namespace Telbenor.Base
         // 得到星期数，星期天是７，注意，ＰＣ机中的星期天是０，不能对等
         public static int RtcGetWeekDay(int nYear, int nMonth, int nDay)
         {
-            // The result is always 1..7. Day count 1 (year 0, January 1) gives (1+5)%7+1 = 7.
-            return ((RtcYMD2Days(nYear, nMonth, nDay) + 5) % 7) + 1;
+            // The result is always 1..7. Day count 1 (year 0, January 1) gives (1+4)%7+1 = 6.
+            return ((RtcYMD2Days(nYear, nMonth, nDay) + 4) % 7) + 1;
         }
 
         // 得到月份所包含的天数
