@@ -437,13 +437,16 @@ namespace LDAPSyncService
 
         /// <summary>
         /// Returns true unless bit 0x0002 (account disabled) is set in userAccountControl. An entry
-        /// with a null NativeGuid counts as inactive. The cast assumes the attribute is present and
-        /// holds an int.
+        /// with a null NativeGuid counts as inactive. An entry without the attribute counts as
+        /// active; otherwise the cast assumes it holds an int.
         /// </summary>
         private bool IsActive(DirectoryEntry de)
         {
             if (de.NativeGuid == null)
                 return false;
+
+            if (de.Properties["userAccountControl"].Value == null)
+                return true;
 
             int flags = (int)de.Properties["userAccountControl"].Value;
 
