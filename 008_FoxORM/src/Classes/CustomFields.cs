@@ -277,7 +277,7 @@ namespace Fox.ORM.Classes
             }
 
             // These later passes handle the older "+PKPASSLINK.CUSTOMFIELD.<id>+" ordering. Here
-            // the 24-, 28-, 29- and 34-character offsets are the lengths of each prefix including
+            // the 24-, 28-, 29- and 33-character offsets are the lengths of each prefix including
             // the leading '+'.
             Offset = 0;
             while ((Offset = Template.ToUpper().IndexOf("+PKPASSLINK.CUSTOMFIELD.", Offset)) != -1)
@@ -342,7 +342,7 @@ namespace Fox.ORM.Classes
                 if (End != -1)
                 {
                     int CustomFieldTypeId;
-                    if (Int32.TryParse(Template.Substring(Offset + 34, End - (Offset + 34)), out CustomFieldTypeId))
+                    if (Int32.TryParse(Template.Substring(Offset + 33, End - (Offset + 33)), out CustomFieldTypeId))
                     {
                         Template = Template.Remove(Offset, End - Offset + 1);
                         string value = GetPKPassURL(CustomFieldTypeId, VisitEvent, VisitUser, Visit, User, WebServerURL, Domain, db) + "&dl=1";
