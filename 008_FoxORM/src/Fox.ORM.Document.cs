@@ -131,15 +131,12 @@ namespace Fox.ORM
 
                 foreach (Location l in DocumentLocations)
                 {
-                    // The first location with no parent ends the loop at once, and only its own
-                    // description is returned. Anything collected from earlier locations is
-                    // discarded.
+                    // A location with no parent is listed as itself, and the loop carries on with
+                    // the remaining locations.
                     if (l.ParentLocationId == null)
                     {
-                        // The list is cleared so that only this top-level location is returned.
-                        loc.Clear();
                         loc.Add(l.LocationId);
-                        return DocumentLocations != null ? String.Join(", ", DocumentLocations.Where(dl => loc.Contains(dl.LocationId)).Select(dl => dl.Description).ToArray()) : "";
+                        continue;
                     }
 
                     if (LocIds.Contains(l.ParentLocationId.Value))
