@@ -480,6 +480,10 @@ namespace Fox.ORM
         {
             get
             {
+                if (Color == null)
+                {
+                    return new global::System.Windows.Media.SolidColorBrush();
+                }
                 return new global::System.Windows.Media.SolidColorBrush((global::System.Windows.Media.Color)global::System.Windows.Media.ColorConverter.ConvertFromString(Color));
             }
         }
