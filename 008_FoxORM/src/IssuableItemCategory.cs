@@ -36,8 +36,7 @@ namespace Fox.ORM {
                     where ii.IsEnabled
                     where !ii.IsLost
                     where LocationIds.Contains(ii.LocationId)
-                    orderby ii.IssuableItemCategory.Description
-                    select ii.IssuableItemCategory).Distinct();
+                    select ii.IssuableItemCategory).Distinct().OrderBy(iic => iic.Description);
         }
         #endregion
         #region Factory Method
