@@ -1514,22 +1514,22 @@ namespace Fox.ORM
         {
             get
             {
-                return (!SignatureHandbackType.HasValue || SignatureHandbackType == (int)Fox.ORM.SignatureType.NoSignatureRequired || (SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequired && MinSignatureType == (int)MinimumCounterSignatureType.DirectCounterSignature) ||
-                    (SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequiredWithSignature && MinSignatureType == (int)MinimumCounterSignatureType.DirectCounterSignature));
+                return (!SignatureHandbackType.HasValue || SignatureHandbackType == (int)Fox.ORM.SignatureType.NoSignatureRequired || (SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequired && MinSignatureHandbackType == (int)MinimumCounterSignatureType.DirectCounterSignature) ||
+                    (SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequiredWithSignature && MinSignatureHandbackType == (int)MinimumCounterSignatureType.DirectCounterSignature));
             }
         }
         public bool IsHandbackAcceptanceRequired
         {
             get
             {
-                return SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequired && MinSignatureType != (int)MinimumCounterSignatureType.DirectCounterSignature;
+                return SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequired && MinSignatureHandbackType != (int)MinimumCounterSignatureType.DirectCounterSignature;
             }
         }
         public bool IsHandbackAcceptanceSignatureRequired
         {
             get
             {
-                return SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequiredWithSignature && MinSignatureType != (int)MinimumCounterSignatureType.DirectCounterSignature;
+                return SignatureHandbackType == (int)Fox.ORM.SignatureType.SignatureRequiredWithSignature && MinSignatureHandbackType != (int)MinimumCounterSignatureType.DirectCounterSignature;
             }
         }
 
@@ -1541,22 +1541,22 @@ namespace Fox.ORM
         {
             get
             {
-                return (!AuthorisationHandbackType.HasValue || AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.NoAuthorisationRequired || (AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequired && MinAuthorisationType == (int)MinimumCounterSignatureType.DirectCounterSignature) ||
-                    (AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequiredWithSignature && MinAuthorisationType == (int)MinimumCounterSignatureType.DirectCounterSignature));
+                return (!AuthorisationHandbackType.HasValue || AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.NoAuthorisationRequired || (AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequired && MinAuthorisationHandbackType == (int)MinimumCounterSignatureType.DirectCounterSignature) ||
+                    (AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequiredWithSignature && MinAuthorisationHandbackType == (int)MinimumCounterSignatureType.DirectCounterSignature));
             }
         }
         public bool IsHandbackAuthoriserRequired
         {
             get
             {
-                return AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequired && MinAuthorisationType != (int)MinimumCounterSignatureType.DirectCounterSignature;
+                return AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequired && MinAuthorisationHandbackType != (int)MinimumCounterSignatureType.DirectCounterSignature;
             }
         }
         public bool IsHandbackAuthoriserSignatureRequired
         {
             get
             {
-                return AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequiredWithSignature && MinAuthorisationType != (int)MinimumCounterSignatureType.DirectCounterSignature;
+                return AuthorisationHandbackType == (int)Fox.ORM.AuthorisationType.AuthorisationRequiredWithSignature && MinAuthorisationHandbackType != (int)MinimumCounterSignatureType.DirectCounterSignature;
             }
         }
 
