@@ -25,10 +25,9 @@ namespace Fox.ORM
         {
             get
             {
-                // Only null is replaced. This assignment goes through the Style setter, so merely
-                // reading ContentStyle reports a change on Style. An empty Style is not replaced
-                // and reaches Parse, which throws on it.
-                if (Style == null)
+                // Null and empty Style are replaced. This assignment goes through the Style setter, so merely
+                // reading ContentStyle reports a change on Style.
+                if (string.IsNullOrEmpty(Style))
                     Style = "<Style></Style>";
                 System.Xml.Linq.XDocument doc = System.Xml.Linq.XDocument.Parse(Style);
                 // Component elements are collected at any depth, not only directly under the root.
@@ -61,14 +60,11 @@ namespace Fox.ORM
                 {
                     foreach (var c in value)
                     {
-                        // Keys and values are written into the markup as is. Each must be text
-                        // that can stand inside a double-quoted attribute, or Parse throws. If
-                        // Parse throws, Style is left as it was before this set.
-                        docRoot.Add(System.Xml.Linq.XElement.Parse(
-                            string.Format(
-                                "<Component Key=\"{0}\" Value=\"{1}\"/>",
-                                c.Key,
-                                c.Value)));
+                        // Keys and values are written as attributes, escaped where needed. A null
+                        // value is written as an empty string.
+                        docRoot.Add(new System.Xml.Linq.XElement("Component",
+                            new System.Xml.Linq.XAttribute("Key", c.Key),
+                            new System.Xml.Linq.XAttribute("Value", c.Value ?? string.Empty)));
                     }
                 }
                 // ToString writes the document without an XML declaration. Any declaration in the
