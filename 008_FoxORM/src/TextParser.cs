@@ -66,17 +66,18 @@ namespace Fox.ORM
 		public TextParser(BriroTo db, string Source, User Receiver, VisitUser VisitUser, VisitEvent VisitEvent, string WebServerURL, string Domain, int? LocationId = null)
 			: this(db, Source, Receiver, WebServerURL, Domain, LocationId, "")
 		{
-			// When an event is given it parses its own visit user, so ParseVisitUser has already
-			// filled those tokens and the event path finds them gone; custom fields then use the
-			// event's visit user.
-			ParseVisitUser(VisitUser, db);
+			// When an event is given it parses its own visit user, so ParseVisitUser only runs
+			// without an event; custom fields then use the event's visit user.
 			if (VisitEvent != null)
 			{
 				ParseVisitEvent(VisitEvent, db);
 				ParseCustomFields(VisitEvent, VisitEvent.VisitUser, VisitEvent.VisitUser.Visit, VisitEvent.VisitUser.User, db);
 			}
 			else
+			{
+				ParseVisitUser(VisitUser, db);
 				ParseCustomFields(null, VisitUser, VisitUser.Visit, VisitUser.User, db);
+			}
 		}
 
 		public TextParser(BriroTo db, string Source, Company Receiver, VisitCompany VisitCompany, string WebServerURL, string Domain, int? LocationId = null)
@@ -146,7 +147,7 @@ namespace Fox.ORM
 		public TextParser(BriroTo db, string Source, User Receiver, VisitCompanyUserPermit VisitCompanyUserPermit, string WebServerURL, string Domain, int? LocationId = null)
 			: this(db, Source, Receiver, WebServerURL, Domain, LocationId, "")
 		{
-			Output = VisitCompanyUserPermit.ParseTemplate(Output);
+			ParseVisitCompany(VisitCompanyUserPermit.VisitCompany);
 			Output = VisitCompanyUserPermit.ParseTemplate(Output);
 			Output = VisitCompanyUserPermit.PermitVersion.ParseTemplate(Output);
 			Output = VisitCompanyUserPermit.PermitVersion.Permit.ParseTemplate(Output);
