@@ -19,20 +19,20 @@ namespace Fox.ORM {
         }
         public static List<UserPermission> GetTopLevelUserPermissions (IEnumerable<UserPermission> UserPermissions)
         {
-            // SingleOrDefault throws if more than one entry has no parent, so this overload only
-            // works on a set with at most one root; an empty set skips to the fallback below.
-            var Single = UserPermissions.SingleOrDefault(up => !up.ParentUserPermissionId.HasValue);
+            // A set with exactly one root returns that root alone; a set with no root or with
+            // several roots goes to the fallback below.
+            var Roots = UserPermissions.Where(up => !up.ParentUserPermissionId.HasValue).ToList();
+            var Single = Roots.Count == 1 ? Roots[0] : null;
             if (Single != null)
             {
                 return new List<UserPermission> { Single };
             }
 
-            // The fallback treats as top level every entry whose parent is not in the given set.
-            // Reading .Value on a null parent would throw, but entries without a parent only reach
-            // that line when there are none, because one root returns early and two or more throw
-            // above.
+            // The fallback treats as top level every entry without a parent or whose parent is not
+            // in the given set. Entries without a parent are checked first, so .Value is only read
+            // when a parent is present.
             IEnumerable<int> UserPermissionIds = UserPermissions.Select(up => up.UserPermissionId);
-            return UserPermissions.Where(up => !UserPermissionIds.Contains(up.ParentUserPermissionId.Value)).ToList();
+            return UserPermissions.Where(up => !up.ParentUserPermissionId.HasValue || !UserPermissionIds.Contains(up.ParentUserPermissionId.Value)).ToList();
         }
         public static List<UserPermission> GetTopLevelUserPermissions(List<int> UserPermissionIds, BriroTo db)
         {
