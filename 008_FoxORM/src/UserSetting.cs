@@ -59,7 +59,7 @@ namespace Fox.ORM
         /// <summary>
         /// Returns the ListBoxes section, adding an empty one when absent. On that path
         /// UserSettings is rewritten from the root element alone, dropping any declaration. The
-        /// setter replaces the existing section and throws if none exists.
+        /// setter replaces the existing section, or adds it if none exists.
         /// </summary>
         public XElement ListBoxes
         {
@@ -78,7 +78,8 @@ namespace Fox.ORM
             set
             {
                 XDocument xDoc = XDocument.Parse(UserSettings);
-                xDoc.Descendants("UserSettings").Descendants("ListBoxes").SingleOrDefault().Remove();
+                if (xDoc.Descendants("UserSettings").Descendants("ListBoxes").Any())
+                    xDoc.Descendants("UserSettings").Descendants("ListBoxes").SingleOrDefault().Remove();
                 (xDoc.Descendants("UserSettings")).SingleOrDefault().Add(value);
                 UserSettings = xDoc.ToString();
             }
@@ -139,7 +140,8 @@ namespace Fox.ORM
             set
             {
                 XDocument xDoc = XDocument.Parse(UserSettings);
-                xDoc.Descendants("UserSettings").Descendants("Splitters").SingleOrDefault().Remove();
+                if (xDoc.Descendants("UserSettings").Descendants("Splitters").Any())
+                    xDoc.Descendants("UserSettings").Descendants("Splitters").SingleOrDefault().Remove();
                 (xDoc.Descendants("UserSettings")).SingleOrDefault().Add(value);
                 UserSettings = xDoc.ToString();
             }
@@ -164,7 +166,8 @@ namespace Fox.ORM
             set
             {
                 XDocument xDoc = XDocument.Parse(UserSettings);
-                xDoc.Descendants("UserSettings").Descendants("AdvancedFilter").SingleOrDefault().Remove();
+                if (xDoc.Descendants("UserSettings").Descendants("AdvancedFilter").Any())
+                    xDoc.Descendants("UserSettings").Descendants("AdvancedFilter").SingleOrDefault().Remove();
                 (xDoc.Descendants("UserSettings")).SingleOrDefault().Add(value);
                 UserSettings = xDoc.ToString();
             }
@@ -192,7 +195,7 @@ namespace Fox.ORM
             set
             {
                 XDocument xDoc = XDocument.Parse(UserSettings);
-                // Unlike the other section setters, this one tolerates a missing Prebooking and
+                // Like the other section setters, this one tolerates a missing Prebooking and
                 // simply adds it.
                 if(xDoc.Descendants("UserSettings").Descendants("Prebooking").Any())
                     xDoc.Descendants("UserSettings").Descendants("Prebooking").SingleOrDefault().Remove();
