@@ -544,9 +544,9 @@ namespace Fox.ORM
                         // A recurrence that runs past the last stored end takes the time of day of
                         // its own EndTime. For example, an end date of 10 June at 00:00 with an
                         // EndTime of 17:30 gives 10 June 17:30.
-                        if (lastEndDate.Value < vcd.RecurrenceEndDate)
+                        if (!lastEndDate.HasValue || lastEndDate.Value < vcd.RecurrenceEndDate)
                         {
-                            return ((DateTime)vcd.RecurrenceEndDate).AddHours(vcd.EndTime.Value.Hour).AddMinutes(vcd.EndTime.Value.Minute);
+                            return ((DateTime)vcd.RecurrenceEndDate).AddHours(vcd.EndTime.GetValueOrDefault().Hour).AddMinutes(vcd.EndTime.GetValueOrDefault().Minute);
                         }
                         else
                         {
