@@ -79,7 +79,7 @@ namespace Fox.ORM
                 else if (Status == (int)DateInproduction.TheStatus.Recurring)
                 {
                     if (RecurrenceEndDate.HasValue)
-                        return RecurrenceEndDate.Value.AddHours(EndTime.Value.Hour).AddMinutes(EndTime.Value.Minute); // for Recurring opps, it's based on the RecurrenceEndDate
+                        return RecurrenceEndDate.Value.AddHours(EndTime.GetValueOrDefault().Hour).AddMinutes(EndTime.GetValueOrDefault().Minute); // for Recurring opps, it's based on the RecurrenceEndDate
                     else
                         return DateTime.MaxValue;
                 }
