@@ -68,7 +68,7 @@ namespace Fox.ORM
                 Template = Template.Replace("+VisitEvent.CompanyName+", company != null ? company.Name : "No company");
                 Template = Template.Replace("+VisitEvent.PassId+", this.Return(ve => ve.PassId.ToString(), "No Pass Id"));
                 Template = Template.Replace("+VisitEvent.SignatureId+", this.Return(ve => ve.SignatureId.ToString(), "No Signature Id"));
-                Template = Template.Replace("+VisitEvent.Type+", this.Return(ve => ve.TypeName, "No Type Name"));
+                Template = Template.Replace("+VisitEvent.Type+", this.Type.HasValue ? this.Return(ve => ve.TypeName, "No Type Name") : "No Type Name");
                 Template = Template.Replace("+VisitEvent.VehicleReg+", this.Return(ve => ve.VehicleReg, "No Vehicle Reg"));
                 var visitUserType = db.VisitUserTypes.SingleOrDefault(vut => vut.VisitUserTypeId == this.VisitUserTypeId);
                 Template = Template.Replace("+VisitEvent.VisitUserType+", visitUserType != null ? visitUserType.Description : "No visitor type");
