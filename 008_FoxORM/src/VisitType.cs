@@ -74,7 +74,7 @@ namespace Fox.ORM
 		public static VisitType FindDefault(Location Location, List<VisitType> AllVisitTypes)
 		{
 			if (Location==null) return null;
-			VisitType vt = AllVisitTypes.SingleOrDefault(c => c.IsDefault);
+			VisitType vt = AllVisitTypes.SingleOrDefault(c => c.IsDefault && c.LocationId == Location.LocationId);
 			if (vt != null) return vt;
 			while (Location.ParentLocationId != null)
 			{
