@@ -44,11 +44,13 @@ namespace Fox.ORM
                         int count1 = db.VisitUserDates.Where(vud => vud.DateGroup == visitUserDate.DateGroup)
                                                         .Where(vud => vud.VisitUser.VisitId == visitUserDate.VisitUser.VisitId)
                                                         .Where(vud => !vud.VisitUser.IsHost)
+                                                        .Where(vud => vud.Status != (int)VisitStatus.Cancelled)
                                                         .Where(vud => vud.RecurrenceEndDate == null || vud.RecurrenceEndDate > CancelDate)
                                                         .Count();
 
                         int count2 = db.VisitCompanyDates.Where(vcd => vcd.DateGroup == visitUserDate.DateGroup)
                                                             .Where(vcd => vcd.VisitCompany.VisitId == visitUserDate.VisitUser.VisitId)
+                                                            .Where(vcd => vcd.Status != (int)VisitCompanyDateStatus.Cancelled)
                                                             .Where(vcd => vcd.RecurrenceEndDate == null || vcd.RecurrenceEndDate > CancelDate)
                                                             .Count();
 
@@ -372,6 +374,7 @@ namespace Fox.ORM
                                                             .Select(lds => lds.Color);
 
             Location CommonLocation = Location.GetYoungestCommonAncestor(this.Visit.Locations.ToList(), db.Locations.ToList());
+            int? commonLocationId = CommonLocation != null ? (int?)CommonLocation.LocationId : null;
             if (CommonLocation != null)
             {
                 // A single shared colour is used only when all locations agree and the visit is
@@ -447,11 +450,11 @@ namespace Fox.ORM
                                     {
                                         // Takes the first field of that type belonging to the
                                         // user, the visit user or the common location. If none
-                                        // exists, the text is blanked. CommonLocation is
-                                        // dereferenced here, so a null ancestor would throw.
+                                        // exists, the text is blanked. Without a common
+                                        // location, no location field matches.
                                         CustomField cf = db.CustomFields.Where(cf2 => (cf2.GuidId == this.UserId && cf2.CustomFieldTypeId == customFieldTypeId) ||
                                                                                 (cf2.GuidId == this.VisitUserId && cf2.CustomFieldTypeId == customFieldTypeId) ||
-                                                                                (cf2.IntId == CommonLocation.LocationId && cf2.CustomFieldTypeId == customFieldTypeId)
+                                                                                (cf2.IntId == commonLocationId && cf2.CustomFieldTypeId == customFieldTypeId)
                                                                             ).FirstOrDefault();
 
                                         if (cf != null) txtBox.Text = cf.DataValue;
@@ -514,7 +517,7 @@ namespace Fox.ORM
                                                                             (cf2.GuidId == this.VisitUserId && cf2.CustomFieldTypeId == customFieldTypeId) ||
                                                                             (cf2.GuidId == this.User.CompanyId && cf2.CustomFieldTypeId == customFieldTypeId) ||
                                                                             (cf2.GuidId == this.VisitId && cf2.CustomFieldTypeId == customFieldTypeId) ||
-                                                                            (cf2.IntId == CommonLocation.LocationId && cf2.CustomFieldTypeId == customFieldTypeId)
+                                                                            (cf2.IntId == commonLocationId && cf2.CustomFieldTypeId == customFieldTypeId)
                                                                         ).FirstOrDefault();
 
                                     if (cf != null) img.Source = ImageHelper.ConvertByteArrayToBitmapImage(ImageHelper.ConvertImageToByteArray(QRCodeHelper.GetQRCodeImage(cf.DataValue), ImageFormat.Bmp));
