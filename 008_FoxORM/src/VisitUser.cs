@@ -97,9 +97,8 @@ namespace Fox.ORM {
         {
             get
             {
-                // RecurrenceExpectedTime is not checked here and is read with .Value below. A
-                // frequency of zero would throw on the division.
-                if (RecurrenceDayFrequency == null || RecurrenceEndDate == null)
+                // A missing RecurrenceExpectedTime or a frequency of zero or less gives null.
+                if (RecurrenceDayFrequency == null || RecurrenceEndDate == null || RecurrenceDayFrequency <= 0 || RecurrenceExpectedTime == null)
                 {
                     return null;
                 }
@@ -110,6 +109,8 @@ namespace Fox.ORM {
                 // division. With a start of the 1st, a frequency of 7 and today the 16th: 15 / 7 =
                 // 2 periods.
                 AmtOfDays = (DateTime.Now.Date - RecurrenceExpectedTime.Value.Date).Days / RecurrenceDayFrequency.Value;
+                if (DateTime.Now.Date < RecurrenceExpectedTime.Value.Date)
+                    AmtOfDays = -1;
 
                 // The pre-increment moves one period past the last elapsed one. From the example
                 // above this is 1st + 3 * 7 = the 22nd. When today is itself an occurrence day,
@@ -320,9 +321,7 @@ namespace Fox.ORM {
                             if (EndDate == null || up.EndDate == null || up.EndDate >= StartDate)
                             {
                                 result.Add(up);
-                                // The break ends the outer permit loop, so at most one permit is
-                                // returned for a given range.
-                                break;
+                                // Every permit that overlaps the given range is returned.
                             }
                         }
                     }
@@ -384,9 +383,7 @@ namespace Fox.ORM {
                             if (EndDate == null || up.EndDate == null || up.EndDate >= StartDate)
                             {
                                 result.Add(up);
-                                // The break ends the outer permit loop, so at most one company
-                                // permit is returned for a given range.
-                                break;
+                                // Every company permit that overlaps the given range is returned.
                             }
                         }
                     }
@@ -493,7 +490,7 @@ namespace Fox.ORM {
             // Gets the recurring VisitUserDate
             VisitUserDate recurrence = VisitUserDates.Where(vud => vud.Status == (int)VisitUserDateStatus.Recurring).FirstOrDefault();
 
-            if (recurrence != null)
+            if (recurrence != null && !(recurrence.RecurrenceDayFrequency <= 0))
             {
                 // The loop always starts from the first occurrence and steps through the whole
                 // series, filtering to From..To. A null RecurrenceEndDate makes the comparison
