@@ -311,9 +311,10 @@ namespace Fox.ORM
                     // from 22:00 to 02:00 the next day keeps its four hours.
                     DateTime t = EndRelative.Add(EndTime.Value - ExpectedTime); //Handles 'cross day' visits
 
-                    // The smaller of the shifted end and the stored EndTime is returned, so the
-                    // result never passes the stored end.
-                    return (t < EndTime.Value) ? t : EndTime.Value; //Stops end time going past midnight of ExpectedTime, via DateTime truncation.
+                    // The smaller of the shifted end and the stored EndTime moved onto today is
+                    // returned, so the result never passes that end.
+                    DateTime StoredEndRelative = EndTime.Value.AddDays((DateTime.Today - ExpectedTime.Date).Days);
+                    return (t < StoredEndRelative) ? t : StoredEndRelative; //Stops end time going past midnight of ExpectedTime, via DateTime truncation.
                 }
                 else
                 {
@@ -460,7 +461,7 @@ namespace Fox.ORM
                 // Whole days from the first visit date to today, divided by the frequency with
                 // integer division. Example: first date 1st, today the 10th, frequency 3 gives 9 /
                 // 3 = 3 full cycles.
-                int NumCyclesSinceExpectedTime = (Today - ExpectedTime.Date).Days / RecurrenceDayFrequency.Value;
+                int NumCyclesSinceExpectedTime = (Today < ExpectedTime.Date) ? -1 : (Today - ExpectedTime.Date).Days / RecurrenceDayFrequency.Value;
 
                 // The cycle count is incremented before multiplying, so the result is the start of
                 // the cycle after the current one. Continuing the example, (3 + 1) * 3 = 12 days
