@@ -9,8 +9,8 @@ namespace Fox.ORM
     {
         public override string ToString()
         {
-            // Throws when Badge is null. Day is read as DayOfWeek, so 0 shows Sunday.
-            return String.Concat(GetType().FullName, ": Badge - ", Badge.Description, " Day - ", Enum.Parse(typeof(DayOfWeek), Day.ToString()));
+            // Shows an empty badge description when Badge is null. Day is read as DayOfWeek, so 0 shows Sunday.
+            return String.Concat(GetType().FullName, ": Badge - ", Badge != null ? Badge.Description : null, " Day - ", Enum.Parse(typeof(DayOfWeek), Day.ToString()));
         }
 
         public VisitUserTypeDaySetting()
