@@ -607,8 +607,8 @@ namespace SkyVisitorServiceLibrary
             if (!string.IsNullOrEmpty(department))
             {
                 // Matches department names case-insensitively against the list loaded in
-                // RefreshSettings. A department created here is not added to that list, so the
-                // next lookup with Create set posts again.
+                // RefreshSettings. A department created here is added to that list, so the
+                // next lookup finds it.
                 var matchingDepartment = _Departments.Where(d => string.Compare(d.name, department, true) == 0).Select(d => d.id).ToList();
                 if (matchingDepartment != null && matchingDepartment.Count > 0)
                 {
@@ -629,6 +629,7 @@ namespace SkyVisitorServiceLibrary
                         if (newDep != null)
                         {
                             DepartmentId = newDep.id;
+                            _Departments.Add(newDep);
                         }
                     }
                 }
@@ -784,10 +785,13 @@ namespace SkyVisitorServiceLibrary
                         }
                     }
 
-                    if (SetDoorPermission)
+                    if (doorPermissions == null)
                     {
-                        // The whole permission set is replaced with the single level. This throws
-                        // if the GET returned null.
+                        Success = false;
+                    }
+                    else if (SetDoorPermission)
+                    {
+                        // The whole permission set is replaced with the single level.
                         doorPermissions.AccessLevels = new List<int>() { (int)thisAccessLevel };
                         var json = JsonConvert.SerializeObject(doorPermissions);
 
