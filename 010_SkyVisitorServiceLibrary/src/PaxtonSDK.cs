@@ -155,13 +155,31 @@ namespace SkyVisitorServiceLibrary
                     // cancel stops between users, never partway through one RemoveOtherCards call.
                     CancellationToken.ThrowIfCancellationRequested();
 
-                    List<Tuple<int, string>> l = PaxtonHelper.GetAllPaxtonUsers(currentPaxtonIds);
+                    List<Tuple<int, string>> l;
+                    _semaphoreInCall.Wait();
+                    try
+                    {
+                        l = PaxtonHelper.GetAllPaxtonUsers(currentPaxtonIds);
+                    }
+                    finally
+                    {
+                        _semaphoreInCall.Release();
+                    }
                     if (l != null)
                     {
                         foreach (Tuple<int, string> t in l)
                         {
                             CancellationToken.ThrowIfCancellationRequested();
-                            int i = PaxtonHelper.RemoveOtherCards(t.Item1);
+                            int i;
+                            _semaphoreInCall.Wait();
+                            try
+                            {
+                                i = PaxtonHelper.RemoveOtherCards(t.Item1);
+                            }
+                            finally
+                            {
+                                _semaphoreInCall.Release();
+                            }
                             if (i > 0)
                             {
                                 lst.Add(t.Item2);
