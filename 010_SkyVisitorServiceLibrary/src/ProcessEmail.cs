@@ -63,6 +63,8 @@ namespace SkyVisitorServiceLibrary
 
                 // One POP3 session per configured server; each stored password is decrypted just
                 // before authenticating.
+                try
+                {
                 using (Pop3Client client = new Pop3Client())
                 {
 
@@ -242,10 +244,23 @@ namespace SkyVisitorServiceLibrary
                         }
                         catch (Exception e)
                         {
-                            LogFailed(mess.Headers.From.Address, e.Message, mess.RawMessage);
+                            _db = new CalendarBookingsEntities(_connectionString);
+                            try
+                            {
+                                LogFailed(mess.Headers.From != null ? mess.Headers.From.Address : string.Empty, e.Message, mess.RawMessage);
+                            }
+                            catch (Exception logEx)
+                            {
+                                _log.LogMessage(Log.LogMode.INFORMATION, "Failed. " + logEx.Message, EventLogEntryType.Error);
+                            }
                             client.DeleteMessage(i);
                         }
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    _log.LogMessage(Log.LogMode.INFORMATION, "Server " + serv.IncomingServer + " failed. " + ex.Message, EventLogEntryType.Error);
                 }
             }
         }
