@@ -195,7 +195,7 @@ namespace SkyVisitorServiceLibrary
                     INNER JOIN [{0}].[dbo].[PermitVersion] ON [PermitVersion].[PermitVersionId] = [VisitPermit].[PermitVersionId]
                     INNER JOIN [{0}].[dbo].[Permit] ON [Permit].[PermitId] = [PermitVersion].[PermitId]
                     INNER JOIN [{0}].[dbo].[PermitNotification] ON [PermitNotification].[PermitId] = [Permit].[PermitId] AND [PermitNotification].[OnExpiry] = 1
-                    WHERE [VisitPermit].[EndDate] > '{1:yyyy/MM/dd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyy/MM/dd}') > [VisitPermit].[EndDate]"
+                    WHERE [VisitPermit].[EndDate] > '{1:yyyyMMdd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyyMMdd}') > [VisitPermit].[EndDate]"
                     , quotedDatabase, DateTime.Today, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
                 {
@@ -230,7 +230,7 @@ namespace SkyVisitorServiceLibrary
                     (SELECT COUNT(*) FROM [{0}].[dbo].[VisitPermit] UPC WHERE [UPC].[VisitId] = [VisitPermit].[VisitId] AND [UPC].[PermitId] = [Permit].[PermitId] AND [UPC].[EndDate] > [VisitPermit].[EndDate]) FROM [{0}].[dbo].[VisitPermit]                    
                     INNER JOIN [{0}].[dbo].[PermitVersion] ON [PermitVersion].[PermitVersionId] = [VisitPermit].[PermitVersionId]
                     INNER JOIN [{0}].[dbo].[Permit] ON [Permit].[PermitId] = [PermitVersion].[PermitId]
-                    WHERE [VisitPermit].[EndDate] > '{1:yyyy/MM/dd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyy/MM/dd}') > [VisitPermit].[EndDate]
+                    WHERE [VisitPermit].[EndDate] > '{1:yyyyMMdd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyyMMdd}') > [VisitPermit].[EndDate]
                     AND [Permit].[NotifyUserOnExpiry] = 'TRUE' AND [VisitPermit].[LeadUserId] IS NOT NULL"
                     , quotedDatabase, DateTime.Today, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
@@ -269,7 +269,7 @@ namespace SkyVisitorServiceLibrary
                     INNER JOIN [{0}].[dbo].[PermitVersion] ON [PermitVersion].[PermitVersionId] = [UserPermit].[PermitVersionId]
                     INNER JOIN [{0}].[dbo].[Permit] ON [Permit].[PermitId] = [PermitVersion].[PermitId]
                     INNER JOIN [{0}].[dbo].[PermitNotification] ON [PermitNotification].[PermitId] = [Permit].[PermitId] AND [PermitNotification].[OnExpiry] = 1
-                    WHERE [UserPermit].[EndDate] > '{1:yyyy/MM/dd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyy/MM/dd}') > [UserPermit].[EndDate]"
+                    WHERE [UserPermit].[EndDate] > '{1:yyyyMMdd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyyMMdd}') > [UserPermit].[EndDate]"
                     , quotedDatabase, DateTime.Today, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
                 {
@@ -300,7 +300,7 @@ namespace SkyVisitorServiceLibrary
                     (SELECT COUNT(*) FROM [{0}].[dbo].[UserPermit] UPC WHERE [UPC].[UserId] = [UserPermit].[UserId] AND [UPC].[PermitId] = [Permit].[PermitId] AND [UPC].[EndDate] > [UserPermit].[EndDate]) FROM [{0}].[dbo].[UserPermit]                                       
                     INNER JOIN [{0}].[dbo].[PermitVersion] ON [PermitVersion].[PermitVersionId] = [UserPermit].[PermitVersionId]
                     INNER JOIN [{0}].[dbo].[Permit] ON [Permit].[PermitId] = [PermitVersion].[PermitId]
-                    WHERE [UserPermit].[EndDate] > '{1:yyyy/MM/dd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyy/MM/dd}') > [UserPermit].[EndDate]
+                    WHERE [UserPermit].[EndDate] > '{1:yyyyMMdd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyyMMdd}') > [UserPermit].[EndDate]
                     AND [Permit].[NotifyUserOnExpiry] = 'TRUE' "
                     , quotedDatabase, DateTime.Today, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
@@ -339,7 +339,7 @@ namespace SkyVisitorServiceLibrary
                     INNER JOIN [{0}].[dbo].[PermitVersion] ON [PermitVersion].[PermitVersionId] = [CompanyPermit].[PermitVersionId]
                     INNER JOIN [{0}].[dbo].[Permit] ON [Permit].[PermitId] = [PermitVersion].[PermitId]
                     INNER JOIN [{0}].[dbo].[PermitNotification] ON [PermitNotification].[PermitId] = [Permit].[PermitId] AND [PermitNotification].[OnExpiry] = 1
-                    WHERE [CompanyPermit].[EndDate] > '{1:yyyy/MM/dd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyy/MM/dd}') > [CompanyPermit].[EndDate]"
+                    WHERE [CompanyPermit].[EndDate] > '{1:yyyyMMdd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyyMMdd}') > [CompanyPermit].[EndDate]"
                     , quotedDatabase, DateTime.Today, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
                 {
@@ -367,7 +367,7 @@ namespace SkyVisitorServiceLibrary
                     (SELECT COUNT(*) FROM [{0}].[dbo].[CompanyPermit] CPC WHERE [CPC].[CompanyId] = [CompanyPermit].[CompanyId] AND [CPC].[PermitId] = [Permit].[PermitId] AND [CPC].[EndDate] > [CompanyPermit].[EndDate]) FROM [{0}].[dbo].[CompanyPermit]                                       
                     INNER JOIN [{0}].[dbo].[PermitVersion] ON [PermitVersion].[PermitVersionId] = [CompanyPermit].[PermitVersionId]
                     INNER JOIN [{0}].[dbo].[Permit] ON [Permit].[PermitId] = [PermitVersion].[PermitId]
-                    WHERE [CompanyPermit].[EndDate] > '{1:yyyy/MM/dd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyy/MM/dd}') > [CompanyPermit].[EndDate]
+                    WHERE [CompanyPermit].[EndDate] > '{1:yyyyMMdd}' AND DATEADD(day, [Permit].[ExpiryWarning], '{2:yyyyMMdd}') > [CompanyPermit].[EndDate]
                     AND [Permit].[NotifyUserOnExpiry] = 'TRUE' AND [CompanyPermit].[LeadUserId] IS NOT NULL"
                     , quotedDatabase, DateTime.Today, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
@@ -434,8 +434,8 @@ namespace SkyVisitorServiceLibrary
                             INNER JOIN [{0}].[dbo].[DocumentTypeNotification] ON [DocumentType].[DocumentTypeId] = [DocumentTypeNotification].[DocumentTypeId]
                             WHERE [{0}].[dbo].[Document].[ExpiryDate] IS NOT NULL
                             AND [{0}].[dbo].[DocumentTypeNotification].[NotificationValue] = 1
-                            AND [{0}].[dbo].[Document].[ExpiryDate] >= '{1:yyyy/MM/dd}'
-                            AND DATEADD(day, [{0}].[dbo].[DocumentType].[ExpiryWarning], '{1:yyyy/MM/dd}') > [{0}].[dbo].[Document].[ExpiryDate]"
+                            AND [{0}].[dbo].[Document].[ExpiryDate] >= '{1:yyyyMMdd}'
+                            AND DATEADD(day, [{0}].[dbo].[DocumentType].[ExpiryWarning], '{1:yyyyMMdd}') > [{0}].[dbo].[Document].[ExpiryDate]"
                     , quotedDatabase, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
                 {
@@ -463,8 +463,8 @@ namespace SkyVisitorServiceLibrary
                             INNER JOIN [{0}].[dbo].[DocumentType] ON [{0}].[dbo].[Document].[DocumentTypeId] = [{0}].[dbo].[DocumentType].[DocumentTypeId] 
                             WHERE [{0}].[dbo].[Document].[ExpiryDate] IS NOT NULL
 							AND [{0}].[dbo].[DocumentType].[NotifyUserOnExpiry] = 'TRUE'
-                            AND [{0}].[dbo].[Document].[ExpiryDate] >= '{1:yyyy/MM/dd}'
-                            AND DATEADD(day, [{0}].[dbo].[DocumentType].[ExpiryWarning], '{1:yyyy/MM/dd}') > [{0}].[dbo].[Document].[ExpiryDate]"
+                            AND [{0}].[dbo].[Document].[ExpiryDate] >= '{1:yyyyMMdd}'
+                            AND DATEADD(day, [{0}].[dbo].[DocumentType].[ExpiryWarning], '{1:yyyyMMdd}') > [{0}].[dbo].[Document].[ExpiryDate]"
                     , quotedDatabase, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
                 {
@@ -499,8 +499,8 @@ namespace SkyVisitorServiceLibrary
                             INNER JOIN [{0}].[dbo].[DocumentType] ON [{0}].[dbo].[Document].[DocumentTypeId] = [{0}].[dbo].[DocumentType].[DocumentTypeId] 
                             WHERE [{0}].[dbo].[Document].[ExpiryDate] IS NOT NULL
 							AND [{0}].[dbo].[DocumentType].[NotifyUserOnExpiry] = 'TRUE'
-                            AND [{0}].[dbo].[Document].[ExpiryDate] >= '{1:yyyy/MM/dd}'
-                            AND DATEADD(day, [{0}].[dbo].[DocumentType].[ExpiryWarning], '{1:yyyy/MM/dd}') > [{0}].[dbo].[Document].[ExpiryDate]"
+                            AND [{0}].[dbo].[Document].[ExpiryDate] >= '{1:yyyyMMdd}'
+                            AND DATEADD(day, [{0}].[dbo].[DocumentType].[ExpiryWarning], '{1:yyyyMMdd}') > [{0}].[dbo].[Document].[ExpiryDate]"
                     , quotedDatabase, DateTime.Today), con);
                 using (SqlDataReader rdr = cmd.ExecuteReader())
                 {
