@@ -31,7 +31,7 @@ namespace FoxGeneric
                                      (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= EndTime &&
                                      EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > EndTime) ||
                                      (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) >= StartTime &&
-                                     EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= EndTime)) &&
+                                     (EndTime == null || EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= EndTime))) &&
                                      iis.IssuableItemIssueId != ExcludeIssuableItemIssueId
                                      select iis.Quantity).DefaultIfEmpty(0).Sum();
             // The request fits only if existing bookings plus the requested amount stay within
@@ -54,7 +54,7 @@ namespace FoxGeneric
                                      (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= EndTime &&
                                      EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > EndTime) ||
                                      (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) >= StartTime &&
-                                     EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= EndTime))
+                                     (EndTime == null || EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= EndTime)))
                                     select iis.Quantity).DefaultIfEmpty(0).Sum();
             Item.Available = ((reservedQuantity + RequiredQuantity) <= Item.Quantity);
 
@@ -86,7 +86,7 @@ namespace FoxGeneric
                                         (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= date.EndTime &&
                                         EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > date.EndTime) ||
                                         (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) >= date.StartTime &&
-                                        EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= date.EndTime))
+                                        (date.EndTime == null || EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= date.EndTime)))
                                         select iis.Quantity).DefaultIfEmpty(0).Sum();
 
                 //check reserved items in this query
@@ -95,7 +95,7 @@ namespace FoxGeneric
                                              ri.Status != 0 &&
                                             ((ri.StartTimeInc <= date.StartTime && ri.EndTimeInc > date.StartTime) ||
                                             (ri.StartTimeInc <= date.EndTime && ri.EndTimeInc > date.EndTime) ||
-                                            (ri.StartTimeInc >= date.StartTime && ri.EndTimeInc <= date.EndTime))
+                                            (ri.StartTimeInc >= date.StartTime && (date.EndTime == null || ri.EndTimeInc <= date.EndTime)))
                                              select ri.Quantity).DefaultIfEmpty(0).Sum();
                 // Example: stock 4, 1 booked in the database, 2 pending in memory, 1 requested: 4
                 // <= 4, so this date counts.
@@ -315,7 +315,7 @@ namespace FoxGeneric
                 DateTime windowEnd = sEnd.Value.AddMinutes(Convert.ToDouble(Item.SuffixIssueTime));
                 if ((windowStart <= StartTime && windowEnd > StartTime) ||
                     (windowStart <= EndTime && windowEnd > EndTime) ||
-                    (windowStart >= StartTime && windowEnd <= EndTime))
+                    (windowStart >= StartTime && (EndTime == null || windowEnd <= EndTime)))
                 {
                     total += s.Quantity;
                 }

@@ -64,7 +64,7 @@ namespace FoxGeneric.Classes
                                 .Where(iis =>
                                     ((EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) <= date.StartTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > date.StartTime) ||
                                     (EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) <= date.EndTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > date.EndTime) ||
-                                    (EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) >= date.StartTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= date.EndTime))
+                                    (EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) >= date.StartTime && (date.EndTime == null || EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= date.EndTime)))
                 )
                             group iis by iis.IssuableItemId into g
                             select new
@@ -84,7 +84,7 @@ namespace FoxGeneric.Classes
                                 .Where(ri =>
                                     (((ri.StartTimeInc <= date.StartTime && ri.EndTimeInc > date.StartTime) ||
                                     (ri.StartTimeInc <= date.EndTime && ri.EndTimeInc > date.EndTime) ||
-                                    (ri.StartTimeInc >= date.StartTime && ri.EndTimeInc <= date.EndTime)
+                                    (ri.StartTimeInc >= date.StartTime && (date.EndTime == null || ri.EndTimeInc <= date.EndTime))
                                 )))
                             group ri by ri.IssuableItemId into g
                             select new
@@ -180,7 +180,7 @@ namespace FoxGeneric.Classes
                      .Where(iis =>
                         ((EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) <= date.StartTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > date.StartTime) ||
                         (EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) <= date.EndTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > date.EndTime) ||
-                        (EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) >= date.StartTime && EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= date.EndTime))
+                        (EntityFunctions.AddMinutes(iis.StartTime, -iis.IssuableItem.PrefixIssueTime) >= date.StartTime && (date.EndTime == null || EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) <= date.EndTime)))
                      )
                      select iis.Quantity).DefaultIfEmpty(0).Sum();
 
@@ -190,7 +190,7 @@ namespace FoxGeneric.Classes
                      .Where(ri => ri.Status != (int)ItemIssueStatus.Deleted)
                      .Where(ri => (((ri.StartTimeInc <= date.StartTime && ri.EndTimeInc > date.StartTime) ||
                         (ri.StartTimeInc <= date.EndTime && ri.EndTimeInc > date.EndTime) ||
-                        (ri.StartTimeInc >= date.StartTime && ri.EndTimeInc <= date.EndTime))))
+                        (ri.StartTimeInc >= date.StartTime && (date.EndTime == null || ri.EndTimeInc <= date.EndTime)))))
                      select ri.Quantity).DefaultIfEmpty(0).Sum();
 
                 // Available only when existing bookings plus unsaved on-screen reservations plus
