@@ -23,6 +23,8 @@ namespace BackEnd.Tests
         {
             var script = new ChangeScript("1_0.1.sql") { Script = "CREATE TABLE A (x int)\nGO;\n \nGO;SELECT 1" };
             Assert.Equal(new[] { "CREATE TABLE A (x int)", "SELECT 1" }, script.ScriptArray);
+            script.Script = "SELECT 2";
+            Assert.Equal(new[] { "SELECT 2" }, script.ScriptArray);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Fox.ORM;
 using Xunit;
 
@@ -30,6 +31,30 @@ namespace BackEnd.Tests
             Assert.Matches("^(?=.*[0-9])(?=.*[a-zA-Z])[a-zA-Z0-9]{6,9}$", password);
             Assert.Equal(FenraFen.Cryptography.MD5Helper.GetEncryptedString(password), user.Password);
             Assert.NotNull(user.LastPasswordChange);
+        }
+
+        [Fact]
+        public void RecurringDateBeforeItsStartComesNextFirst()
+        {
+            var date = new VisitUserDate { ExpectedTime = System.DateTime.Today.AddDays(3), RecurrenceDayFrequency = 7, RecurrenceEndDate = System.DateTime.Today.AddDays(30) };
+            Assert.Equal(System.DateTime.Today.AddDays(3), date.NextRecurringDate);
+        }
+
+        [Fact]
+        public void HandbackSignOffFollowsTheHandbackMinimum()
+        {
+            var permit = new Permit { SignatureHandbackType = (int)SignatureType.SignatureRequired, MinSignatureType = (int)MinimumCounterSignatureType.DirectCounterSignature, MinSignatureHandbackType = (int)MinimumCounterSignatureType.None,
+                                      AuthorisationHandbackType = (int)AuthorisationType.AuthorisationRequired, MinAuthorisationType = (int)MinimumCounterSignatureType.DirectCounterSignature, MinAuthorisationHandbackType = (int)MinimumCounterSignatureType.None };
+            Assert.True(permit.IsHandbackAcceptanceRequired);
+            Assert.False(permit.IsNoHandbackAcceptanceRequired);
+            Assert.True(permit.IsHandbackAuthoriserRequired);
+        }
+
+        [Fact]
+        public void TopLevelPermissionsKeepEveryRoot()
+        {
+            var permissions = new[] { new UserPermission { UserPermissionId = 1 }, new UserPermission { UserPermissionId = 2 }, new UserPermission { UserPermissionId = 3, ParentUserPermissionId = 1 } };
+            Assert.Equal(new[] { 1, 2 }, UserPermission.GetTopLevelUserPermissions(permissions).Select(up => up.UserPermissionId));
         }
     }
 }
