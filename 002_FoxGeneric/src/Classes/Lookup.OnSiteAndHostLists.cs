@@ -731,16 +731,16 @@ namespace FoxGeneric.Classes
 				// Returns the users linked as secondary to OtherUserId as primary.
 				var user = newContext.Users.Join(
 				newContext.UserAdministrators,
-				NUMACCOUNTS => NUMACCOUNTS.UserId,
-				TYPE => TYPE.SecondaryUserId,
-				(NUMACCOUNTS, TYPE) => new
+				u => u.UserId,
+				ua => ua.SecondaryUserId,
+				(u, ua) => new
 				{
-					NUMACCOUNTS = NUMACCOUNTS,
-					TYPE = TYPE
+					User = u,
+					Administrator = ua
 				})
-				.Where(A => ((A.NUMACCOUNTS.IsEnabled == true) && (A.TYPE.PrimaryUserId == OtherUserId)))
-				.OrderBy(NUMACCOUNTS => NUMACCOUNTS.NUMACCOUNTS.FirstName.Substring(1, 1))
-				.Select(a1 => a1.NUMACCOUNTS);
+				.Where(A => ((A.User.IsEnabled == true) && (A.Administrator.PrimaryUserId == OtherUserId)))
+				.OrderBy(a => a.User.FirstName.Substring(1, 1))
+				.Select(a1 => a1.User);
 
 				var us = user.AsEnumerable().Where(u => queryVisitorUserFilter(u) == true).ToList();
 
@@ -748,7 +748,7 @@ namespace FoxGeneric.Classes
 			}
 		}
 
-		private static bool queryVisitorUserFilter(User NUMACCOUNTS)
+		private static bool queryVisitorUserFilter(User user)
 		{
 
 			bool returnBool = false;
