@@ -288,12 +288,12 @@ namespace FoxGeneric.Classes
                         {
                             using (var db = new BriroTo(SessionVariables.ActiveConnectionString))
                             {
-                                var text4 =
+                                var customFieldType =
                                     (from cf in db.CustomFieldTypes
                                      where cf.CustomFieldTypeId == customFieldTypeId
                                      select new {cf.DataCaption}).FirstOrDefault();
-                                if (text4 != null)
-                                    fieldName = text4.DataCaption;
+                                if (customFieldType != null)
+                                    fieldName = customFieldType.DataCaption;
                             }
                         }
                     }
