@@ -152,7 +152,6 @@ namespace FoxGeneric.Classes
             {
                 lock (_loggedInUserMutexObj)
                 {
-                    // 01/02/19 - FRED-227 - Begin
                     bool connected = true;
                     if (_loggedInUser != null)
                     {
@@ -161,15 +160,13 @@ namespace FoxGeneric.Classes
                             var ec = ORMTierHelper.GetContext(_loggedInUser);
                             if (ec != null)
                             {
+                                var entCon = ec.Connection;
+                                // http://msdn.microsoft.com/en-us/library/system.data.common.dbconnection.state.aspx#Y1373
+                                // This state can occur only after a connection is open; that is, after Connecting.
+                                // You cannot restore a closed connection to the Broken state without first closing it.
+                                if (entCon.State == System.Data.ConnectionState.Broken)
                                 {
-                                    var entCon = ec.Connection;
-                                    // http://msdn.microsoft.com/en-us/library/system.data.common.dbconnection.state.aspx#Y1373
-                                    // This state can occur only after a connection is open; that is, after Connecting.
-                                    // You cannot restore a closed connection to the Broken state without first closing it.
-                                    if (entCon.State == System.Data.ConnectionState.Broken)
-                                    {
-                                        connected = false;
-                                    }
+                                    connected = false;
                                 }
                             }
                         }
@@ -184,8 +181,6 @@ namespace FoxGeneric.Classes
                     // and permissions.
                     if (!(connected && _loggedInUser != null) || _loggedInUser.UserLocations == null)
                     {
-                        // 01/02/19 - End
-
                         BriroTo db = new BriroTo(ActiveConnectionString);
                         _loggedInUser = GetLoggedInUser(db, true); // USE THIS FOR IMPORTS ETC...
                         if (_loggedInUser != null)
