@@ -307,12 +307,10 @@ namespace FoxGeneric
             int total = 0;
             foreach (IssuableItemIssue s in staged)
             {
-                DateTime? sStart = s.StartTime;
-                DateTime? sEnd = s.EndTime;
-                if (s.IssuableItemId != Item.IssuableItemId || sStart == null || sEnd == null)
+                if (s.IssuableItemId != Item.IssuableItemId || s.EndTime == null)
                     continue;
-                DateTime windowStart = sStart.Value.AddMinutes(-Convert.ToDouble(Item.PrefixIssueTime));
-                DateTime windowEnd = sEnd.Value.AddMinutes(Convert.ToDouble(Item.SuffixIssueTime));
+                DateTime windowStart = s.StartTime.AddMinutes(-Item.PrefixIssueTime);
+                DateTime windowEnd = s.EndTime.Value.AddMinutes(Item.SuffixIssueTime);
                 if ((windowStart <= StartTime && windowEnd > StartTime) ||
                     (windowStart <= EndTime && windowEnd > EndTime) ||
                     (windowStart >= StartTime && (EndTime == null || windowEnd <= EndTime)))

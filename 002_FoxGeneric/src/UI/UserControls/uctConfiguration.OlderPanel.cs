@@ -844,7 +844,7 @@ namespace FoxGeneric.UI.UserControls {
 
                     // Used once downloading reports no rows. For example, 30 of 120 applied gives
                     // 25. A zero ApplyingTotalRows shows 0.
-                    percentage = (decimal)progress.ApplyingTotalRows != 0 ? (int)(progress.ApplyingRowsSoFar / (decimal)progress.ApplyingTotalRows * (decimal)100.00) : 0;
+                    percentage = progress.ApplyingTotalRows != 0 ? (int)(progress.ApplyingRowsSoFar / (decimal)progress.ApplyingTotalRows * (decimal)100.00) : 0;
 
                     progBar.Pgbar.Value = percentage;
                 }
