@@ -65,75 +65,56 @@ namespace SkyVisitorServiceLibrary
                 // before authenticating.
                 try
                 {
-                using (Pop3Client client = new Pop3Client())
-                {
-
-                    client.Connect(serv.IncomingServer, serv.IncomingPort, serv.UseSSL);
-                    client.Authenticate(serv.UserName, simpleAES.DecryptString(serv.Password));
-                    int count = client.GetMessageCount();
-                    // POP3 message numbers start at 1, so the loop runs from 1 to count inclusive.
-                    for (int i = 1; i <= count; i++)
+                    using (Pop3Client client = new Pop3Client())
                     {
-                        _log.LogMessage(Log.LogMode.INFORMATION, "Getting Email " + i.ToString() + " of " + count, EventLogEntryType.Information);
-                        Message mess = client.GetMessage(i);
-                        try
+
+                        client.Connect(serv.IncomingServer, serv.IncomingPort, serv.UseSSL);
+                        client.Authenticate(serv.UserName, simpleAES.DecryptString(serv.Password));
+                        int count = client.GetMessageCount();
+                        // POP3 message numbers start at 1, so the loop runs from 1 to count inclusive.
+                        for (int i = 1; i <= count; i++)
                         {
-                            // Mail sent from the monitored address itself is skipped but still
-                            // deleted below, so the service's own outgoing mail is not imported.
-                            if (serv.EmailAddress != mess.Headers.From.Address)
+                            _log.LogMessage(Log.LogMode.INFORMATION, "Getting Email " + i.ToString() + " of " + count, EventLogEntryType.Information);
+                            Message mess = client.GetMessage(i);
+                            try
                             {
-                                bool useEmail = false;
-
-                                // The message id is cut to 128 characters both for the lookup and
-                                // for the stored value, so a re-read message matches its earlier
-                                // row.
-                                id = mess.Headers.MessageId.Truncate(128);
-                                Email fred = _db.Emails.Where(b => b.MessageId == id).FirstOrDefault();
-                                // A new Email keeps EmailId as Guid.Empty; that empty id later
-                                // marks it as not yet added to the database.
-                                if (fred == null)
-                                    fred = new Email()
-                                    {
-                                        ServerAddress = serv.EmailAddress,
-                                        ImportTime = DateTime.Now,
-                                        EmailTime = mess.Headers.DateSent,
-                                        FromAddress = mess.Headers.From.Address.Truncate(100),
-                                        MessageId = mess.Headers.MessageId.Truncate(128),
-                                        Subject = mess.Headers.Subject.Truncate(200),
-                                        EmailBody = string.Empty
-                                    };
-
-                                //Get event
-                                _log.LogMessage(Log.LogMode.INFORMATION, "Message Multipart: " + mess.MessagePart.IsMultiPart.ToString(), EventLogEntryType.Information);
-
-                                bool useCalendar = false;
-                                bool hasCalendar = false;
-                                if (mess.MessagePart.IsMultiPart)
+                                // Mail sent from the monitored address itself is skipped but still
+                                // deleted below, so the service's own outgoing mail is not imported.
+                                if (serv.EmailAddress != mess.Headers.From.Address)
                                 {
-                                    // Nested parts are searched for a calendar; hasCalendar is set
-                                    // as soon as any text/calendar part is seen, even if its
-                                    // import fails.
-                                    Tuple<bool, string> response = ProcessMessagePart(ref fred, mess.MessagePart.MessageParts, serv.EmailAddress, ref hasCalendar);
-                                    LogFailed(mess.Headers.From.Address, "Multipart Message Formatting Result: " + response.Item1.ToString(), mess.RawMessage);
-                                    if (response.Item1)
+                                    bool useEmail = false;
+
+                                    // The message id is cut to 128 characters both for the lookup and
+                                    // for the stored value, so a re-read message matches its earlier
+                                    // row.
+                                    id = mess.Headers.MessageId.Truncate(128);
+                                    Email fred = _db.Emails.Where(b => b.MessageId == id).FirstOrDefault();
+                                    // A new Email keeps EmailId as Guid.Empty; that empty id later
+                                    // marks it as not yet added to the database.
+                                    if (fred == null)
+                                        fred = new Email()
+                                        {
+                                            ServerAddress = serv.EmailAddress,
+                                            ImportTime = DateTime.Now,
+                                            EmailTime = mess.Headers.DateSent,
+                                            FromAddress = mess.Headers.From.Address.Truncate(100),
+                                            MessageId = mess.Headers.MessageId.Truncate(128),
+                                            Subject = mess.Headers.Subject.Truncate(200),
+                                            EmailBody = string.Empty
+                                        };
+
+                                    //Get event
+                                    _log.LogMessage(Log.LogMode.INFORMATION, "Message Multipart: " + mess.MessagePart.IsMultiPart.ToString(), EventLogEntryType.Information);
+
+                                    bool useCalendar = false;
+                                    bool hasCalendar = false;
+                                    if (mess.MessagePart.IsMultiPart)
                                     {
-                                        useCalendar = true;
-                                        useEmail = true;
-                                    }
-                                    else
-                                    {
-                                        //Email do not contain valid event. Log This
-                                        LogFailed(mess.Headers.From.Address, response.Item2, mess.RawMessage);
-                                    }
-                                }
-                                else
-                                {
-                                    // A single-part message is only processed when the whole body
-                                    // is a calendar; any other media type is just logged.
-                                    if (mess.MessagePart.ContentType.MediaType == "text/calendar")
-                                    {
-                                        Tuple<bool, string> response = ProcessMessagePart(ref fred, new List<MessagePart> { mess.MessagePart }, serv.EmailAddress, ref hasCalendar);
-                                        LogFailed(mess.Headers.From.Address, "Non-Multipart Message Formatting Result: " + response.Item1.ToString(), mess.RawMessage);
+                                        // Nested parts are searched for a calendar; hasCalendar is set
+                                        // as soon as any text/calendar part is seen, even if its
+                                        // import fails.
+                                        Tuple<bool, string> response = ProcessMessagePart(ref fred, mess.MessagePart.MessageParts, serv.EmailAddress, ref hasCalendar);
+                                        LogFailed(mess.Headers.From.Address, "Multipart Message Formatting Result: " + response.Item1.ToString(), mess.RawMessage);
                                         if (response.Item1)
                                         {
                                             useCalendar = true;
@@ -147,116 +128,135 @@ namespace SkyVisitorServiceLibrary
                                     }
                                     else
                                     {
-                                        _log.LogMessage(Log.LogMode.INFORMATION, "Message MediaType: " + mess.MessagePart.ContentType.MediaType.ToString(), EventLogEntryType.Information);
-                                    }
-                                }
-
-                                // A calendar was present but could not be imported; a message with
-                                // more than one recipient is then stored as a group meeting built
-                                // from its headers.
-                                if (hasCalendar && (!useCalendar))
-                                {
-                                    if ((mess.Headers.To.Concat(mess.Headers.Cc).Concat(mess.Headers.Bcc)).Count() > 1)
-                                    {
-                                        // The message id stands in for the event uid here and is
-                                        // cut to 200 characters, unlike the 128 used for the Email
-                                        // lookup.
-                                        id = mess.Headers.MessageId.Truncate(200);
-                                        //Definitely a group meeting. We need a EventDetail table for this
-                                        EmailEvent eventDetails = fred.EmailEvents.Where(ev => ev.EventUid == id).FirstOrDefault();
-                                        if (eventDetails == null)
-                                            eventDetails = new EmailEvent()
-                                            {
-                                                EventUid = mess.Headers.MessageId.Truncate(200),
-                                                Location = string.Empty,
-                                                Organizer = string.Empty,
-                                                OrganizerAddress = string.Empty,
-                                                Description = string.Empty
-                                            };
-
-                                        eventDetails.Organizer = mess.Headers.From.DisplayName.Truncate(50);
-                                        eventDetails.OrganizerAddress = mess.Headers.From.Address.Truncate(100);
-                                        eventDetails.Description = mess.Headers.Subject.Truncate(200);
-                                        eventDetails.Location = string.Empty;
-                                        foreach (var address in mess.Headers.To.Concat(mess.Headers.Cc).Concat(mess.Headers.Bcc))
+                                        // A single-part message is only processed when the whole body
+                                        // is a calendar; any other media type is just logged.
+                                        if (mess.MessagePart.ContentType.MediaType == "text/calendar")
                                         {
-                                            // The monitored mailbox is left out of the attendee
-                                            // list; existing attendees with the same address are
-                                            // not added twice.
-                                            if (address.Address != serv.EmailAddress)
+                                            Tuple<bool, string> response = ProcessMessagePart(ref fred, new List<MessagePart> { mess.MessagePart }, serv.EmailAddress, ref hasCalendar);
+                                            LogFailed(mess.Headers.From.Address, "Non-Multipart Message Formatting Result: " + response.Item1.ToString(), mess.RawMessage);
+                                            if (response.Item1)
                                             {
-                                                EmailEventAttendee eventAttendee = eventDetails.EmailEventAttendees.Where(eva => eva.EmailAddress == address.Address).FirstOrDefault();
-                                                if (eventAttendee == null)
-                                                {
-                                                    eventAttendee = new EmailEventAttendee()
-                                                    {
-                                                        EmailEventAttendeeId = Guid.NewGuid(),
-                                                        Name = address.DisplayName.Truncate(50),
-                                                        EmailAddress = address.Address.Truncate(100),
-                                                        IsHost = false
-                                                    };
-                                                    eventDetails.EmailEventAttendees.Add(eventAttendee);
-                                                }
+                                                useCalendar = true;
+                                                useEmail = true;
+                                            }
+                                            else
+                                            {
+                                                //Email do not contain valid event. Log This
+                                                LogFailed(mess.Headers.From.Address, response.Item2, mess.RawMessage);
                                             }
                                         }
-
-                                        // An empty id means the event is new; it gets an id and is
-                                        // attached to the email only once.
-                                        if (eventDetails.EmailEventId == Guid.Empty)
+                                        else
                                         {
-                                            eventDetails.EmailEventId = Guid.NewGuid();
-                                            fred.EmailEvents.Add(eventDetails);
+                                            _log.LogMessage(Log.LogMode.INFORMATION, "Message MediaType: " + mess.MessagePart.ContentType.MediaType.ToString(), EventLogEntryType.Information);
                                         }
+                                    }
 
-                                        useEmail = true;
+                                    // A calendar was present but could not be imported; a message with
+                                    // more than one recipient is then stored as a group meeting built
+                                    // from its headers.
+                                    if (hasCalendar && (!useCalendar))
+                                    {
+                                        if ((mess.Headers.To.Concat(mess.Headers.Cc).Concat(mess.Headers.Bcc)).Count() > 1)
+                                        {
+                                            // The message id stands in for the event uid here and is
+                                            // cut to 200 characters, unlike the 128 used for the Email
+                                            // lookup.
+                                            id = mess.Headers.MessageId.Truncate(200);
+                                            //Definitely a group meeting. We need a EventDetail table for this
+                                            EmailEvent eventDetails = fred.EmailEvents.Where(ev => ev.EventUid == id).FirstOrDefault();
+                                            if (eventDetails == null)
+                                                eventDetails = new EmailEvent()
+                                                {
+                                                    EventUid = mess.Headers.MessageId.Truncate(200),
+                                                    Location = string.Empty,
+                                                    Organizer = string.Empty,
+                                                    OrganizerAddress = string.Empty,
+                                                    Description = string.Empty
+                                                };
+
+                                            eventDetails.Organizer = mess.Headers.From.DisplayName.Truncate(50);
+                                            eventDetails.OrganizerAddress = mess.Headers.From.Address.Truncate(100);
+                                            eventDetails.Description = mess.Headers.Subject.Truncate(200);
+                                            eventDetails.Location = string.Empty;
+                                            foreach (var address in mess.Headers.To.Concat(mess.Headers.Cc).Concat(mess.Headers.Bcc))
+                                            {
+                                                // The monitored mailbox is left out of the attendee
+                                                // list; existing attendees with the same address are
+                                                // not added twice.
+                                                if (address.Address != serv.EmailAddress)
+                                                {
+                                                    EmailEventAttendee eventAttendee = eventDetails.EmailEventAttendees.Where(eva => eva.EmailAddress == address.Address).FirstOrDefault();
+                                                    if (eventAttendee == null)
+                                                    {
+                                                        eventAttendee = new EmailEventAttendee()
+                                                        {
+                                                            EmailEventAttendeeId = Guid.NewGuid(),
+                                                            Name = address.DisplayName.Truncate(50),
+                                                            EmailAddress = address.Address.Truncate(100),
+                                                            IsHost = false
+                                                        };
+                                                        eventDetails.EmailEventAttendees.Add(eventAttendee);
+                                                    }
+                                                }
+                                            }
+
+                                            // An empty id means the event is new; it gets an id and is
+                                            // attached to the email only once.
+                                            if (eventDetails.EmailEventId == Guid.Empty)
+                                            {
+                                                eventDetails.EmailEventId = Guid.NewGuid();
+                                                fred.EmailEvents.Add(eventDetails);
+                                            }
+
+                                            useEmail = true;
+                                        }
+                                        else
+                                            LogFailed(mess.Headers.From.Address, "Missing Calendar", mess.RawMessage);
+                                    }
+
+                                    if (useEmail)
+                                    {
+                                        LogFailed(mess.Headers.From.Address, "Message useCalendar: " + useCalendar.ToString() + " hasCalendar: " + hasCalendar.ToString(), mess.RawMessage);
+                                        //Email had valid calendar to process so log email to database
+                                        if (fred.EmailId == Guid.Empty)
+                                        {
+                                            fred.EmailId = Guid.NewGuid();
+                                            _db.Emails.AddObject(fred);
+
+                                            StringBuilder sb = new StringBuilder();
+                                            fred.EmailSent = SendEmail(fred, serv, ref sb);
+                                            LogFailed(mess.Headers.From.Address, "Email sent: " + fred.EmailSent.ToString() + ". Error: " + sb.ToString(), mess.RawMessage);
+
+                                            if (serv.RSVP == (int)ORMCalendar.EmailServer.RSVPStatus.Yes)
+                                                EmailCalendar.SendRSVP(fred, serv);
+                                        }
+                                        _db.SaveChanges();
                                     }
                                     else
-                                        LogFailed(mess.Headers.From.Address, "Missing Calendar", mess.RawMessage);
-                                }
-
-                                if (useEmail)
-                                {
-                                    LogFailed(mess.Headers.From.Address, "Message useCalendar: " + useCalendar.ToString() + " hasCalendar: " + hasCalendar.ToString(), mess.RawMessage);
-                                    //Email had valid calendar to process so log email to database
-                                    if (fred.EmailId == Guid.Empty)
                                     {
-                                        fred.EmailId = Guid.NewGuid();
-                                        _db.Emails.AddObject(fred);
-
-                                        StringBuilder sb = new StringBuilder();
-                                        fred.EmailSent = SendEmail(fred, serv, ref sb);
-                                        LogFailed(mess.Headers.From.Address, "Email sent: " + fred.EmailSent.ToString() + ". Error: " + sb.ToString(), mess.RawMessage);
-
-                                        if (serv.RSVP == (int)ORMCalendar.EmailServer.RSVPStatus.Yes)
-                                            EmailCalendar.SendRSVP(fred, serv);
+                                        LogFailed(mess.Headers.From.Address, "No email required", mess.RawMessage);
                                     }
-                                    _db.SaveChanges();
                                 }
-                                else
+                                // Every message is deleted after processing, including skipped and
+                                // failed ones, so nothing is read twice; failures survive only in the
+                                // FailedImport log.
+                                client.DeleteMessage(i);
+                            }
+                            catch (Exception e)
+                            {
+                                _db = new CalendarBookingsEntities(_connectionString);
+                                try
                                 {
-                                    LogFailed(mess.Headers.From.Address, "No email required", mess.RawMessage);
+                                    LogFailed(mess.Headers.From != null ? mess.Headers.From.Address : string.Empty, e.Message, mess.RawMessage);
                                 }
+                                catch (Exception logEx)
+                                {
+                                    _log.LogMessage(Log.LogMode.INFORMATION, "Failed. " + logEx.Message, EventLogEntryType.Error);
+                                }
+                                client.DeleteMessage(i);
                             }
-                            // Every message is deleted after processing, including skipped and
-                            // failed ones, so nothing is read twice; failures survive only in the
-                            // FailedImport log.
-                            client.DeleteMessage(i);
-                        }
-                        catch (Exception e)
-                        {
-                            _db = new CalendarBookingsEntities(_connectionString);
-                            try
-                            {
-                                LogFailed(mess.Headers.From != null ? mess.Headers.From.Address : string.Empty, e.Message, mess.RawMessage);
-                            }
-                            catch (Exception logEx)
-                            {
-                                _log.LogMessage(Log.LogMode.INFORMATION, "Failed. " + logEx.Message, EventLogEntryType.Error);
-                            }
-                            client.DeleteMessage(i);
                         }
                     }
-                }
                 }
                 catch (Exception ex)
                 {

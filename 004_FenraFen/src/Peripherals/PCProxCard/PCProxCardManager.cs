@@ -243,32 +243,32 @@ namespace FenraFen.Peripherals.PCProxCard
 
             lock (_MutexObj)
             {
-            int cnt = Connect();
+                int cnt = Connect();
             
-            if (cnt == 1)
-            {
-                PCProxCardInstance nfo = new PCProxCardInstance();
-
-                // get count of connected usb devices
-                int noOfdevices = readercomm.pcproxlib.GetDevCnt();
-
-                for (Int16 i = 0; i < noOfdevices; i++)
+                if (cnt == 1)
                 {
-                    readercomm.pcproxlib.SetActDev(i);
+                    PCProxCardInstance nfo = new PCProxCardInstance();
 
-                    nfo.partNumber = PCProxCardManager.getPartNumber();
-                    nfo.vidpid = PCProxCardManager.getVidPid();
-                    nfo.luid = readercomm.pcproxlib.GetLUID();
+                    // get count of connected usb devices
+                    int noOfdevices = readercomm.pcproxlib.GetDevCnt();
 
-                    Devicelist.Add(nfo);
+                    for (Int16 i = 0; i < noOfdevices; i++)
+                    {
+                        readercomm.pcproxlib.SetActDev(i);
+
+                        nfo.partNumber = PCProxCardManager.getPartNumber();
+                        nfo.vidpid = PCProxCardManager.getVidPid();
+                        nfo.luid = readercomm.pcproxlib.GetLUID();
+
+                        Devicelist.Add(nfo);
+
+                    }
 
                 }
-
-            }
-            else
-            {
-                Console.WriteLine("PCProxCardManager:listAllConnectedDevice Reader Not Connected");
-            }
+                else
+                {
+                    Console.WriteLine("PCProxCardManager:listAllConnectedDevice Reader Not Connected");
+                }
             }
 
             return Devicelist;
