@@ -77,7 +77,7 @@ namespace FoxGeneric.Classes
     {
         Deleted = IssueIssuableItemStatus.Cancelled,
         Reserved = IssueIssuableItemStatus.Reserved,
-        Expected = IssueIssuableItemStatus.New
+        Expected = IssueIssuableItemStatus.Issued
     }
 
     public enum DefaultDateIssuableItemStatus
