@@ -209,7 +209,7 @@ namespace Fox.ORM
                 if (!actions.Contains(lrdt.DocumentTypeId))
                 {
                     // Cancelled dates (status 0) need no documents.
-                    foreach (VisitCompanyDate visitCompanyDate in VisitCompanyDates.Where(vcd => vcd.Status != 0))
+                    foreach (VisitCompanyDate visitCompanyDate in VisitCompanyDates.Where(vcd => vcd.Status != (int)VisitCompanyDateStatus.Cancelled))
                     {
                         CompanyDocument cd = Company.GetDocumentType(lrdt.DocumentTypeId, visitCompanyDate.ExpectedDate, (DateTime)visitCompanyDate.EndTimeOrRecurrance, db);
                         if (cd != null)
@@ -272,12 +272,12 @@ namespace Fox.ORM
                     lastDate = vcd.ExpectedTime.ToVerboseDateString();
 
                 // Cancelled dates (status 0) are left out. Dates follow the collection order.
-                if (vcd.Status == 1)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Single)
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastDate);
                     else
                         retStr.Append(", " + lastDate);
-                if (vcd.Status == 2)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Recurring)
                 {
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastDate);
@@ -319,12 +319,12 @@ namespace Fox.ORM
                 if (UseVerboseDateString)
                     lastTime = vcd.ExpectedTime.ToVerboseTimeString(false);
 
-                if (vcd.Status == 1)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Single)
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastTime);
                     else
                         retStr.Append(", " + lastTime);
-                if (vcd.Status == 2)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Recurring)
                 {
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastTime);
@@ -367,18 +367,18 @@ namespace Fox.ORM
                 if (UseVerboseDateString)
                     lastTime = vcd.ExpectedTime.ToVerboseString();
 
-                if (vcd.Status == 0)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Cancelled)
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastTime + " (Cancelled)");
                     else
                         retStr.Append(", " + lastTime + " (Cancelled)");
 
-                if (vcd.Status == 1)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Single)
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastTime);
                     else
                         retStr.Append(", " + lastTime);
-                if (vcd.Status == 2)
+                if (vcd.Status == (int)VisitCompanyDateStatus.Recurring)
                 {
                     if (retStr.ToString() == String.Empty)
                         retStr.Append(lastTime);
@@ -430,7 +430,7 @@ namespace Fox.ORM
         {
             get
             {
-                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == 2).FirstOrDefault();
+                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Recurring).FirstOrDefault();
 
                 if (vud != null)
                     return vud.RecurrenceDayFrequency;
@@ -439,12 +439,12 @@ namespace Fox.ORM
             }
             set
             {
-                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == 2).FirstOrDefault();
+                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Recurring).FirstOrDefault();
 
                 // With no recurring date, the latest one-off date becomes the one that recurs.
                 // Nothing changes when there are no one-off dates either.
                 if (vud == null)//no recurrence so last user date
-                    vud = VisitCompanyDates.Where(vud2 => vud2.Status == 1).OrderByDescending(vud2 => vud2.ExpectedTime).FirstOrDefault();
+                    vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Single).OrderByDescending(vud2 => vud2.ExpectedTime).FirstOrDefault();
 
                 if (vud != null)
                 {
@@ -453,9 +453,9 @@ namespace Fox.ORM
                     // Setting a frequency of null or 0 turns the date back into a one-off (status
                     // 1). Any other value makes it recurring (status 2).
                     if (value.HasValue && value != 0)
-                        vud.Status = 2;
+                        vud.Status = (int)VisitCompanyDateStatus.Recurring;
                     else
-                        vud.Status = 1;
+                        vud.Status = (int)VisitCompanyDateStatus.Single;
                 }
             }
         }
@@ -466,7 +466,7 @@ namespace Fox.ORM
         {
             get
             {
-                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == 2).FirstOrDefault();
+                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Recurring).FirstOrDefault();
 
                 if (vud != null)
                     return vud.RecurrenceEndDate;
@@ -475,17 +475,17 @@ namespace Fox.ORM
             }
             set
             {
-                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == 2).FirstOrDefault();
+                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Recurring).FirstOrDefault();
 
                 if (vud == null)//no recurrence so last user date
-                    vud = VisitCompanyDates.Where(vud2 => vud2.Status == 1).OrderByDescending(vud2 => vud2.ExpectedTime).FirstOrDefault();
+                    vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Single).OrderByDescending(vud2 => vud2.ExpectedTime).FirstOrDefault();
 
                 if (vud != null)
                 {
                     vud.RecurrenceEndDate = value;
                     // Setting an end date always marks the date as recurring, even when the value
                     // set is null.
-                    vud.Status = 2;
+                    vud.Status = (int)VisitCompanyDateStatus.Recurring;
                 }
             }
         }
@@ -494,7 +494,7 @@ namespace Fox.ORM
         {
             get
             {
-                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == 2).FirstOrDefault();
+                VisitCompanyDate vud = VisitCompanyDates.Where(vud2 => vud2.Status == (int)VisitCompanyDateStatus.Recurring).FirstOrDefault();
 
                 // True only when a recurring date has a frequency other than zero. An end date is
                 // not needed, because an open-ended recurrence counts as valid.
@@ -535,7 +535,7 @@ namespace Fox.ORM
                 // The latest stored end time over all dates, cancelled ones included. It is null
                 // when no date has an end time.
                 DateTime? lastEndDate = VisitCompanyDates.OrderByDescending(vud => vud.EndTime).Select(vud => vud.EndTime).FirstOrDefault();
-                VisitCompanyDate vcd = VisitCompanyDates.Where(vud => vud.Status == 2).FirstOrDefault();
+                VisitCompanyDate vcd = VisitCompanyDates.Where(vud => vud.Status == (int)VisitCompanyDateStatus.Recurring).FirstOrDefault();
 
                 if (vcd != null)
                 {
@@ -579,12 +579,12 @@ namespace Fox.ORM
             {
                 foreach (VisitCompanyDate vcd in VisitCompanyDates.ToList())
                 {
-                    if (vcd.Status == 1)
+                    if (vcd.Status == (int)VisitCompanyDateStatus.Single)
                     {
                         // Only the date part of the booked date is compared. The cancel date must
                         // be a midnight value to match any single date.
                         if (vcd.ExpectedDate.Date == CancelDate)
-                            vcd.Status = 0;
+                            vcd.Status = (int)VisitCompanyDateStatus.Cancelled;
                     }
                     else
                     {
@@ -644,9 +644,9 @@ namespace Fox.ORM
                 VisitCompanyDate vcd = this.VisitCompanyDates.Where(vud => vud.VisitCompanyDateId == VisitCompanyDateId).SingleOrDefault();
                 if (vcd != null)
                 {
-                    if (vcd.Status == 1)
+                    if (vcd.Status == (int)VisitCompanyDateStatus.Single)
                     {
-                        vcd.Status = 0;
+                        vcd.Status = (int)VisitCompanyDateStatus.Cancelled;
                     }
                     else
                     {

@@ -34,7 +34,7 @@ namespace Fox.ORM {
                     // Status 1 is a single travel date, printed as full date-times. Status 2 is
                     // recurring, printed as times only plus the recurrence rule. Any other status
                     // is left out of the string.
-                    if (vud.Status == 1)
+                    if (vud.Status == (int)VisitUserDateStatus.Single)
                     {
                         if (sb.ToString() != string.Empty)
                             sb.Append(", ");
@@ -46,7 +46,7 @@ namespace Fox.ORM {
                         // no end time throws here.
                         sb.Append(FenraFen.DateTimeHelper.ToNiceString((DateTime)vud.EndTime));
                     }
-                    if (vud.Status == 2)
+                    if (vud.Status == (int)VisitUserDateStatus.Recurring)
                     {
                         if (sb.ToString() != string.Empty)
                             sb.Append(", ");
@@ -224,8 +224,8 @@ namespace Fox.ORM {
 
             // Single dates are kept only if they start today or later, so permits that overlap
             // only past single dates are dropped.
-            var singlePermitDates = VisitUserDates.Where(vud => vud.Status == 1).Where(vud => vud.ExpectedTime >= dtToday);
-            var recurringPermitDates = VisitUserDates.Where(vud => vud.Status == 2);
+            var singlePermitDates = VisitUserDates.Where(vud => vud.Status == (int)VisitUserDateStatus.Single).Where(vud => vud.ExpectedTime >= dtToday);
+            var recurringPermitDates = VisitUserDates.Where(vud => vud.Status == (int)VisitUserDateStatus.Recurring);
             // A permit applies to a single date when the two ranges overlap. A null StartDate or
             // EndDate on the permit leaves that side open.
             var singlePermitQuery = from up in User.UserPermits
@@ -293,7 +293,7 @@ namespace Fox.ORM {
                         foreach (VisitUserDate vud in VisitUserDates)
                         {
 							// Single travel date.
-							if (vud.Status == 1)
+							if (vud.Status == (int)VisitUserDateStatus.Single)
                             {
                                 // Check to see if the UserPermit's dates exist and contain the relevant travel date
                                 if ((up.StartDate == null || up.StartDate <= vud.EndTime) && (up.EndDate == null || up.EndDate >= vud.ExpectedTime))
@@ -302,7 +302,7 @@ namespace Fox.ORM {
                                     break;
                                 }
                             }
-                            else if (vud.Status == 2)
+                            else if (vud.Status == (int)VisitUserDateStatus.Recurring)
                             {
                                 // Recurring travel date - Check to see if the UserPermit is valid for the recurring travel date.
                                 if (up.VisitUserId == vud.VisitUserId)
@@ -358,7 +358,7 @@ namespace Fox.ORM {
                         foreach (VisitUserDate vud in VisitUserDates)
                         {
                             // Single travel date.
-                            if (vud.Status == 1)
+                            if (vud.Status == (int)VisitUserDateStatus.Single)
                             {
                                 // Check to see if the CompanyPermit's dates exist and contain the relevant travel date
                                 if ((up.StartDate == null || up.StartDate <= vud.EndTime) && (up.EndDate == null || up.EndDate >= vud.ExpectedTime))
@@ -367,7 +367,7 @@ namespace Fox.ORM {
                                     break;
                                 }
                             }
-                            else if (vud.Status == 2)
+                            else if (vud.Status == (int)VisitUserDateStatus.Recurring)
                             {
                                 // Recurring travel date - Assume the company permit is valid.
                                 result.Add(up);
