@@ -25,7 +25,7 @@ namespace FoxGeneric
             // 09:45–11:30.
             var reservedQuantity =  (from iis in db.IssuableItemIssues
                                      where iis.IssuableItemId == Item.IssuableItemId &&
-                                     (iis.Status == 2 || iis.Status == 3) &&
+                                     (iis.Status == (int)IssueIssuableItemStatus.Reserved || iis.Status == (int)IssueIssuableItemStatus.Issued) &&
                                      ((EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= StartTime &&
                                      EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > StartTime) ||
                                      (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= EndTime &&
@@ -48,7 +48,7 @@ namespace FoxGeneric
         {
             var reservedQuantity = (from iis in db.IssuableItemIssues
                                      where iis.IssuableItemId == Item.IssuableItemId &&
-                                     (iis.Status == 2 || iis.Status == 3) &&
+                                     (iis.Status == (int)IssueIssuableItemStatus.Reserved || iis.Status == (int)IssueIssuableItemStatus.Issued) &&
                                      ((EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= StartTime &&
                                      EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > StartTime) ||
                                      (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= EndTime &&
@@ -80,7 +80,7 @@ namespace FoxGeneric
                 //check database for this item on this day
                 var reservedQuantity = (from iis in db.IssuableItemIssues
                                         where iis.IssuableItemId == Item.IssuableItemId &&
-                                        (iis.Status == 2 || iis.Status == 3) &&
+                                        (iis.Status == (int)IssueIssuableItemStatus.Reserved || iis.Status == (int)IssueIssuableItemStatus.Issued) &&
                                         ((EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= date.StartTime &&
                                         EntityFunctions.AddMinutes(iis.EndTime, iis.IssuableItem.SuffixIssueTime) > date.StartTime) ||
                                         (EntityFunctions.AddMinutes(iis.StartTime, -1 * iis.IssuableItem.PrefixIssueTime) <= date.EndTime &&
@@ -92,7 +92,7 @@ namespace FoxGeneric
                 //check reserved items in this query
                 var reservedItemsQuantity = (from ri in CurrentReservedItems
                                              where ri.IssuableItemId == Item.IssuableItemId &&
-                                             ri.Status != 0 &&
+                                             ri.Status != (int)IssueIssuableItemStatus.Cancelled &&
                                             ((ri.StartTimeInc <= date.StartTime && ri.EndTimeInc > date.StartTime) ||
                                             (ri.StartTimeInc <= date.EndTime && ri.EndTimeInc > date.EndTime) ||
                                             (ri.StartTimeInc >= date.StartTime && (date.EndTime == null || ri.EndTimeInc <= date.EndTime)))
@@ -146,7 +146,7 @@ namespace FoxGeneric
                             Quantity = item.Quantity,
                             AccessLevelId = item.AccessLevelId,
                             PerformerUserId = PerformerId,
-                            Status = (item.Status == (int)IssuableItemIssueStatusTypes.New ? 2 : 3),
+                            Status = (item.Status == (int)IssuableItemIssueStatusTypes.New ? (int)IssueIssuableItemStatus.Reserved : (int)IssueIssuableItemStatus.Issued),
                             Notes = item.Notes
                         };
                         IssuableItemIssue issuableItem = issuableItemIssue;
@@ -244,7 +244,7 @@ namespace FoxGeneric
                             Quantity = item.Quantity,
                             AccessLevelId = item.AccessLevelId,
                             PerformerUserId = PerformerId,
-                            Status = (item.Status == (int)IssuableItemIssueStatusTypes.New ? 2 : 3),
+                            Status = (item.Status == (int)IssuableItemIssueStatusTypes.New ? (int)IssueIssuableItemStatus.Reserved : (int)IssueIssuableItemStatus.Issued),
                             Notes = item.Notes
                         };
                         IssuableItemIssue issuableItem = issuableItemIssue;

@@ -23,15 +23,15 @@ namespace FoxGeneric.Classes
                 // together, and since no record can have Status 3 and 2 at once, setting both
                 // returns null.
                 if (FilterIssuedOrReserved){
-                    query = query.Where(ir => ir.Status == 3 || ir.Status == 2);
+                    query = query.Where(ir => ir.Status == (int)IssueIssuableItemStatus.Issued || ir.Status == (int)IssueIssuableItemStatus.Reserved);
                 }else
                 {
                     if (FilterIssuedOnly) {
-                        query = query.Where(io => io.Status == 3);
+                        query = query.Where(io => io.Status == (int)IssueIssuableItemStatus.Issued);
                     }
 
                     if (FilterReservedOnly) {
-                        query = query.Where(ro => ro.Status == 2);
+                        query = query.Where(ro => ro.Status == (int)IssueIssuableItemStatus.Reserved);
                     }
                 }
 
@@ -213,8 +213,8 @@ namespace FoxGeneric.Classes
                 var query = db.IssuableItemIssues.Where(iis => iis.IssuableItemId == Item.IssuableItemId)
                     .Where
                     (
-                        iis => iis.Status == 2
-                            || iis.Status == 3
+                        iis => iis.Status == (int)IssueIssuableItemStatus.Reserved
+                            || iis.Status == (int)IssueIssuableItemStatus.Issued
                     )
                     .Where
                     (
