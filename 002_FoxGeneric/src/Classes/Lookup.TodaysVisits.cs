@@ -38,7 +38,7 @@ namespace FoxGeneric.Classes
                                 .Where(h => h.vu.Visit.Locations.Any(l => userLocations.Contains(l.LocationId))) //where visituser/visit is in user sites
                                 .Where(h => !h.vu.IsHost) //where visituser is not a host
                                 .Where(h => h.vu.Status < 10)
-                                .Where(h => h.vud.Status == 1) //where VisitUserDate status is != cancelled
+                                .Where(h => h.vud.Status == (int)VisitUserDateStatus.Single) //where VisitUserDate status is != cancelled
                                 .Where(h => h.vud.ExpectedTime <= startDate) //visit is expected before 2am tomorrow
                                 .Where(h => h.vud.EndTime >= (DateTime?)endDate) //visit end time has not yet passed
                                 .Select(h => h.vud)
