@@ -334,7 +334,8 @@ namespace FoxPaxtonWinService
 
         /// <summary>
         /// Reads today's token rows. Columns 12 and 13 may be null, and the other columns are read
-        /// as non-null. Any exception is logged, and the rows read before it are returned.
+        /// as non-null. Any exception is logged and null is returned, so a partial list is never
+        /// taken for the whole day.
         /// </summary>
         private async Task<List<PaxtonCurrentCustomFieldData>> GetCurrentPaxtonFields(string database, SqlConnection con,
             int? MaxLongRunningLengthDays = null)
@@ -395,6 +396,7 @@ namespace FoxPaxtonWinService
             catch (Exception ex)
             {
                 LogMessage(3, database + " - Exception: " + ex.Message, EventLogEntryType.Error);
+                newFields = null;
             }
 
             // The reader is closed here and not in a finally block, so it is also closed when
@@ -525,7 +527,9 @@ namespace FoxPaxtonWinService
             }
 
             // This also runs when there are no current fields. The list is then empty, and it is
-            // the only input to the clean-up.
+            // the only input to the clean-up. A failed read gives no list and clears nobody.
+            if (newPaxtonFields == null)
+                return DataSent;
             var usersCleared = await client.CleanUpSkyVisitorUsers(currentPaxtonIds, "");
 
             foreach (var u in usersCleared)

@@ -169,6 +169,10 @@ namespace BackEnd.Tests
                 using (var db = new Fox.ORM.BriroTo("metadata=res://*/Fox.csdl|res://*/Fox.ssdl|res://*/Fox.msl;provider=System.Data.SqlClient;provider connection string=\"Data Source=none\""))
                 {
                     MethodInfo send = typeof(PaxtonIntegrationApp).GetMethod("SendDatatoPaxton", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MethodInfo read = typeof(PaxtonIntegrationApp).GetMethod("GetCurrentPaxtonFields", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var unread = ((Task<List<PaxtonCurrentCustomFieldData>>)read.Invoke(app, new object[] { "demo", new System.Data.SqlClient.SqlConnection(), null })).Result;
+                    Assert.True(((Task<bool>)send.Invoke(app, new object[] { db, "demo", null, unread, CancellationToken.None })).Result);
+                    Assert.Equal(new[] { 555 }, server.Data.Tables["Cards"].AsEnumerable().Select(c => c.Field<int>("CardNumber")));
                     Assert.True(((Task<bool>)send.Invoke(app, new object[] { db, "demo", null, rows, CancellationToken.None })).Result);
                 }
             }
