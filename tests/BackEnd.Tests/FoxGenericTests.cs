@@ -48,5 +48,15 @@ namespace BackEnd.Tests
             Assert.False(EmailCalendar.ImportCalendar(ref cancelled, CalendarPart("CANCEL"), "visitors@site.example").Item1);
             Assert.Empty(cancelled.EmailEvents);
         }
+
+        [Fact]
+        public void OfflineCheckInQueuesTheVisitorsOwnEmail()
+        {
+            Fox.ORM.VisitUser visitor = new Fox.ORM.VisitUser { VisitId = Guid.NewGuid(), UserId = Guid.NewGuid(), Visit = new Fox.ORM.Visit() };
+            typeof(Booking).GetMethod("SendArrivalEmail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Booking)), new object[] { visitor });
+
+            Assert.Single(EmailSender.QueuedVisitorCheckInEmails, q => q.UserId == visitor.UserId);
+            Assert.DoesNotContain(EmailSender.QueuedCheckInEmails, q => q.UserId == visitor.UserId);
+        }
     }
 }

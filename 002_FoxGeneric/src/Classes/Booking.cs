@@ -1334,10 +1334,10 @@ namespace FoxGeneric.Classes
             }
             else
             {
-                // Offline, both the host alert and the visitor email go into the same check-in
-                // queue with identical arguments.
+                // Offline, the host alert goes into the check-in queue and the visitor email into
+                // the visitor check-in queue.
                 if (vu.Visit.ArrivalEmailAlert) EmailSender.QueuedCheckInEmails.Add(new QueuedCheckInEmail(vu.VisitId, vu.UserId, vu.ErrorMessage, "No Internet", true, SettingsManager.EmailTimeOutShort, 0, -1,false,SessionVariables.LoggedInUserId));
-                EmailSender.QueuedCheckInEmails.Add(new QueuedCheckInEmail(vu.VisitId, vu.UserId, vu.ErrorMessage, "No Internet", true, SettingsManager.EmailTimeOutShort, 0, -1,false,SessionVariables.LoggedInUserId));
+                EmailSender.QueuedVisitorCheckInEmails.Add(new QueuedVisitorCheckInEmail(vu.VisitId, vu.UserId, "No Internet", true, SettingsManager.EmailTimeOutShort, 0, -1,false,SessionVariables.LoggedInUserId));
                 if (vu.Visit.GroupArrivalPercentage > 0) EmailSender.QueuedGroupCheckInEmails.Add(new QueuedGroupCheckInEmail(vu.VisitId, "No Internet", true, SettingsManager.EmailTimeOutShort,0,-1,false));
             }
             
