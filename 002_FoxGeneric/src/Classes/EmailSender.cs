@@ -1107,7 +1107,7 @@ namespace FoxGeneric.Classes
                 }
                 else if (User != null && emailTemplate.NotificationType == 2) //Send only one ever
                 {
-                    return !User.VisitUserNotificationAudits.Where(vun => vun.EmailTemplateId == emailTemplate.EmailTemplateId).Any();
+                    return !User.UserNotificationAudits.Where(un => un.EmailTemplateId == emailTemplate.EmailTemplateId).Any();
                 }
             }
 
@@ -1769,13 +1769,14 @@ namespace FoxGeneric.Classes
                         worker.DoWork += (s, e) =>
                         {
                             FenraFen.EmailService.EmailService emailService = FenraFen.WebServices.EmailService();
-                            FenraFen.SendVisitCompanyCancelationMessageSMS SendVisitCancelationMessageSMS = new FenraFen.SendVisitCompanyCancelationMessageSMS(connectionString
+                            FenraFen.SendVisitCancelationMessageSMS SendVisitCancelationMessageSMS = new FenraFen.SendVisitCancelationMessageSMS(connectionString
                                                                                                                                                                         , WebServerBaseUrl
                                                                                                                                                                         , WebsiteAlias
                                                                                                                                                                         , Host.UserId
                                                                                                                                                                         , Host.VisitId
                                                                                                                                                                         , 1
                                                                                                                                                                         , true
+                                                                                                                                                                        , Guid.Empty
                                                                                                                                                                         , SessionVariables.LoggedInUserId);
                             if (QueueFailed && !SendVisitCancelationMessageSMS.EmailSent)
                                 QueuedCanceledVisitCompanyEmailToHosts.Add(new QueuedCanceledVisitCompanyEmailToHost(Host.Visit.VisitId, Host.User.UserId, ErrorMessage.Replace("\n", "<br />"), SendVisitCancelationMessageSMS.ErrorMessage, SendVisitCancelationMessageSMS.TryResend, FailureTimeoutMinutes, 1, SendVisitCancelationMessageSMS.SMSCode, SendVisitCancelationMessageSMS.SMSSent, Guid.Empty
