@@ -976,7 +976,7 @@ namespace Telbenor.Base
             }
 
             byte[] data = new byte[0] { };
-            if ((Conn.LastLongResult != 0) && (!Conn.RecvBigData(out data, 8 * (int)Conn.LastLongResult)))
+            if ((Conn.LastLongResult != 0) && (!Conn.RecvBigData(out data, 4 * (int)Conn.LastLongResult)))
             {
                 return Conn.LastShortResult;
             }
