@@ -267,7 +267,7 @@ namespace SkyVisitorServiceLibrary
 
         /// <summary>
         /// Returns the result of the last branch that ran; the loop stops at the first
-        /// text/calendar part, so later parts are ignored.
+        /// text/calendar part, here or nested, so later parts are ignored.
         /// </summary>
         private Tuple<bool, string> ProcessMessagePart(ref Email Email, List<MessagePart> MessageParts, string ServerEmailAddress, ref bool hasCalendar)
         {
@@ -288,6 +288,9 @@ namespace SkyVisitorServiceLibrary
                     else
                         result = ProcessMessagePart(ref Email, new List<MessagePart> { part }, ServerEmailAddress, ref hasCalendar);
                 }
+                // A calendar found in a nested part ends the search as one found here does.
+                if (hasCalendar)
+                    break;
                 if (part.ContentType.MediaType == "text/plain")
                 {
                     Email.EmailBody = part.GetBodyAsText();
