@@ -39,5 +39,20 @@ namespace BackEnd.Tests
             Assert.False(DeviceMediaQueue.ParseDataForQueueTypePrefix(ref empty));
             Assert.Equal("W", DeviceMediaQueue.GetQueueTypePrefix(DeviceMediaInternalQueueTypes.VisitUserBarcode));
         }
+
+        [Fact]
+        public void ScannedJobCodeGoesToTheJobQueue()
+        {
+            // Dispatcher_ScannedInput's own lookup; Mono's Dispatcher cannot run the Invoke after it.
+            var queue = new DeviceMediaQueue(null);
+            queue.CheckJobBarcodeEvent += obj => Task.FromResult(SyncProcesses.None);
+            queue.CheckIssuableItemIssueBarcodeEvent += obj => Task.FromResult(SyncProcesses.None);
+            object[] args = { 'J', DeviceMediaInternalQueueTypes.Unknown };
+
+            Assert.True((bool)typeof(DeviceMediaQueue).GetMethod("HasEventHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null,
+                new[] { typeof(char), typeof(DeviceMediaInternalQueueTypes).MakeByRefType() }, null).Invoke(queue, args));
+
+            Assert.Equal(DeviceMediaInternalQueueTypes.JobBarcode, args[1]);
+        }
     }
 }

@@ -12,8 +12,7 @@ namespace TorviDex.DeviceMedia
 
         /// <summary>
         /// Queue order sets processing order and prefix lookup order; the two prefix-less queues
-        /// match any character, so the IssuableItemIssueBarcode queue is matched before every queue
-        /// after it.
+        /// match any character, so they come after every queue with a prefix.
         /// </summary>
         public DeviceMediaInternalQueueList()
         {
@@ -21,10 +20,10 @@ namespace TorviDex.DeviceMedia
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.VisitUserBarcode, "W","V"));
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.UserBarcode, "U"));
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.IssuableItemBarcode, "I", "H"));
-            _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.IssuableItemIssueBarcode));
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.JobBarcode, "J"));
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.AccessBarcode, "X"));
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.PermitBarcode, "M"));
+            _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.IssuableItemIssueBarcode));
             _Queues.Add(new DeviceMediaInternalQueue(DeviceMediaInternalQueueTypes.Barcode));
 
         }
