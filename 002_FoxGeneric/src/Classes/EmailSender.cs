@@ -13,32 +13,44 @@ namespace FoxGeneric.Classes
 {
     public class EmailSender
     {        
-        public static List<QueuedEmail> QueuedEmails = new List<QueuedEmail>();        
-        public static List<QueuedCheckInEmail> QueuedCheckInEmails = new List<QueuedCheckInEmail>();
-        public static List<QueuedCheckInFailureEmail> QueuedCheckInFailureEmails = new List<QueuedCheckInFailureEmail>();
-        public static List<QueuedGroupCheckInEmail> QueuedGroupCheckInEmails = new List<QueuedGroupCheckInEmail>();
-        public static List<QueuedVisitorCheckInEmail> QueuedVisitorCheckInEmails = new List<QueuedVisitorCheckInEmail>();
-        public static List<QueuedVisitorCheckoutEmail> QueuedVisitorCheckoutEmails = new List<QueuedVisitorCheckoutEmail>();
-        public static List<QueuedCheckoutEmail> QueuedCheckoutEmails = new List<QueuedCheckoutEmail>();
-        public static List<QueuedLoginEmail> QueuedUserLoginEmails = new List<QueuedLoginEmail>();
-        public static List<QueuedLoginEmail> QueuedCompanyLoginEmails = new List<QueuedLoginEmail>();
-        public static List<QueuedPrebookEmail> QueuedPrebookEmails = new List<QueuedPrebookEmail>();
-        public static List<QueuedPrebookToCompanyEmail> QueuedPrebookToCompanyEmails = new List<QueuedPrebookToCompanyEmail>();
-        public static List<QueuedPrebookCompanyEmail> QueuedPrebookCompanyEmails = new List<QueuedPrebookCompanyEmail>();
-        public static List<QueuedJobEmail> QueuedJobEmails = new List<QueuedJobEmail>();
-        public static List<QueuedPermitEmail> QueuedPermitEmails = new List<QueuedPermitEmail>();
-        public static List<QueuedCanceledVisitEmailToVisitor> QueuedCanceledVisitEmailToVisitors = new List<QueuedCanceledVisitEmailToVisitor>();
-        public static List<QueuedCanceledVisitorEmailToHost> QueuedCanceledVisitorEmailToHosts = new List<QueuedCanceledVisitorEmailToHost>();
-        public static List<QueuedCanceledVisitEmailToHost> QueuedCanceledVisitEmailToHosts = new List<QueuedCanceledVisitEmailToHost>();
-        public static List<QueuedCanceledVisitEmailToCompany> QueuedCanceledVisitEmailToCompany = new List<QueuedCanceledVisitEmailToCompany>();
-        public static List<QueuedCanceledVisitCompanyEmailToHost> QueuedCanceledVisitCompanyEmailToHosts = new List<QueuedCanceledVisitCompanyEmailToHost>();
+        public static SynchronizedCollection<QueuedEmail> QueuedEmails = new SynchronizedCollection<QueuedEmail>();        
+        public static SynchronizedCollection<QueuedCheckInEmail> QueuedCheckInEmails = new SynchronizedCollection<QueuedCheckInEmail>();
+        public static SynchronizedCollection<QueuedCheckInFailureEmail> QueuedCheckInFailureEmails = new SynchronizedCollection<QueuedCheckInFailureEmail>();
+        public static SynchronizedCollection<QueuedGroupCheckInEmail> QueuedGroupCheckInEmails = new SynchronizedCollection<QueuedGroupCheckInEmail>();
+        public static SynchronizedCollection<QueuedVisitorCheckInEmail> QueuedVisitorCheckInEmails = new SynchronizedCollection<QueuedVisitorCheckInEmail>();
+        public static SynchronizedCollection<QueuedVisitorCheckoutEmail> QueuedVisitorCheckoutEmails = new SynchronizedCollection<QueuedVisitorCheckoutEmail>();
+        public static SynchronizedCollection<QueuedCheckoutEmail> QueuedCheckoutEmails = new SynchronizedCollection<QueuedCheckoutEmail>();
+        public static SynchronizedCollection<QueuedLoginEmail> QueuedUserLoginEmails = new SynchronizedCollection<QueuedLoginEmail>();
+        public static SynchronizedCollection<QueuedLoginEmail> QueuedCompanyLoginEmails = new SynchronizedCollection<QueuedLoginEmail>();
+        public static SynchronizedCollection<QueuedPrebookEmail> QueuedPrebookEmails = new SynchronizedCollection<QueuedPrebookEmail>();
+        public static SynchronizedCollection<QueuedPrebookToCompanyEmail> QueuedPrebookToCompanyEmails = new SynchronizedCollection<QueuedPrebookToCompanyEmail>();
+        public static SynchronizedCollection<QueuedPrebookCompanyEmail> QueuedPrebookCompanyEmails = new SynchronizedCollection<QueuedPrebookCompanyEmail>();
+        public static SynchronizedCollection<QueuedJobEmail> QueuedJobEmails = new SynchronizedCollection<QueuedJobEmail>();
+        public static SynchronizedCollection<QueuedPermitEmail> QueuedPermitEmails = new SynchronizedCollection<QueuedPermitEmail>();
+        public static SynchronizedCollection<QueuedCanceledVisitEmailToVisitor> QueuedCanceledVisitEmailToVisitors = new SynchronizedCollection<QueuedCanceledVisitEmailToVisitor>();
+        public static SynchronizedCollection<QueuedCanceledVisitorEmailToHost> QueuedCanceledVisitorEmailToHosts = new SynchronizedCollection<QueuedCanceledVisitorEmailToHost>();
+        public static SynchronizedCollection<QueuedCanceledVisitEmailToHost> QueuedCanceledVisitEmailToHosts = new SynchronizedCollection<QueuedCanceledVisitEmailToHost>();
+        public static SynchronizedCollection<QueuedCanceledVisitEmailToCompany> QueuedCanceledVisitEmailToCompany = new SynchronizedCollection<QueuedCanceledVisitEmailToCompany>();
+        public static SynchronizedCollection<QueuedCanceledVisitCompanyEmailToHost> QueuedCanceledVisitCompanyEmailToHosts = new SynchronizedCollection<QueuedCanceledVisitCompanyEmailToHost>();
         public static bool ProcessingQueue = false;        
+        private static readonly object ProcessingQueueLock = new object();
 
+        /// <summary>
+        /// The queues are filled by background workers while this empties them, so they are
+        /// synchronized collections, and the flag is tested and set under one lock so that two
+        /// overlapping calls cannot both process them.
+        /// </summary>
         public static async Task TrySendQueuedEmails()
         {
             bool performCentralSync = false;
+            bool startQueue;
+            lock (ProcessingQueueLock)
+            {
+                startQueue = !ProcessingQueue;
+                ProcessingQueue = true;
+            }
 
-            if (!ProcessingQueue)
+            if (startQueue)
             {
                 try
                 {
