@@ -28,7 +28,7 @@ namespace SkyVisitorServiceLibrary
 
         /// <summary>
         /// Static, so every instance in the process shares tokens per URL. A cached token is reused
-        /// until RefreshSettings(false) is called, even after it expires.
+        /// until it expires or RefreshSettings(false) logs on again and replaces it.
         /// </summary>
         private static CachedTokenStore _CachedTokens = new CachedTokenStore();
 
@@ -110,6 +110,7 @@ namespace SkyVisitorServiceLibrary
                 if (!string.IsNullOrEmpty(newToken))
                 {
                     _AccessToken = new PaxtonRESTToken(_Url, newToken);
+                    _CachedTokens.AddToken(_AccessToken);
                 }
             }
 

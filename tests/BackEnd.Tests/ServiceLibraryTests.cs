@@ -84,11 +84,12 @@ namespace BackEnd.Tests
         public void PaxtonRestLogsOnOnceAndSendsANewVisitorWithPinAndAccessLevel()
         {
             Guid visitor = Guid.NewGuid();
+            int logons = 0;
             using (RestSite net2 = new RestSite((request, body) =>
             {
                 switch (request.Split('?')[0])
                 {
-                    case "POST /api/v1/authorization/tokens": return "{\"access_token\":\"T1\"}";
+                    case "POST /api/v1/authorization/tokens": return "{\"access_token\":\"T" + Interlocked.Increment(ref logons) + "\"}";
                     case "GET /api/v1/accesslevels": return "[{\"Id\":2,\"Name\":\"Staff\"},{\"Id\":3,\"Name\":\"Visitors\"}]";
                     case "GET /api/v1/departments": return "[{\"id\":7,\"name\":\"SkyVisitor\"}]";
                     case "GET /api/v1/users/token/types":
@@ -119,6 +120,11 @@ namespace BackEnd.Tests
                 Assert.Contains("SkyVisitorId:" + visitor, sent.Single(r => r.Item1 == "POST /api/v1/users").Item3);
                 Assert.Contains("\"AccessLevels\":[3]", sent.Single(r => r.Item1 == "PUT /api/v1/users/42/doorpermissionset").Item3);
                 Assert.Contains("\"PIN\":\"4321\"", sent.Last(r => r.Item1 == "PUT /api/v1/users/42").Item3);
+
+                // A fresh logon replaces the shared token, so a later client uses it.
+                Assert.True(first.RefreshSettings(false).Result);
+                Assert.True(new PaxtonREST(CancellationToken.None, first).RefreshSettings().Result);
+                Assert.Equal("Bearer T2", net2.Requests.Last().Item2);
             }
         }
 
