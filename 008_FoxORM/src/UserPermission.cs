@@ -19,10 +19,10 @@ namespace Fox.ORM {
         }
         public static List<UserPermission> GetTopLevelUserPermissions (IEnumerable<UserPermission> UserPermissions)
         {
-            // A set with exactly one root returns that root alone; a set with no root or with
-            // several roots goes to the fallback below.
+            // A set with exactly one root, and every other entry's parent in the set, returns that
+            // root alone; any other set goes to the fallback below.
             var Roots = UserPermissions.Where(up => !up.ParentUserPermissionId.HasValue).ToList();
-            var Single = Roots.Count == 1 ? Roots[0] : null;
+            var Single = Roots.Count == 1 && UserPermissions.All(up => up == Roots[0] || UserPermissions.Any(p => p.UserPermissionId == up.ParentUserPermissionId)) ? Roots[0] : null;
             if (Single != null)
             {
                 return new List<UserPermission> { Single };

@@ -34,6 +34,13 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void StoredSignatureIssuesReadBackAsThemselves()
+        {
+            Assert.Same(CheckinIssue.MasterSignature, CheckinIssue.GetByCategoryAndDatabaseId(CheckinIssueCategory.Signature, CheckinIssue.MasterSignature.DatabaseId));
+            Assert.Same(CheckinIssue.VisitSignature, CheckinIssue.GetByCategoryAndDatabaseId(CheckinIssueCategory.Signature, CheckinIssue.VisitSignature.DatabaseId));
+        }
+
+        [Fact]
         public void RecurringDateBeforeItsStartComesNextFirst()
         {
             var date = new VisitUserDate { ExpectedTime = System.DateTime.Today.AddDays(3), RecurrenceDayFrequency = 7, RecurrenceEndDate = System.DateTime.Today.AddDays(30) };
@@ -55,6 +62,8 @@ namespace BackEnd.Tests
         {
             var permissions = new[] { new UserPermission { UserPermissionId = 1 }, new UserPermission { UserPermissionId = 2 }, new UserPermission { UserPermissionId = 3, ParentUserPermissionId = 1 } };
             Assert.Equal(new[] { 1, 2 }, UserPermission.GetTopLevelUserPermissions(permissions).Select(up => up.UserPermissionId));
+            var rootAndOrphan = new[] { new UserPermission { UserPermissionId = 1 }, new UserPermission { UserPermissionId = 4, ParentUserPermissionId = 2 } };
+            Assert.Equal(new[] { 1, 4 }, UserPermission.GetTopLevelUserPermissions(rootAndOrphan).Select(up => up.UserPermissionId));
         }
     }
 }
