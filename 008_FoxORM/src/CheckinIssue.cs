@@ -58,13 +58,14 @@ namespace Fox.ORM
         
         /// <summary>
         /// Values from here on set no DatabaseId, so it stays 0, and only Category tells them apart
-        /// when looking up by category and id.
+        /// when looking up by category and id; VisitSignature, which shares its Category with
+        /// MasterSignature, has DatabaseId 1.
         /// </summary>
         public static readonly CheckinIssue Photo = new CheckinIssue(14, "Photo") { Category = CheckinIssueCategory.Photo, FreindlyName = "Requires Photo" };
 
         public static readonly CheckinIssue MasterSignature = new CheckinIssue(15, "MasterSignature") { Category = CheckinIssueCategory.Signature, FreindlyName = "Requires Master Signature" };
         
-        public static readonly CheckinIssue VisitSignature = new CheckinIssue(16, "VisitSignature") { Category = CheckinIssueCategory.Signature, FreindlyName = "Requires Visit Signature" };
+        public static readonly CheckinIssue VisitSignature = new CheckinIssue(16, "VisitSignature") { Category = CheckinIssueCategory.Signature, DatabaseId = 1, FreindlyName = "Requires Visit Signature" };
         
         public static readonly CheckinIssue Pass = new CheckinIssue(17, "Pass") { Category = CheckinIssueCategory.Pass, FreindlyName = "Pass needs printing" };
 
@@ -87,9 +88,8 @@ namespace Fox.ORM
         }
 
         /// <summary>
-        /// Returns null when no pair matches. Photo, Pass, Banned and MissingHost match only with
-        /// DatabaseId 0; the two signature issues share Category and DatabaseId 0, so that pair
-        /// always gives whichever GetValues lists first.
+        /// Returns null when no pair matches. Photo, Pass, Banned, MissingHost and MasterSignature
+        /// match only with DatabaseId 0, and VisitSignature with 1.
         /// </summary>
         public static CheckinIssue GetByCategoryAndDatabaseId(CheckinIssueCategory Category, int DatabaseId)
         {
