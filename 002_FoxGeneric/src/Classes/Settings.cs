@@ -212,6 +212,8 @@ namespace FoxGeneric.Classes
 					string[] d = node.Where(el => el.Attribute("Name").Value == "TopLevelLocations").FirstOrDefault().Attribute("Value").Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 					if (d.Count() > 0)
 						s.TopLevelLocations = d.Select(i => int.Parse(i)).ToList();
+					// Read last, so a filter saved before VisitName was stored keeps the values above.
+					s.VisitName = node.Where(el => el.Attribute("Name").Value == "VisitName").FirstOrDefault().Attribute("Value").Value;
 				}
 			}
 			catch
