@@ -245,7 +245,7 @@ namespace FenraFen.Peripherals.PCProxCard
             {
                 int cnt = Connect();
             
-                if (cnt == 1)
+                if (cnt > 0)
                 {
                     PCProxCardInstance nfo = new PCProxCardInstance();
 
