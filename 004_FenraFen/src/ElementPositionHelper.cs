@@ -57,9 +57,9 @@ namespace FenraFen
         }
 
         /// <summary>
-        /// Centre from the Top offset, or from the Bottom offset when Top is unset; NaN when
-        /// neither is set. A Bottom-based value is measured from the other edge of the canvas, so
-        /// it is not comparable with a Top-based one.
+        /// Centre measured from the top of the canvas, from the Top offset or, when Top is unset,
+        /// from the Bottom offset and the height of the canvas the element sits in; NaN when
+        /// neither is set.
         /// </summary>
         public static double GetVerticalCenterInCanvas(this UIElement Element)
         {
@@ -69,7 +69,7 @@ namespace FenraFen
             }
             else if (Element.IsSetFromBottom())
             {
-                return Canvas.GetBottom(Element) + Element.GetTransformedHeight() / 2;
+                return ((FrameworkElement)VisualTreeHelper.GetParent(Element)).ActualHeight - Canvas.GetBottom(Element) - Element.GetTransformedHeight() / 2;
             }
             else
             {
