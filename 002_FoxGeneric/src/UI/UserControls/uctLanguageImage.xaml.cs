@@ -31,9 +31,9 @@ namespace FoxGeneric.UI.UserControls
 
     private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
     {
-      // The DataContext passed from Loaded is cast here; a null or non-Language context throws,
-      // and the catch turns that into a null result.
-      var lang = (Language)e.Argument;
+      // The DataContext passed from Loaded is read as a Language; a null or non-Language context
+      // gives null, and the lookup below throws into the catch, which turns that into a null result.
+      var lang = e.Argument as Language;
       try
       {
         using (BriroTo ent = new BriroTo(SessionVariables.ActiveConnectionString))
