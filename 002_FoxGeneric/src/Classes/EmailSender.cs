@@ -54,8 +54,6 @@ namespace FoxGeneric.Classes
             {
                 try
                 {
-                    ProcessingQueue = true;
-
                     await Task.Run(() =>
                         {
                             string connectionString = SessionVariables.CloudConnectionString == String.Empty ? SessionVariables.ActiveConnectionString : SessionVariables.CloudConnectionString;
