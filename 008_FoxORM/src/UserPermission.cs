@@ -19,18 +19,9 @@ namespace Fox.ORM {
         }
         public static List<UserPermission> GetTopLevelUserPermissions (IEnumerable<UserPermission> UserPermissions)
         {
-            // A set with exactly one root, and every other entry's parent in the set, returns that
-            // root alone; any other set goes to the fallback below.
-            var Roots = UserPermissions.Where(up => !up.ParentUserPermissionId.HasValue).ToList();
-            var Single = Roots.Count == 1 && UserPermissions.All(up => up == Roots[0] || UserPermissions.Any(p => p.UserPermissionId == up.ParentUserPermissionId)) ? Roots[0] : null;
-            if (Single != null)
-            {
-                return new List<UserPermission> { Single };
-            }
-
-            // The fallback treats as top level every entry without a parent or whose parent is not
-            // in the given set. Entries without a parent are checked first, so .Value is only read
-            // when a parent is present.
+            // Top level is every entry without a parent or whose parent is not in the given set, so
+            // a single root whose descendants are all in the set comes back alone. Entries without a
+            // parent are checked first, so .Value is only read when a parent is present.
             IEnumerable<int> UserPermissionIds = UserPermissions.Select(up => up.UserPermissionId);
             return UserPermissions.Where(up => !up.ParentUserPermissionId.HasValue || !UserPermissionIds.Contains(up.ParentUserPermissionId.Value)).ToList();
         }
