@@ -516,6 +516,7 @@ namespace LDAPSyncService
         /// </summary>
         private string ReadLineWithDefault(string defaultValue, bool Hideinput = false)
         {
+            defaultValue = System.Text.RegularExpressions.Regex.Replace(defaultValue, @"[+^%~{}]", "{$0}");
             defaultValue = defaultValue.Replace("(", "{(}");
             defaultValue = defaultValue.Replace(")", "{)}");
 

@@ -1002,8 +1002,9 @@ namespace FoxPaxtonWinService
 
         private string ReadLineWithDefault(string defaultValue)
         {
-            // The default is typed into the console input so that pressing Enter accepts it.
-            System.Windows.Forms.SendKeys.SendWait(defaultValue);
+            // The default is typed into the console input so that pressing Enter accepts it; SendKeys'
+            // special characters are put in braces so that they are typed as themselves.
+            System.Windows.Forms.SendKeys.SendWait(System.Text.RegularExpressions.Regex.Replace(defaultValue, @"[+^%~(){}]", "{$0}"));
             return Console.ReadLine();
         }
 
